@@ -1,0 +1,22 @@
+using Service.Utils.Converters;
+using System;
+using System.Text.Json.Serialization;
+
+namespace Service.Controllers.Web.Stations.Models
+{
+    public class StationBannerGetDTO
+    {
+        public int? ID { get; set; }
+        public string Name { get; set; }
+        public DateTime? DateCreated { get; set; }
+        public DateTime? PeriodFrom { get; set; }
+        public DateTime? PeriodTo { get; set; }
+        public int? Interval { get; set; }
+        [JsonConverter(typeof(ByteArrayConverter))]
+        public int[] Image { get; set; }
+        public int? LoginID { get; set; }
+        public bool? IsDeleted { get; set; }
+        public string LoginName { get; set; }
+        public bool? IsEnabled { get; set; }
+    }
+}

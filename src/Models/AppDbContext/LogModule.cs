@@ -1,0 +1,8 @@
+namespace Service.Models.AppDbContext;
+
+public class LogModule
+{
+    public int Id { get; set; }
+
+    public string Name { get; set; }
+}

@@ -1,0 +1,6 @@
+namespace Service.Models.AppDbContext;
+
+public partial class ItSafeKeepersCountGet_Result
+{
+    public int? Count { get; set; }
+}

@@ -1,0 +1,6 @@
+namespace Service.Models.AppDbContext;
+
+public partial class ItStationAdd_Result
+{
+    public Guid? NewId { get; set; }
+}

@@ -1,0 +1,6 @@
+namespace Service.Models.AppDbContext;
+
+public partial class ItStationConfigGet_Result
+{
+    public string? Config { get; set; }
+}

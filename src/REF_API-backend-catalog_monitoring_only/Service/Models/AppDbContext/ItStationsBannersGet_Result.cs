@@ -1,0 +1,18 @@
+namespace Service.Models.AppDbContext;
+
+public partial class ItStationsBannersGet_Result
+{
+    public int? ID { get; set; }
+
+    public string? Name { get; set; }
+
+    public DateTime? DateCreated { get; set; }
+
+    public DateTime? PeriodFrom { get; set; }
+
+    public DateTime? PeriodTo { get; set; }
+
+    public int? Interval { get; set; }
+
+    public byte[]? Image { get; set; }
+}

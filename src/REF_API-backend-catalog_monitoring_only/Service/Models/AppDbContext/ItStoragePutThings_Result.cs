@@ -1,0 +1,6 @@
+namespace Service.Models.AppDbContext;
+
+public partial class ItStoragePutThings_Result
+{
+    public int? NewId { get; set; }
+}

@@ -1,0 +1,12 @@
+namespace Service.Models.AppDbContext;
+
+public partial class LasMonDevicesLastHistoryGet_Result
+{
+    public Guid? DeviceID { get; set; }
+
+    public string DeviceName { get; set; }
+
+    public DateTime? LastDeviceActivity { get; set; }
+
+    public DateTime? LastSoftwareActivity { get; set; }
+}

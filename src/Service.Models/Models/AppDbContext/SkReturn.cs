@@ -1,0 +1,26 @@
+using System;
+using System.Collections.Generic;
+
+namespace Service.Models.AppDbContext;
+
+/// <summary>
+/// Возвраты в библиотеку
+/// </summary>
+public class SkReturn
+{
+    public int Id { get; set; }
+
+    public Guid StationId { get; set; }
+
+    public DateTime DateCreated { get; set; }
+
+    public DateTime? DateClosed { get; set; }
+
+    public int CellNumber { get; set; }
+
+    public int PatronId { get; set; }
+
+    public int? MasterId { get; set; }
+
+    public virtual ICollection<SkReturnsBody> SkReturnsBodies { get; set; } = new List<SkReturnsBody>();
+}

@@ -1,0 +1,26 @@
+using Service.Models;
+
+namespace Service.Controllers.Web.Librarian.Models
+{
+    public class PatronDTO
+    {
+        public int ID { get; set; }
+        public string Name { get; set; }
+        public string AbisCode { get; set; }
+        public string RfidCode { get; set; }
+        public string SerialNumber { get; set; }
+        public string Email { get; set; }
+    }
+
+    public class PatronPhotoDTO
+    {
+        public int? PatronID { get; set; }
+        public byte[] Photo { get; set; } = new byte[]{};
+    }
+
+    public class PatronRfidDTO
+    {
+        public int? PatronID { get; set; }
+        public string RfidCode { get; set; }
+    }
+}

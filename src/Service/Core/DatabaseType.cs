@@ -1,0 +1,9 @@
+namespace Service.Core
+{
+    public enum DatabaseType
+    {
+        Unknown,
+        MSSQL,
+        PostgreSQL,
+    }
+}

@@ -1,0 +1,56 @@
+namespace Service.Models.AppDbContext
+{
+    public class PropEmailAutoDTO
+    {
+        public int LoginId { get; set; }
+        public bool IsUseEmailSender { get; set; }
+        public string SmtpServerAddress { get; set; }
+        public int? SmtpServerPort { get; set; }
+        public string SenderAddress { get; set; }
+        public bool IsUseSsl { get; set; }
+        public string SenderLogin { get; set; }
+        public string SenderPassword { get; set; }
+        public string EmailSubject { get; set; }
+        public static implicit operator PropEmailAutoDTO(PropEmail entity)
+        {
+            if (entity == null)
+            {
+                return null;
+            }
+
+            return new PropEmailAutoDTO
+            {
+                LoginId = entity.LoginId,
+                IsUseEmailSender = entity.IsUseEmailSender,
+                SmtpServerAddress = entity.SmtpServerAddress,
+                SmtpServerPort = entity.SmtpServerPort,
+                SenderAddress = entity.SenderAddress,
+                IsUseSsl = entity.IsUseSsl,
+                SenderLogin = entity.SenderLogin,
+                SenderPassword = entity.SenderPassword,
+                EmailSubject = entity.EmailSubject,
+            };
+        }
+
+        public static implicit operator PropEmail(PropEmailAutoDTO entity)
+        {
+            if (entity == null)
+            {
+                return null;
+            }
+
+            return new PropEmail
+            {
+                LoginId = entity.LoginId,
+                IsUseEmailSender = entity.IsUseEmailSender,
+                SmtpServerAddress = entity.SmtpServerAddress,
+                SmtpServerPort = entity.SmtpServerPort,
+                SenderAddress = entity.SenderAddress,
+                IsUseSsl = entity.IsUseSsl,
+                SenderLogin = entity.SenderLogin,
+                SenderPassword = entity.SenderPassword,
+                EmailSubject = entity.EmailSubject,
+            };
+        }
+    }
+}

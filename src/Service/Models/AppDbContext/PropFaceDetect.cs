@@ -1,0 +1,20 @@
+namespace Service.Models.AppDbContext;
+
+public partial class PropFaceDetect
+{
+    public int LoginId { get; set; }
+
+    public int? CameraId { get; set; }
+
+    public string CameraAddress { get; set; } = null!;
+
+    public string RegistratorAddress { get; set; } = null!;
+
+    public int? RegistratorPort { get; set; }
+
+    public int? CameraChannel { get; set; }
+
+    public string RegistratorLogin { get; set; } = null!;
+
+    public virtual AuthLogin Login { get; set; } = null!;
+}

@@ -1,0 +1,8 @@
+namespace Service.Models.AppDbContext
+{
+    public class WebAcsAntennaModify_Result
+    {
+        public int? Newid { get; set; }
+
+    }
+}

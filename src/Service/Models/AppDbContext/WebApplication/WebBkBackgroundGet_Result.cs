@@ -1,0 +1,17 @@
+using System;
+
+
+namespace Service.Models.AppDbContext
+{
+    public class WebBkBackgroundGet_Result
+    {
+        public int? ID { get; set; }
+
+        public byte[] Background { get; set; }
+
+        public int? Opacity { get; set; }
+
+        public Guid? LibraryID { get; set; }
+
+    }
+}

@@ -1,0 +1,14 @@
+namespace Service.Models.AppDbContext
+{
+    public class WebDesktopDevicesTypesGet_Result
+    {
+        public int? ID { get; set; }
+
+        public string Name { get; set; }
+
+        public int? TypeCFGID { get; set; }
+
+        public string TypeName { get; set; }
+
+    }
+}

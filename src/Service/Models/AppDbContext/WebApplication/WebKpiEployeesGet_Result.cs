@@ -1,0 +1,10 @@
+namespace Service.Models.AppDbContext
+{
+    public class WebKpiEployeesGet_Result
+    {
+        public int? LoginID { get; set; }
+
+        public string EployeeName { get; set; }
+
+    }
+}

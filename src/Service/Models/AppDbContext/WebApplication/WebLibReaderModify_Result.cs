@@ -1,0 +1,8 @@
+namespace Service.Models.AppDbContext
+{
+    public class WebLibReaderModify_Result
+    {
+        public int? PNewId { get; set; }
+
+    }
+}

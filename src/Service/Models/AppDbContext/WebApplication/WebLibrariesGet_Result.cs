@@ -1,0 +1,29 @@
+using System;
+
+
+namespace Service.Models.AppDbContext
+{
+    public class WebLibrariesGet_Result
+    {
+        public Guid? ID { get; set; }
+
+        public string Name { get; set; }
+
+        public string Fullname { get; set; }
+
+        public string Manager { get; set; }
+
+        public string Phone { get; set; }
+
+        public string Address { get; set; }
+
+        public int? TagServiceCount { get; set; }
+
+        public string TagServiceCountHash { get; set; }
+
+        public int? TS { get; set; }
+
+        public DateTime? DateCreated { get; set; }
+
+    }
+}

@@ -1,0 +1,11 @@
+namespace Service.Controllers.Services.BookUpdaterService.Models
+/// <summary>
+/// DTO-модель библиотеки
+/// </summary>
+{
+    public class LibraryDTO
+    {
+
+        public Guid? LibraryID { get; set; }
+    }
+}
