@@ -6,9 +6,6 @@ using System.Text.Json.Serialization;
 using System.Threading.Tasks;
 using Microsoft.EntityFrameworkCore;
 using Npgsql;
-using Service.Models.Entities;
-using Service.Models.Forms;
-using Service.Models.Functions;
 
 namespace Service.Models.AppDbContext;
 

@@ -4,7 +4,6 @@ using System.Linq;
 using System.Threading.Tasks;
 using Microsoft.EntityFrameworkCore;
 using Npgsql;
-using Service.Models.DataBaseModel;
 
 namespace Service.Models.AppDbContext;
 

@@ -10,6 +10,7 @@ using Swashbuckle.AspNetCore.Annotations;
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using AppDbContext = Service.Models.AppDbContext;
 
 
 namespace Service.Controllers.Web.SmartShelves

@@ -4,9 +4,6 @@ using System.Linq;
 using System.Threading.Tasks;
 using Microsoft.EntityFrameworkCore;
 using Npgsql;
-using Service.Models.AppDbContext.Entities;
-using Service.StoredProcedures;
-using Service.StoredProcedures.KpiApi;
 
 namespace Service.Models.AppDbContext;
 

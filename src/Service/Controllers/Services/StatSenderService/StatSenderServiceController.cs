@@ -1,4 +1,3 @@
-using LibDataInput;
 using Microsoft.AspNetCore.Authorization;
 using Microsoft.AspNetCore.Mvc;
 using Service.Controllers.Services.StatSenderService.Models;

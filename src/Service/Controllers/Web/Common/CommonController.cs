@@ -5,6 +5,7 @@ using Service.Core.Storage;
 using Service.Models;
 using Service.Utils.License;
 using Swashbuckle.AspNetCore.Annotations;
+using AppDbContext = Service.Models.AppDbContext;
 
 namespace Service.Controllers.Web.Base
 {

@@ -7,11 +7,11 @@ using Swashbuckle.AspNetCore.Annotations;
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using Service.Core.Exceptions;
 using System.IO;
 using Microsoft.IdentityModel.Tokens;
 using System.IO.Compression;
 using Service.Controllers.Web.DesktopDevices.Models;
+using AppDbContext = Service.Models.AppDbContext;
 
 namespace Service.Controllers.Web.DesktopReaders
 {

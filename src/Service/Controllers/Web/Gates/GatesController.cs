@@ -2,12 +2,12 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using Microsoft.AspNetCore.Mvc;
-using Service.Core.Exceptions;
 using Service.Core.Permission;
 using Service.Core.Storage;
 using Service.Models;
 using Swashbuckle.AspNetCore.Annotations;
 using Service.Controllers.Web.Gates.Models;
+using AppDbContext = Service.Models.AppDbContext;
 
 
 namespace Service.Controllers.Web.Gates 

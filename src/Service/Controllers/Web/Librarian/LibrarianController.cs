@@ -7,7 +7,7 @@ using Service.Models;
 using Swashbuckle.AspNetCore.Annotations;
 using System.Collections.Generic;
 using System.Linq;
-using static Service.Controllers.Web.Devices.Models.DevicesDTO;
+using AppDbContext = Service.Models.AppDbContext;
 
 namespace Service.Controllers.Web.Librarian
 {

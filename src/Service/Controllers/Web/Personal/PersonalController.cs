@@ -5,6 +5,7 @@ using Service.Core.Permission;
 using Service.Core.Storage;
 using Service.Models;
 using Swashbuckle.AspNetCore.Annotations;
+using AppDbContext = Service.Models.AppDbContext;
 
 namespace Service.Controllers.Web.Personal
 {

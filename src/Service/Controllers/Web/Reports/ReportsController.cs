@@ -2,10 +2,7 @@ using Microsoft.AspNetCore.Mvc;
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using Service.Core.HTML;
-using Service.Core.Mail;
 using Service.Core.Permission;
-using Service.Core.Server;
 using Service.Core.Storage;
 using Service.Models;
 using Swashbuckle.AspNetCore.Annotations;
@@ -13,6 +10,7 @@ using System.Net.Http.Json;
 using System.Text.Json;
 using Microsoft.AspNetCore.DataProtection;
 using static System.Runtime.InteropServices.JavaScript.JSType;
+using AppDbContext = Service.Models.AppDbContext;
 
 namespace Service.Controllers.Web.Reports
 {

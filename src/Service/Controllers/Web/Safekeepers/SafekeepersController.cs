@@ -7,6 +7,7 @@ using Service.Core.Permission;
 using Service.Core.Storage;
 using Service.Models;
 using Swashbuckle.AspNetCore.Annotations;
+using AppDbContext = Service.Models.AppDbContext;
 
 // ReSharper disable InconsistentNaming
 

@@ -3,12 +3,12 @@ using System.Collections.Generic;
 using System.Linq;
 using Service.Core.Storage;
 using Service.Core;
-using Service.Core.Exceptions;
 using Service.Models;
 using Service.Utils;
 using Service.Core.Permission;
 using Swashbuckle.AspNetCore.Annotations;
 using Service.Controllers.Web.Users.Models;
+using AppDbContext = Service.Models.AppDbContext;
 
 namespace Service.Controllers.Web.Users
 {

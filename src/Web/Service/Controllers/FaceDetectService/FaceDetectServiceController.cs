@@ -1,6 +1,6 @@
 using Service.Controllers.Services.FaceDetectService.Models;
 using Service.Models;
-using static Service.Models.AppDbContext;
+using Service.Models.AppDbContext;
 using Swashbuckle.AspNetCore.Annotations;
 using Microsoft.AspNetCore.Authorization;
 using Microsoft.AspNetCore.Mvc;

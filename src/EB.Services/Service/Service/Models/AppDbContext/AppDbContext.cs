@@ -346,11 +346,46 @@ namespace Service.Models.AppDbContext
         {
             if (!optionsBuilder.IsConfigured)
             {
-                optionsBuilder.UseNpgsql(ConnStr);
+                optionsBuilder.UseNpgsql(ConnStr).UseSnakeCaseNamingConvention();
 
                 if (System.Diagnostics.Debugger.IsAttached)
                     optionsBuilder.UseLoggerFactory(DbLogger);
             }
+        }
+
+        protected override void OnModelCreating(ModelBuilder modelBuilder)
+        {
+            // Результаты функций БД (FromSqlRaw): без ключа и без таблицы
+            foreach (var type in GetType().Assembly.GetTypes().Where(t => t.Namespace == GetType().Namespace && t.Name.EndsWith("_Result")))
+            {
+                modelBuilder.Entity(type).HasNoKey().ToTable((string)null);
+            }
+
+            // Ключи, которые соглашение не находит
+            modelBuilder.Entity<AttachFile>().HasKey(x => x.Uid);
+            modelBuilder.Entity<AuthLoginRolesExt>().HasKey(x => x.LoginId);
+            modelBuilder.Entity<BkBook>().HasKey(x => x.BookId);
+            modelBuilder.Entity<BkBooksCache>().HasKey(x => new { x.BookCode, x.LibraryId });
+            modelBuilder.Entity<DirDay>().HasKey(x => x.DayValue);
+            modelBuilder.Entity<DirHoursDay>().HasKey(x => x.HourValue);
+            modelBuilder.Entity<FdVisitorsFullCadre>().HasKey(x => x.VisitorPhotoId);
+            modelBuilder.Entity<FdVisitorsValue>().HasKey(x => x.VisitorPhotoId);
+            modelBuilder.Entity<GptVoiceAssistantSetting>().HasKey(x => x.StationId);
+            modelBuilder.Entity<GptVoiceTemplateStation>().HasKey(x => new { x.TemplateId, x.StationId });
+            modelBuilder.Entity<LibBooksCover>().HasKey(x => x.BookId);
+            modelBuilder.Entity<MonStationsBannersTask>().HasKey(x => new { x.BannerId, x.StationId });
+            modelBuilder.Entity<MonStationsConfig>().HasKey(x => x.StationId);
+            modelBuilder.Entity<MonStationsStatesUpdateLog>().HasNoKey();
+            modelBuilder.Entity<MonitorDevice>().HasKey(x => x.DeviceId);
+            modelBuilder.Entity<MonitorInternal>().HasKey(x => x.Guid);
+            modelBuilder.Entity<MonitorInternalsSnapshot>().HasKey(x => x.Guid);
+            modelBuilder.Entity<PropAi>().HasKey(x => x.LoginId);
+            modelBuilder.Entity<PropCommon>().HasKey(x => x.LoginId);
+            modelBuilder.Entity<PropEmail>().HasKey(x => x.LoginId);
+            modelBuilder.Entity<PropFaceDetect>().HasKey(x => x.LoginId);
+            modelBuilder.Entity<PropProxyServer>().HasKey(x => x.LoginId);
+            modelBuilder.Entity<SkSafekeepersMastersRfid>().HasKey(x => new { x.MasterRfidId, x.SafeKeeperId });
+            modelBuilder.Entity<UpdVersionDescription>().HasKey(x => x.VersionId);
         }
 
     }

@@ -1,4 +1,5 @@
 using Service.Models;
+using AppDbContext = Service.Models.AppDbContext;
 
 namespace Service.Controllers.Web.Base.Models
 {

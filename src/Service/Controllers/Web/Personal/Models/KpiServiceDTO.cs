@@ -1,5 +1,4 @@
-using Service.Controllers.Web.Catalog.Models;
-using static Service.Models.AppDbContext;
+using Service.Models.AppDbContext;
 using System;
 
 namespace Service.Controllers.Web.Personal.Models
