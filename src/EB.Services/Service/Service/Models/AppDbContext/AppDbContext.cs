@@ -386,6 +386,7 @@ namespace Service.Models.AppDbContext
             modelBuilder.Entity<PropProxyServer>().HasKey(x => x.LoginId);
             modelBuilder.Entity<SkSafekeepersMastersRfid>().HasKey(x => new { x.MasterRfidId, x.SafeKeeperId });
             modelBuilder.Entity<UpdVersionDescription>().HasKey(x => x.VersionId);
+            modelBuilder.Entity<UpdVersionDescription>().HasOne(x => x.Version).WithOne().HasForeignKey<UpdVersionDescription>(x => x.VersionId);
         }
 
     }
