@@ -1,0 +1,114 @@
+using System.Net.Http.Json;
+using System.Text.Json;
+using Service.Models.AppDbContext;
+using Xunit;
+
+namespace Service.Tests;
+
+[Collection("Service")]
+public class GateServiceTests(ServiceFixture service)
+{
+    [Fact]
+    public async Task CountersAlarmsAndEventsReachTheCabinet()
+    {
+        var user = await service.NewUser();
+        var gate = GatesTests.NewGate(service, user.LibraryId);
+        var gateService = service.CreateClient();
+        var day = new DateTime(2024, 5, 10);
+        int eventId;
+        using (var db = service.Db())
+        {
+            var type = new MonEventType { Name = "Gate" };
+            db.Add(type);
+            db.SaveChanges();
+            var ev = new MonEvent { Name = "Reader error", EventTypeId = type.Id };
+            db.Add(ev);
+            db.SaveChanges();
+            eventId = ev.Id;
+        }
+
+        Assert.True(await (await gateService.PostAsJsonAsync("api.svc/gate/GateCountersAdd", new { GateID = gate, Date = day.AddHours(9), ValueIn = 4, ValueOut = 1 })).Content.ReadFromJsonAsync<bool>());
+        await gateService.PostAsJsonAsync("api.svc/gate/GateCountersAdd", new { GateID = gate, Date = day.AddHours(15), ValueIn = 6, ValueOut = 8 });
+        Assert.True(await (await gateService.PostAsJsonAsync("api.svc/gate/GateEASAdd", new { GateID = gate, Date = day.AddHours(10), BookCode = "E-1" })).Content.ReadFromJsonAsync<bool>());
+        await gateService.PostAsJsonAsync("api.svc/gate/GateEASAdd", new { GateID = gate, Date = day.AddHours(11), BookCode = "E-2" });
+        Assert.True(await (await gateService.PostAsJsonAsync("api.svc/gate/GateEventAdd", new { GateID = gate, EventID = eventId, Message = "antenna 1" })).Content.ReadFromJsonAsync<bool>());
+        await gateService.PostAsJsonAsync("api.svc/gate/GateEventAdd", new { GateID = gate, EventID = eventId, Message = "antenna 2" });
+
+        var counters = await user.Client.GetFromJsonAsync<JsonElement[]>($"api/Gates/Counters?gateID={gate}");
+        var counter = Assert.Single(counters);
+        Assert.Equal((day, 10, 9), (counter.GetProperty("date").GetDateTime(), counter.GetProperty("valueIn").GetInt32(), counter.GetProperty("valueOut").GetInt32()));
+        var history = await user.Client.GetFromJsonAsync<JsonElement[]>($"api/Gates/History?gateID={gate}");
+        Assert.Equal(new[] { ("E-1", day.AddHours(10)), ("E-2", day.AddHours(11)) },
+            history.Select(h => (h.GetProperty("uid").GetString(), h.GetProperty("dateValue").GetDateTime())));
+        var monitoring = await user.Client.GetFromJsonAsync<JsonElement[]>($"api/Gates/Monitoring?gateID={gate}");
+        Assert.Equal(2, monitoring.Length);
+        Assert.All(monitoring, m => Assert.Equal("Reader error", m.GetProperty("eventName").GetString()));
+        using (var db = service.Db())
+            Assert.Equal(new[] { "antenna 1", "antenna 2" }, db.Set<MonGatesEventHistory>().Where(h => h.GateId == gate).OrderBy(h => h.Id).Select(h => h.Comment));
+    }
+
+    [Fact]
+    public async Task GatesOfALibraryAndOnline()
+    {
+        var user = await service.NewUser();
+        var first = GatesTests.NewGate(service, user.LibraryId, "First");
+        var second = GatesTests.NewGate(service, user.LibraryId, "Second");
+        GatesTests.NewGate(service, (await service.NewUser()).LibraryId, "Elsewhere");
+        var gateService = service.CreateClient();
+
+        Assert.True(await (await gateService.PostAsJsonAsync("api.svc/gate/GateOnlineSet", new { GateID = first })).Content.ReadFromJsonAsync<bool>());
+
+        var gates = await (await gateService.PostAsJsonAsync("api.svc/gate/GatesInfoGet", new { LibraryID = user.LibraryId })).Content.ReadFromJsonAsync<JsonElement[]>();
+        Assert.Equal(new[] { first, second }, gates.Select(g => g.GetProperty("id").GetGuid()));
+        Assert.True((DateTime.Now - gates[0].GetProperty("lastUpdate").GetDateTime()).Duration() < TimeSpan.FromMinutes(1));
+        Assert.Equal(JsonValueKind.Null, gates[1].GetProperty("lastUpdate").ValueKind);
+        var list = await user.Client.GetFromJsonAsync<JsonElement[]>("api/Gates/List");
+        Assert.Equal(new[] { 1, 0 }, list.Select(g => g.GetProperty("isOnline").GetInt32()));
+    }
+
+    [Fact]
+    public async Task MonogateCountersAddEditOnlineAndRead()
+    {
+        var user = await service.NewUser();
+        var gate = GatesTests.NewGate(service, user.LibraryId);
+        var gateService = service.CreateClient();
+        var counterId = Guid.NewGuid();
+
+        Assert.True(await (await gateService.PostAsJsonAsync("api.svc/gate/MonogateCounterModify", new { OpID = 1, ID = counterId, Name = "Left", IP = "mono-left.local", Port = 7001, GateID = gate })).Content.ReadFromJsonAsync<bool>());
+        await gateService.PostAsJsonAsync("api.svc/gate/MonogateCounterModify", new { OpID = 1, Name = "Right", IP = "mono-right.local", Port = 7002, GateID = gate });
+        await gateService.PostAsJsonAsync("api.svc/gate/MonogateCounterModify", new { OpID = 2, ID = counterId, Name = "Left door", IP = "mono-door.local", Port = 7003, GateID = gate });
+        Assert.True(await (await gateService.PostAsJsonAsync("api.svc/gate/MonogateCounterOnlineSet", new { ID = counterId })).Content.ReadFromJsonAsync<bool>());
+
+        var counters = await (await gateService.PostAsJsonAsync("api.svc/gate/MonogateCountersGet", new { GateID = gate })).Content.ReadFromJsonAsync<JsonElement[]>();
+        Assert.Equal(new[] { ("Left door", "mono-door.local"), ("Right", "mono-right.local") },
+            counters.Select(c => (c.GetProperty("name").GetString(), c.GetProperty("ip").GetString())));
+        Assert.Equal(counterId, counters[0].GetProperty("id").GetGuid());
+        Assert.Equal(gate, counters[1].GetProperty("gateID").GetGuid());
+        Assert.NotEqual(JsonValueKind.Null, counters[0].GetProperty("dateLastOnline").ValueKind);
+        Assert.Equal(JsonValueKind.Null, counters[1].GetProperty("dateLastOnline").ValueKind);
+    }
+
+    [Fact]
+    public async Task ServiceOnlineKeepsOneRowPerLibraryAndType()
+    {
+        var user = await service.NewUser();
+        int typeId;
+        using (var db = service.Db())
+        {
+            var type = new MonServiceType { Name = "Gate service" };
+            db.Add(type);
+            db.SaveChanges();
+            typeId = type.Id;
+        }
+        var gateService = service.CreateClient();
+        Assert.True(await (await gateService.PostAsJsonAsync("api.svc/gate/ServiceOnlineSet", new { TypeID = typeId, LibraryID = user.LibraryId, Version = "1.0" })).Content.ReadFromJsonAsync<bool>());
+        await gateService.PostAsJsonAsync("api.svc/gate/ServiceOnlineSet", new { TypeID = typeId, LibraryID = user.LibraryId, Version = "1.1" });
+
+        using (var db = service.Db())
+        {
+            var row = Assert.Single(db.Set<MonService>().Where(s => s.LibraryId == user.LibraryId));
+            Assert.Equal((typeId, "1.1"), (row.TypeId, row.Version));
+            Assert.True((DateTime.Now - row.DateLastOnline.Value).Duration() < TimeSpan.FromMinutes(1));
+        }
+    }
+}
