@@ -117,7 +117,7 @@ namespace Service.Controllers.Web.Safekeepers
         {
             int? result = -1;
 
-            AppDbContext.WebSafeKeeperOrderModify(1,
+            AppDbContext.WebSafeKeeperOrderModify(2,
                 o.ID,
                 o.Number,
                 o.CellNumber, 
