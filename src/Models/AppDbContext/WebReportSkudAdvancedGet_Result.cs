@@ -72,5 +72,5 @@ public partial class WebReportSkudAdvancedGet_Result
     /// <summary>
     /// Вид последней операции
     /// </summary>
-    public DateTime? LastOperationEventID { get; set; }
+    public int? LastOperationEventID { get; set; }
 }

@@ -377,8 +377,13 @@ namespace Service.Models.AppDbContext
             modelBuilder.Entity<MonStationsConfig>().HasKey(x => x.StationId);
             modelBuilder.Entity<MonStationsStatesUpdateLog>().HasNoKey();
             modelBuilder.Entity<MonitorDevice>().HasKey(x => x.DeviceId);
+            modelBuilder.Entity<MonitorDeviceDatum>().HasKey(x => x.IdKey); // id — номер строки в установке-источнике
+            modelBuilder.Entity<MonitorGatesCounter>().HasKey(x => x.IdKey);
+            modelBuilder.Entity<MonitorGatesEa>().HasKey(x => x.IdKey);
+            modelBuilder.Entity<MonitorGatesEventHistory>().HasKey(x => x.IdKey);
             modelBuilder.Entity<MonitorInternal>().HasKey(x => x.Guid);
             modelBuilder.Entity<MonitorInternalsSnapshot>().HasKey(x => x.Guid);
+            modelBuilder.Entity<MonitorStationsEventHistory>().HasKey(x => x.IdKey);
             modelBuilder.Entity<PropAi>().HasKey(x => x.LoginId);
             modelBuilder.Entity<PropCommon>().HasKey(x => x.LoginId);
             modelBuilder.Entity<PropEmail>().HasKey(x => x.LoginId);
