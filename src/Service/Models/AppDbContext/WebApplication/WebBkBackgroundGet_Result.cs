@@ -9,7 +9,7 @@ namespace Service.Models.AppDbContext
 
         public byte[] Background { get; set; }
 
-        public int? Opacity { get; set; }
+        public double? Opacity { get; set; }
 
         public Guid? LibraryID { get; set; }
 
