@@ -125,7 +125,7 @@ namespace Service.Core.Storage
             {
                 authSession = new Service.Models.AppDbContext.AuthSession()
                 {
-                    DateCreated = DateTime.UtcNow,
+                    DateCreated = DateTime.Now,
                     LoginId = loginId,
                     Fingerprint = clientInfo.Fingerprint,
                     Ip = clientInfo.IP,
@@ -134,7 +134,7 @@ namespace Service.Core.Storage
                 loginDb.AuthSessions.Add(authSession);
             }
             authSession.RefreshToken = Guid.NewGuid();
-            authSession.DateUpdated = DateTime.UtcNow;
+            authSession.DateUpdated = DateTime.Now;
             if (isRemember)
             {
                 authSession.RefreshTokenExpirationTimeMinutes = AppSettings.RefreshTokenExpirationTimeWhenRememberMinutes;
