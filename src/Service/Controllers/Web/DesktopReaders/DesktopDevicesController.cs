@@ -45,11 +45,11 @@ namespace Service.Controllers.Web.DesktopReaders
             string easybook_cfg_ser;
             string cfg2;
 
-            List<DesktopReader> listM = new List<DesktopReader> { wp.Workplace.DesktopReaderSlave };
+            List<DesktopReader> listM = new List<DesktopReader> { wp.Workplace.DesktopReaderMaster };
             List<DesktopReader> listS = new List<DesktopReader> { wp.Workplace.DesktopReaderSlave };
 
             easybook_cfg_ser = EasyBookConfigWorker.FromStructToString(listM, listS);
-            cfg2 = EasyBookConfigWorker.FromEASStructToString(wp.Workplace.DesktopReaderSlave.AFI, wp.Workplace.DesktopReaderSlave.AFION, wp.Workplace.DesktopReaderSlave.AFIOFF);
+            cfg2 = EasyBookConfigWorker.FromEASStructToString(wp.Workplace.DesktopReaderMaster.AFI, wp.Workplace.DesktopReaderMaster.AFION, wp.Workplace.DesktopReaderMaster.AFIOFF);
 
             AppDbContext.WebDesktopDeviceModify(1, null, wp.Name, wp.TypeID,
                 easybook_cfg_ser, cfg2, wp.LibraryID, ref deviceID);
@@ -64,12 +64,12 @@ namespace Service.Controllers.Web.DesktopReaders
             string easybook_cfg_ser;
             string cfg2;
 
-            List<DesktopReader> listM = new List<DesktopReader> { wp.Workplace.DesktopReaderSlave };
+            List<DesktopReader> listM = new List<DesktopReader> { wp.Workplace.DesktopReaderMaster };
             List<DesktopReader> listS = new List<DesktopReader> { wp.Workplace.DesktopReaderSlave };
 
             easybook_cfg_ser = EasyBookConfigWorker.FromStructToString(listM, listS);
-            cfg2 = EasyBookConfigWorker.FromEASStructToString(wp.Workplace.DesktopReaderSlave.AFI, wp.Workplace.DesktopReaderSlave.AFION,
-                wp.Workplace.DesktopReaderSlave.AFIOFF);
+            cfg2 = EasyBookConfigWorker.FromEASStructToString(wp.Workplace.DesktopReaderMaster.AFI, wp.Workplace.DesktopReaderMaster.AFION,
+                wp.Workplace.DesktopReaderMaster.AFIOFF);
 
             AppDbContext.WebDesktopDeviceModify(2, wp.DeviceID, wp.Name, wp.TypeID,
                 easybook_cfg_ser, cfg2, wp.LibraryID, ref deviceID);
@@ -84,12 +84,12 @@ namespace Service.Controllers.Web.DesktopReaders
             string easybook_cfg_ser;
             string cfg2;
 
-            List<DesktopReader> listM = new List<DesktopReader> { wp.Workplace.DesktopReaderSlave };
+            List<DesktopReader> listM = new List<DesktopReader> { wp.Workplace.DesktopReaderMaster };
             List<DesktopReader> listS = new List<DesktopReader> { wp.Workplace.DesktopReaderSlave };
 
             easybook_cfg_ser = EasyBookConfigWorker.FromStructToString(listM, listS);
-            cfg2 = EasyBookConfigWorker.FromEASStructToString(wp.Workplace.DesktopReaderSlave.AFI, wp.Workplace.DesktopReaderSlave.AFION,
-                wp.Workplace.DesktopReaderSlave.AFIOFF);
+            cfg2 = EasyBookConfigWorker.FromEASStructToString(wp.Workplace.DesktopReaderMaster.AFI, wp.Workplace.DesktopReaderMaster.AFION,
+                wp.Workplace.DesktopReaderMaster.AFIOFF);
 
             AppDbContext.WebDesktopDeviceModify(0, wp.DeviceID, wp.Name, wp.TypeID,
                 easybook_cfg_ser, cfg2, wp.LibraryID, ref deviceID);
