@@ -4,21 +4,14 @@
 --   противокражные ворота: mon_gates, тревоги mon_gates_eas (uid метки = lib_books.book_code);
 --   камеры хранения и бронирования: станции mon_stations, у которых есть sk_safekeepers с тем же id;
 --     события ячеек sk_histories, заказы sk_orders, выдачи sk_vending_books (date_out);
---   умные полки: станции с типом 2 (mon_station_types, ниже);
+--   умные полки: станции с типом 2 (mon_station_types, справочник в Stations.sql);
 --   станции самообслуживания: прочие станции (не умные полки и не камеры хранения);
 --   настольные считыватели: mon_devices, операции = mon_device_data.device_ok_count;
 --   СКУД: считыватели acs_readers, проходы acs_events_histories через антенну -> зону -> вход (acs_entrances.library_id).
--- События станций (mon_events), на id которых опираются отчёты: 1 выдача (взяли книгу), 2 возврат; количество книг = count (NULL = 1).
+-- События станций (mon_events, справочник в Stations.sql), на id которых опираются отчёты: станции самообслуживания - 4 выдача, 5 возврат;
+--   умные полки (как в SmartShelves.sql) - 11 книгу взяли с полки, 5 возврат; количество книг = count (NULL = 1).
 -- Дни периода считаются целиком (date_event::date между датами); среднедневные фигуры — по всем дням периода, включая дни без событий.
 -- «Живое» оборудование: last_update не старше 10 минут.
-
--- Справочные строки, на id которых опираются функции ниже (тип станции 2, события 1 и 2); счётчики identity сдвигаются за них
-INSERT INTO mon_station_types (id, name) VALUES (2, 'Умная полка') ON CONFLICT DO NOTHING;
-INSERT INTO mon_event_types (id, name) VALUES (1, 'Книговыдача') ON CONFLICT DO NOTHING;
-INSERT INTO mon_events (id, name, event_type_id, is_single_event) VALUES (1, 'Выдача книги', 1, 1), (2, 'Возврат книги', 1, 1) ON CONFLICT DO NOTHING;
-SELECT setval(pg_get_serial_sequence('mon_station_types', 'id'), (SELECT max(id) FROM mon_station_types));
-SELECT setval(pg_get_serial_sequence('mon_event_types', 'id'), (SELECT max(id) FROM mon_event_types));
-SELECT setval(pg_get_serial_sequence('mon_events', 'id'), (SELECT max(id) FROM mon_events));
 
 -- Дашборд: количество оборудования каждого вида (p_libraryid NULL = все библиотеки владельца)
 CREATE OR REPLACE FUNCTION public.web_report_dashboard_get(p_libraryid uuid, p_ownerid uuid)
@@ -95,15 +88,15 @@ LANGUAGE sql AS $$
                   AND s.station_type_id <> 2 AND NOT EXISTS (SELECT 1 FROM sk_safekeepers k WHERE k.id = s.id)),
     ev AS (SELECT h.station_id AS eq_id, h.date_event AS d, h.event_id, COALESCE(h.count, 1) AS n, h.user_code
            FROM mon_stations_event_histories h JOIN eq ON eq.id = h.station_id
-           WHERE h.event_id IN (1, 2)
+           WHERE h.event_id IN (4, 5)
              AND (p_datefrom IS NULL OR h.date_event::date >= p_datefrom::date) AND (p_dateto IS NULL OR h.date_event::date <= p_dateto::date)),
     days AS (SELECT x::date AS day FROM generate_series(COALESCE(p_datefrom, (SELECT min(d) FROM ev), localtimestamp)::date,
                                                           COALESCE(p_dateto, localtimestamp)::date, interval '1 day') x),
-    daily AS (SELECT days.day, COALESCE(sum(ev.n) FILTER (WHERE ev.event_id = 2), 0) AS n FROM days LEFT JOIN ev ON ev.d::date = days.day GROUP BY days.day),
+    daily AS (SELECT days.day, COALESCE(sum(ev.n) FILTER (WHERE ev.event_id = 5), 0) AS n FROM days LEFT JOIN ev ON ev.d::date = days.day GROUP BY days.day),
     act AS (SELECT eq.name, COALESCE(sum(ev.n), 0) AS n FROM eq LEFT JOIN ev ON ev.eq_id = eq.id GROUP BY eq.id, eq.name),
-    lst AS (SELECT eq.name, eq.id, eq.library_id, ev.d FROM ev JOIN eq ON eq.id = ev.eq_id WHERE ev.event_id = 2 ORDER BY ev.d DESC LIMIT 1)
+    lst AS (SELECT eq.name, eq.id, eq.library_id, ev.d FROM ev JOIN eq ON eq.id = ev.eq_id WHERE ev.event_id = 5 ORDER BY ev.d DESC LIMIT 1)
     SELECT (SELECT round(avg(n))::int FROM daily),
-           (SELECT COALESCE(sum(n), 0) FROM ev WHERE event_id = 1)::bigint, (SELECT COALESCE(sum(n), 0) FROM ev WHERE event_id = 2)::bigint,
+           (SELECT COALESCE(sum(n), 0) FROM ev WHERE event_id = 4)::bigint, (SELECT COALESCE(sum(n), 0) FROM ev WHERE event_id = 5)::bigint,
            (SELECT max(n)::int FROM daily), (SELECT min(n)::int FROM daily), (SELECT count(DISTINCT user_code) FROM ev),
            (SELECT name FROM act WHERE n > 0 ORDER BY n DESC, name LIMIT 1), (SELECT name FROM act ORDER BY n, name LIMIT 1),
            lst.name, lst.id, lst.library_id, lst.d
@@ -117,23 +110,23 @@ RETURNS TABLE(id uuid, name text, checkouts_today bigint, checkins_today bigint,
     checkouts_overall bigint, checkins_overall bigint, last_operation_date timestamp, last_operation_event_id integer, last_book text, is_alive boolean)
 LANGUAGE sql AS $$
     SELECT s.id, s.name,
-           COALESCE(sum(COALESCE(h.count, 1)) FILTER (WHERE h.event_id = 1 AND h.date_event >= date_trunc('day', localtimestamp)), 0)::bigint,
-           COALESCE(sum(COALESCE(h.count, 1)) FILTER (WHERE h.event_id = 2 AND h.date_event >= date_trunc('day', localtimestamp)), 0)::bigint,
-           COALESCE(sum(COALESCE(h.count, 1)) FILTER (WHERE h.event_id = 1 AND h.date_event >= date_trunc('week', localtimestamp)), 0)::bigint,
-           COALESCE(sum(COALESCE(h.count, 1)) FILTER (WHERE h.event_id = 2 AND h.date_event >= date_trunc('week', localtimestamp)), 0)::bigint,
-           COALESCE(sum(COALESCE(h.count, 1)) FILTER (WHERE h.event_id = 1 AND h.date_event >= date_trunc('month', localtimestamp)), 0)::bigint,
-           COALESCE(sum(COALESCE(h.count, 1)) FILTER (WHERE h.event_id = 2 AND h.date_event >= date_trunc('month', localtimestamp)), 0)::bigint,
-           COALESCE(sum(COALESCE(h.count, 1)) FILTER (WHERE h.event_id = 1 AND h.date_event >= date_trunc('year', localtimestamp)), 0)::bigint,
-           COALESCE(sum(COALESCE(h.count, 1)) FILTER (WHERE h.event_id = 2 AND h.date_event >= date_trunc('year', localtimestamp)), 0)::bigint,
-           COALESCE(sum(COALESCE(h.count, 1)) FILTER (WHERE h.event_id = 1), 0)::bigint,
-           COALESCE(sum(COALESCE(h.count, 1)) FILTER (WHERE h.event_id = 2), 0)::bigint,
+           COALESCE(sum(COALESCE(h.count, 1)) FILTER (WHERE h.event_id = 4 AND h.date_event >= date_trunc('day', localtimestamp)), 0)::bigint,
+           COALESCE(sum(COALESCE(h.count, 1)) FILTER (WHERE h.event_id = 5 AND h.date_event >= date_trunc('day', localtimestamp)), 0)::bigint,
+           COALESCE(sum(COALESCE(h.count, 1)) FILTER (WHERE h.event_id = 4 AND h.date_event >= date_trunc('week', localtimestamp)), 0)::bigint,
+           COALESCE(sum(COALESCE(h.count, 1)) FILTER (WHERE h.event_id = 5 AND h.date_event >= date_trunc('week', localtimestamp)), 0)::bigint,
+           COALESCE(sum(COALESCE(h.count, 1)) FILTER (WHERE h.event_id = 4 AND h.date_event >= date_trunc('month', localtimestamp)), 0)::bigint,
+           COALESCE(sum(COALESCE(h.count, 1)) FILTER (WHERE h.event_id = 5 AND h.date_event >= date_trunc('month', localtimestamp)), 0)::bigint,
+           COALESCE(sum(COALESCE(h.count, 1)) FILTER (WHERE h.event_id = 4 AND h.date_event >= date_trunc('year', localtimestamp)), 0)::bigint,
+           COALESCE(sum(COALESCE(h.count, 1)) FILTER (WHERE h.event_id = 5 AND h.date_event >= date_trunc('year', localtimestamp)), 0)::bigint,
+           COALESCE(sum(COALESCE(h.count, 1)) FILTER (WHERE h.event_id = 4), 0)::bigint,
+           COALESCE(sum(COALESCE(h.count, 1)) FILTER (WHERE h.event_id = 5), 0)::bigint,
            o.date_event, o.event_id, o.message,
            COALESCE(s.last_update > localtimestamp - interval '10 minutes', false)
     FROM mon_stations s
     JOIN lib_libraries l ON l.id = s.library_id
-    LEFT JOIN mon_stations_event_histories h ON h.station_id = s.id AND h.event_id IN (1, 2)
+    LEFT JOIN mon_stations_event_histories h ON h.station_id = s.id AND h.event_id IN (4, 5)
     LEFT JOIN LATERAL (SELECT h2.date_event, h2.event_id, h2.message FROM mon_stations_event_histories h2
-                       WHERE h2.station_id = s.id AND h2.event_id IN (1, 2) ORDER BY h2.date_event DESC, h2.id DESC LIMIT 1) o ON true
+                       WHERE h2.station_id = s.id AND h2.event_id IN (4, 5) ORDER BY h2.date_event DESC, h2.id DESC LIMIT 1) o ON true
     WHERE l.owner_id = p_ownerid AND s.station_type_id <> 2 AND NOT EXISTS (SELECT 1 FROM sk_safekeepers k WHERE k.id = s.id)
     GROUP BY s.id, o.date_event, o.event_id, o.message
     ORDER BY s.name, s.id;
@@ -150,14 +143,14 @@ LANGUAGE sql AS $$
                   AND s.station_type_id = 2 AND NOT EXISTS (SELECT 1 FROM sk_safekeepers k WHERE k.id = s.id)),
     ev AS (SELECT h.station_id AS eq_id, h.date_event AS d, h.event_id, COALESCE(h.count, 1) AS n, h.user_code
            FROM mon_stations_event_histories h JOIN eq ON eq.id = h.station_id
-           WHERE h.event_id IN (1, 2)
+           WHERE h.event_id IN (11, 5)
              AND (p_datefrom IS NULL OR h.date_event::date >= p_datefrom::date) AND (p_dateto IS NULL OR h.date_event::date <= p_dateto::date)),
     days AS (SELECT x::date AS day FROM generate_series(COALESCE(p_datefrom, (SELECT min(d) FROM ev), localtimestamp)::date,
                                                           COALESCE(p_dateto, localtimestamp)::date, interval '1 day') x),
-    daily AS (SELECT days.day, COALESCE(sum(ev.n) FILTER (WHERE ev.event_id = 2), 0) AS n FROM days LEFT JOIN ev ON ev.d::date = days.day GROUP BY days.day),
+    daily AS (SELECT days.day, COALESCE(sum(ev.n) FILTER (WHERE ev.event_id = 5), 0) AS n FROM days LEFT JOIN ev ON ev.d::date = days.day GROUP BY days.day),
     act AS (SELECT eq.name, COALESCE(sum(ev.n), 0) AS n FROM eq LEFT JOIN ev ON ev.eq_id = eq.id GROUP BY eq.id, eq.name),
-    lst AS (SELECT eq.name, eq.id, eq.library_id, ev.d FROM ev JOIN eq ON eq.id = ev.eq_id WHERE ev.event_id = 2 ORDER BY ev.d DESC LIMIT 1)
-    SELECT (SELECT round(avg(n))::int FROM daily), (SELECT COALESCE(sum(n), 0) FROM ev WHERE event_id = 2)::bigint,
+    lst AS (SELECT eq.name, eq.id, eq.library_id, ev.d FROM ev JOIN eq ON eq.id = ev.eq_id WHERE ev.event_id = 5 ORDER BY ev.d DESC LIMIT 1)
+    SELECT (SELECT round(avg(n))::int FROM daily), (SELECT COALESCE(sum(n), 0) FROM ev WHERE event_id = 5)::bigint,
            (SELECT max(n)::int FROM daily), (SELECT min(n)::int FROM daily), (SELECT count(DISTINCT user_code) FROM ev),
            (SELECT name FROM act WHERE n > 0 ORDER BY n DESC, name LIMIT 1), (SELECT name FROM act ORDER BY n, name LIMIT 1),
            lst.name, lst.id, lst.library_id, lst.d
@@ -171,23 +164,23 @@ RETURNS TABLE(id uuid, name text, booktakes_today bigint, checkins_today bigint,
     booktakes_overall bigint, checkins_overall bigint, last_operation_date timestamp, last_operation_event_id integer, last_book text, is_alive boolean)
 LANGUAGE sql AS $$
     SELECT s.id, s.name,
-           COALESCE(sum(COALESCE(h.count, 1)) FILTER (WHERE h.event_id = 1 AND h.date_event >= date_trunc('day', localtimestamp)), 0)::bigint,
-           COALESCE(sum(COALESCE(h.count, 1)) FILTER (WHERE h.event_id = 2 AND h.date_event >= date_trunc('day', localtimestamp)), 0)::bigint,
-           COALESCE(sum(COALESCE(h.count, 1)) FILTER (WHERE h.event_id = 1 AND h.date_event >= date_trunc('week', localtimestamp)), 0)::bigint,
-           COALESCE(sum(COALESCE(h.count, 1)) FILTER (WHERE h.event_id = 2 AND h.date_event >= date_trunc('week', localtimestamp)), 0)::bigint,
-           COALESCE(sum(COALESCE(h.count, 1)) FILTER (WHERE h.event_id = 1 AND h.date_event >= date_trunc('month', localtimestamp)), 0)::bigint,
-           COALESCE(sum(COALESCE(h.count, 1)) FILTER (WHERE h.event_id = 2 AND h.date_event >= date_trunc('month', localtimestamp)), 0)::bigint,
-           COALESCE(sum(COALESCE(h.count, 1)) FILTER (WHERE h.event_id = 1 AND h.date_event >= date_trunc('year', localtimestamp)), 0)::bigint,
-           COALESCE(sum(COALESCE(h.count, 1)) FILTER (WHERE h.event_id = 2 AND h.date_event >= date_trunc('year', localtimestamp)), 0)::bigint,
-           COALESCE(sum(COALESCE(h.count, 1)) FILTER (WHERE h.event_id = 1), 0)::bigint,
-           COALESCE(sum(COALESCE(h.count, 1)) FILTER (WHERE h.event_id = 2), 0)::bigint,
+           COALESCE(sum(COALESCE(h.count, 1)) FILTER (WHERE h.event_id = 11 AND h.date_event >= date_trunc('day', localtimestamp)), 0)::bigint,
+           COALESCE(sum(COALESCE(h.count, 1)) FILTER (WHERE h.event_id = 5 AND h.date_event >= date_trunc('day', localtimestamp)), 0)::bigint,
+           COALESCE(sum(COALESCE(h.count, 1)) FILTER (WHERE h.event_id = 11 AND h.date_event >= date_trunc('week', localtimestamp)), 0)::bigint,
+           COALESCE(sum(COALESCE(h.count, 1)) FILTER (WHERE h.event_id = 5 AND h.date_event >= date_trunc('week', localtimestamp)), 0)::bigint,
+           COALESCE(sum(COALESCE(h.count, 1)) FILTER (WHERE h.event_id = 11 AND h.date_event >= date_trunc('month', localtimestamp)), 0)::bigint,
+           COALESCE(sum(COALESCE(h.count, 1)) FILTER (WHERE h.event_id = 5 AND h.date_event >= date_trunc('month', localtimestamp)), 0)::bigint,
+           COALESCE(sum(COALESCE(h.count, 1)) FILTER (WHERE h.event_id = 11 AND h.date_event >= date_trunc('year', localtimestamp)), 0)::bigint,
+           COALESCE(sum(COALESCE(h.count, 1)) FILTER (WHERE h.event_id = 5 AND h.date_event >= date_trunc('year', localtimestamp)), 0)::bigint,
+           COALESCE(sum(COALESCE(h.count, 1)) FILTER (WHERE h.event_id = 11), 0)::bigint,
+           COALESCE(sum(COALESCE(h.count, 1)) FILTER (WHERE h.event_id = 5), 0)::bigint,
            o.date_event, o.event_id, o.message,
            COALESCE(s.last_update > localtimestamp - interval '10 minutes', false)
     FROM mon_stations s
     JOIN lib_libraries l ON l.id = s.library_id
-    LEFT JOIN mon_stations_event_histories h ON h.station_id = s.id AND h.event_id IN (1, 2)
+    LEFT JOIN mon_stations_event_histories h ON h.station_id = s.id AND h.event_id IN (11, 5)
     LEFT JOIN LATERAL (SELECT h2.date_event, h2.event_id, h2.message FROM mon_stations_event_histories h2
-                       WHERE h2.station_id = s.id AND h2.event_id IN (1, 2) ORDER BY h2.date_event DESC, h2.id DESC LIMIT 1) o ON true
+                       WHERE h2.station_id = s.id AND h2.event_id IN (11, 5) ORDER BY h2.date_event DESC, h2.id DESC LIMIT 1) o ON true
     WHERE l.owner_id = p_ownerid AND s.station_type_id = 2 AND NOT EXISTS (SELECT 1 FROM sk_safekeepers k WHERE k.id = s.id)
     GROUP BY s.id, o.date_event, o.event_id, o.message
     ORDER BY s.name, s.id;

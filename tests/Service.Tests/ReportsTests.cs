@@ -15,6 +15,8 @@ public class ReportsTests(ServiceFixture service)
     const string Period = "dateStart=2020-03-02&dateEnd=2020-03-04";
     static readonly DateTime Now = DateTime.Now;
     static DateTime D(int day) => new(2020, 3, day, 10, 0, 0);
+    // События станций из Stations.sql: выдача и возврат на станции самообслуживания; умная полка — взяли, поставили, возврат
+    const int Checkout = 4, Return = 5, Put = 10, Taken = 11;
 
     static T Save<T>(AppDbContext db, T row) where T : class { db.Add(row); db.SaveChanges(); return row; }
 
@@ -121,12 +123,13 @@ public class ReportsTests(ServiceFixture service)
             var sa = Station(db, u.LibraryId, "Station A", type, alive: true);
             var sb = Station(db, u.LibraryId, "Station B", type);
             var shelf = Station(db, u.LibraryId, "Shelf", 2); // умная полка — не в этом отчёте
-            StationEvent(db, sa, D(2), 2, 2, "R1");
-            StationEvent(db, sa, D(2), 1, null, "R2");
-            StationEvent(db, sa, D(4), 2, 1, "R1");
-            StationEvent(db, sb, D(3), 1, 1, "R3");
-            StationEvent(db, shelf, D(2), 2, 5, "R9");
-            StationEvent(db, sa, Now, 2, 1, "R1", "Book X");
+            StationEvent(db, sa, D(2), Return, 2, "R1");
+            StationEvent(db, sa, D(2), Checkout, null, "R2");
+            StationEvent(db, sa, D(2), 1, null, "R8"); // авторизация — не выдача и не возврат
+            StationEvent(db, sa, D(4), Return, 1, "R1");
+            StationEvent(db, sb, D(3), Checkout, 1, "R3");
+            StationEvent(db, shelf, D(2), Return, 5, "R9");
+            StationEvent(db, sa, Now, Return, 1, "R1", "B-X");
             stationA ??= sa;
         }
 
@@ -136,7 +139,7 @@ public class ReportsTests(ServiceFixture service)
 
         var adv = await Get<WebReportStationsAdvancedGet_Result>(a, "api/Reports/Stations/Advanced");
         Assert.Equal(["Station A", "Station B"], adv.Select(x => x.Name));
-        Assert.Equal((1L, 4L, 1L, 2, "Book X", true), (adv[0].CheckinsToday, adv[0].CheckinsOverall, adv[0].CheckoutsOverall, adv[0].LastOperationEventID, adv[0].LastBook, adv[0].IsAlive));
+        Assert.Equal((1L, 4L, 1L, Return, "B-X", true), (adv[0].CheckinsToday, adv[0].CheckinsOverall, adv[0].CheckoutsOverall, adv[0].LastOperationEventID, adv[0].LastBook, adv[0].IsAlive));
         Assert.Equal((0L, 1L, false), (adv[1].CheckinsOverall, adv[1].CheckoutsOverall, adv[1].IsAlive));
     }
 
@@ -151,10 +154,11 @@ public class ReportsTests(ServiceFixture service)
             using var db = service.Db();
             var sa = Station(db, u.LibraryId, "Shelf A", 2, alive: true);
             var sb = Station(db, u.LibraryId, "Shelf B", 2);
-            StationEvent(db, sa, D(2), 2, 2, "R1");
-            StationEvent(db, sa, D(2), 1, 1, "R2");
-            StationEvent(db, sb, D(3), 2, 1, "R3");
-            StationEvent(db, sa, Now, 1, 1, "R1", "Book Y");
+            StationEvent(db, sa, D(2), Return, 2, "R1");
+            StationEvent(db, sa, D(2), Taken, 1, "R2");
+            StationEvent(db, sa, D(2), Put, 3, "R7"); // книги поставили на полку — не возврат
+            StationEvent(db, sb, D(3), Return, 1, "R3");
+            StationEvent(db, sa, Now, Taken, 1, "R1", "Book Y");
             shelfB ??= sb;
         }
 
@@ -164,7 +168,7 @@ public class ReportsTests(ServiceFixture service)
 
         var adv = await Get<WebReportSmartShelvesAdvancedGet_Result>(a, "api/Reports/SmartShelves/Advanced");
         Assert.Equal(["Shelf A", "Shelf B"], adv.Select(x => x.Name));
-        Assert.Equal((1L, 2L, 2L, 1, "Book Y", true), (adv[0].BooktakesToday, adv[0].BooktakesOverall, adv[0].CheckinsOverall, adv[0].LastOperationEventID, adv[0].LastBook, adv[0].IsAlive));
+        Assert.Equal((1L, 2L, 2L, Taken, "Book Y", true), (adv[0].BooktakesToday, adv[0].BooktakesOverall, adv[0].CheckinsOverall, adv[0].LastOperationEventID, adv[0].LastBook, adv[0].IsAlive));
         Assert.Equal((0L, 1L), (adv[1].BooktakesOverall, adv[1].CheckinsOverall));
     }
 

@@ -11,12 +11,11 @@ namespace Service.Tests;
 static class SkRows
 {
     public const int VendingType = 3; // sk_safekeeper_types row of mini-libraries (Sql/Safekeepers.sql)
-
-    static int NextId<T>(AppDbContext db, Func<T, int> id) where T : class => db.Set<T>().AsEnumerable().Select(id).DefaultIfEmpty(0).Max() + 1;
+    const int StationType = 1; // mon_station_types row of stations (Sql/Stations.sql)
 
     public static int SafekeeperType(AppDbContext db, string name)
     {
-        var t = new SkSafekeeperType { Id = NextId<SkSafekeeperType>(db, x => x.Id), Name = name };
+        var t = new SkSafekeeperType { Name = name };
         db.Add(t); db.SaveChanges();
         return t.Id;
     }
@@ -24,10 +23,8 @@ static class SkRows
     /// <summary>A station (mon_stations) with its sk_safekeepers row; vending when skType is VendingType.</summary>
     public static Guid Station(AppDbContext db, Guid libraryId, string name, int skType, int cellsCount = 4, DateTime? lastUpdate = null)
     {
-        var stationType = db.Set<MonStationType>().FirstOrDefault();
-        if (stationType == null) { stationType = new MonStationType { Id = NextId<MonStationType>(db, x => x.Id), Name = "Station" }; db.Add(stationType); }
         var id = Guid.NewGuid();
-        db.Add(new MonStation { Id = id, DateCreated = DateTime.Now, Name = name, StationTypeId = stationType.Id, LibraryId = libraryId, Sn = "SN-" + name, LastUpdate = lastUpdate });
+        db.Add(new MonStation { Id = id, DateCreated = DateTime.Now, Name = name, StationTypeId = StationType, LibraryId = libraryId, Sn = "SN-" + name, LastUpdate = lastUpdate });
         db.Add(new SkSafekeeper { Id = id, DateCreated = DateTime.Now, CellsCount = cellsCount, SafeKeeperTypeId = skType, CellShift = 100, StorageTime = 3 });
         db.SaveChanges();
         return id;
@@ -36,9 +33,9 @@ static class SkRows
     /// <summary>Monitoring events of a station, one a minute, the last one a minute ago.</summary>
     public static void Events(AppDbContext db, Guid stationId, params string[] messages)
     {
-        var type = new MonEventType { Id = NextId<MonEventType>(db, x => x.Id), Name = "Type" };
-        var ev = new MonEvent { Id = NextId<MonEvent>(db, x => x.Id), Name = "Event", EventTypeId = type.Id };
-        db.AddRange(type, ev);
+        var type = new MonEventType { Name = "Type" };
+        var ev = new MonEvent { Name = "Event", EventType = type };
+        db.AddRange(type, ev); db.SaveChanges();
         for (var i = 0; i < messages.Length; i++)
             db.Add(new MonStationsEventHistory { StationId = stationId, DateEvent = DateTime.Now.AddMinutes(i - messages.Length), EventId = ev.Id, Message = messages[i], UserCode = "R-" + messages[i] });
         db.SaveChanges();
