@@ -10,6 +10,7 @@ builder.Services.Configure<AppSettings>(appSettingsSection);
 builder.WebHost.UseUrls(appSettingsSection.Get<AppSettings>().HostUrl);
 
 builder.Services.AddSingleton<UserService>();
+builder.Services.AddSingleton<IIpAddressService, IpAddressService>();
 builder.Services.AddControllers().AddJsonOptions(options =>
 {
     options.JsonSerializerOptions.Converters.Add(new DateOnlyJsonConverter());

@@ -94,7 +94,7 @@ public class InteractiveTerminal : ApiController {
 	[SwaggerOperation(Summary = "Получить координаты станции СО для хранения фонда")]
 	public string Coordinates_Get([FromBody]
 	ItStationDTO s) {
-		return AppDbContext.ItCoordinatesGet(s.SN).FirstOrDefault().ToString();
+		return AppDbContext.ItCoordinatesGet(s.SN).FirstOrDefault()?.Column1;
 	}
 
 	[HttpPost]
@@ -189,7 +189,7 @@ public class InteractiveTerminal : ApiController {
 	public int? ReaderModify([FromBody]
 	ItPatronDTO dto) {
 		int? outResult = -1;
-		AppDbContext.ItReaderModify(dto.OpID, dto.ReaderID, dto.Name, dto.AbisCode, dto.RfidCode, dto.SerialNumber, dto.Email, dto.SN, out outResult);
+		AppDbContext.ItReaderModify(dto.OpID, dto.ReaderID, dto.Name, dto.AbisCode, dto.RfidCode, dto.SerialNumber, dto.Email, dto.SN, ref outResult);
 		return outResult;
 	}
 
@@ -207,7 +207,7 @@ public class InteractiveTerminal : ApiController {
 	public Guid? SafeKeeperAdd([FromBody]
 	ItSafeKeeperDTO dto) {
 		Guid? outGuid = default(Guid);
-		AppDbContext.ItSafeKeeperAdd(dto.SN, dto.LibraryID, dto.StationTypeID, dto.SafeKeeperTypeID, dto.Name, dto.ParentID, dto.CellsCount, dto.CellsShift, dto.IpAddress, dto.ControllerIP, out outGuid);
+		AppDbContext.ItSafeKeeperAdd(dto.SN, dto.LibraryID, dto.StationTypeID, dto.SafeKeeperTypeID, dto.Name, dto.ParentID, dto.CellsCount, dto.CellsShift, dto.IpAddress, dto.ControllerIP, ref outGuid);
 		return outGuid;
 	}
 
@@ -286,7 +286,7 @@ public class InteractiveTerminal : ApiController {
 	ItSafeKeeperDTO dto) {
 		Guid? outGuid = default(Guid);
 		AppDbContext.ItSafeKeeperModify(dto.OpID, dto.Name, dto.CellsCount, dto.CellsShift, dto.SN, dto.IpAddress,
-			dto.StationTypeID, dto.SafeKeeperTypeID, dto.LibraryID, out outGuid);
+			dto.StationTypeID, dto.SafeKeeperTypeID, dto.LibraryID, ref outGuid);
 		return outGuid;
 	}
 
@@ -314,7 +314,7 @@ public class InteractiveTerminal : ApiController {
 	ItReturnDTO dto) {
 		int? outResult = -1;
 		AppDbContext.ItSafeKeeperReturnModify(dto.SN, dto.ReturnID, dto.CellNumber, dto.PatronCode, dto.PatronName,
-			dto.MasterCode, null, out outResult);
+			dto.MasterCode, null, ref outResult);
 		return outResult;
 	}
 
@@ -366,7 +366,7 @@ public class InteractiveTerminal : ApiController {
 	public Guid? StationAdd([FromBody]
 	ItStationDTO dto) {
 		Guid? outGuid = default(Guid);
-		AppDbContext.ItStationAdd(dto.SN, dto.LibraryID, dto.TypeID, dto.Name, out outGuid);
+		AppDbContext.ItStationAdd(dto.SN, dto.LibraryID, dto.TypeID, dto.Name, ref outGuid);
 		return outGuid;
 	}
 
@@ -484,7 +484,7 @@ public class InteractiveTerminal : ApiController {
 	public int? StoragePutThings([FromBody]
 	ItStorageOperationDTO dto) {
 		int? outResult = -1;
-		AppDbContext.ItStoragePutThings(dto.SN, dto.CellNo, dto.ReaderRFID, dto.ReaderFIO, dto.DateOpen, out outResult);
+		AppDbContext.ItStoragePutThings(dto.SN, dto.CellNo, dto.ReaderRFID, dto.ReaderFIO, dto.DateOpen, ref outResult);
 		return outResult;
 	}
 
@@ -511,7 +511,7 @@ public class InteractiveTerminal : ApiController {
 	public int? VendingPutBook([FromBody]
 	ItVendingOperationDTO dto) {
 		int? outResult = -1;
-		AppDbContext.ItVendingPutBook(dto.SN, dto.CellNo, dto.BookCode, dto.BookName, dto.MasterID, out outResult);
+		AppDbContext.ItVendingPutBook(dto.SN, dto.CellNo, dto.BookCode, dto.BookName, dto.MasterID, ref outResult);
 		return outResult;
 	}
 

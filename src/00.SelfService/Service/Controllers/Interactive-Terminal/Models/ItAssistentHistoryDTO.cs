@@ -1,0 +1,14 @@
+namespace Service.Controllers.Interactive_Terminal.Models;
+
+/// <summary>
+/// Событие голосового помощника станции
+/// </summary>
+public class ItAssistentHistoryDTO
+{
+    public string SN { get; set; }
+    public string RequestText { get; set; }
+    public string ResponseText { get; set; }
+    public decimal? SessionDuration { get; set; }
+    public string RFIDCode { get; set; }
+    public int? ReaderID { get; set; }
+}
