@@ -41,6 +41,15 @@ public class InteractiveTerminalTests(ServiceFixture service)
 
     int StationType(string name = "Станция СО") { using var db = service.Db(); return Save(db, new MonStationType { Name = name }).Id; }
 
+    /// <summary>A safekeeper (vending, storage) station: a registered station with its sk_safekeepers row.</summary>
+    async Task<(string Sn, Guid Id)> NewKeeper(TestUser user, string name = "Камера", int cellShift = 0)
+    {
+        var keeper = await NewStation(user, StationType(), name);
+        using var db = service.Db();
+        Save(db, new SkSafekeeper { Id = keeper.Id, DateCreated = DateTime.Now, CellsCount = 10, CellShift = cellShift, SafeKeeperTypeId = Save(db, new SkSafekeeperType { Name = "Камера" }).Id });
+        return keeper;
+    }
+
     [Fact]
     public async Task StationRegistersReadsItsInfoAndKeepsItsConfig()
     {
@@ -249,5 +258,192 @@ public class InteractiveTerminalTests(ServiceFixture service)
             .Select(r => (r.GetProperty("name").GetString(), r.GetProperty("email").GetString(), IntOrNull(r.GetProperty("fontSizeID")))).ToList();
         Assert.Equal(new[] { ("Козлов", (string)null, (int?)3), ("Петров П.", "new@x.ru", null), ("Сидоров", "s@x.ru", 2) }, readers);
         Assert.Equal(0, (await Post("ReadersGet", new { SN = strangerSn })).GetArrayLength());
+    }
+
+    [Fact]
+    public async Task BookCasesAndBookSearchInBookKeeping()
+    {
+        var user = await service.NewUser();
+        var (sn, _) = await NewStation(user, StationType());
+        var (shelfSn, _) = await NewStation(user, StationType(), "Умная полка");
+        var stranger = await service.NewUser();
+        int caseId, shelfId, war, adventures;
+        Guid cellId;
+        using (var db = service.Db())
+        {
+            LibBook Book(string code, string name, string authors, Guid library) => Save(db, new LibBook { BookCode = code, BookName = name, AuthorsName = authors, LibraryId = library, IsBook = 1, DateCreated = DateTime.Now });
+            var section = Save(db, new BkBookCaseSection { Name = "Зал 1", LibraryId = user.LibraryId, DateCreated = DateTime.Now });
+            var bookCase = Save(db, new BkBookCase { Name = "Стеллаж А", Coordinates = "1;2", LibraryId = user.LibraryId, BookCaseSectionId = section.Id, DateCreated = DateTime.Now });
+            Save(db, new BkBookCase { Name = "Списан", LibraryId = user.LibraryId, BookCaseSectionId = section.Id, IsDeleted = true, DateCreated = DateTime.Now });
+            var shelf = Save(db, new BkBookShelf { Name = "Полка 1", BookCaseId = bookCase.Id, DateCreated = DateTime.Now });
+            Save(db, new BkBookShelf { Name = "Полка 2", BookCaseId = bookCase.Id, DateCreated = DateTime.Now });
+            var cell = Save(db, new BkBookCell { Id = Guid.NewGuid(), Number = 3, BookShelfId = shelf.Id, DateCreated = DateTime.Now });
+            (caseId, shelfId, cellId) = (bookCase.Id, shelf.Id, cell.Id);
+            war = Book("B1", "Война и мир", "Толстой Л.Н.", user.LibraryId).Id;
+            adventures = Book("B2", "Мир приключений", "Сборник", user.LibraryId).Id;
+            Book("B3", "Мир без места", "Никто", user.LibraryId);
+            var foreign = Book("B1", "Война и мир", "Толстой Л.Н.", stranger.LibraryId);
+            var state = db.Set<BkBookState>().FirstOrDefault() ?? Save(db, new BkBookState { Name = "Возвращена" });
+            foreach (var book in new[] { war, adventures })
+                Save(db, new BkBook { BookId = book, CellId = cell.Id, StateId = state.Id, DateCreated = DateTime.Now });
+        }
+        await Post("BookShelvesEventAdd", new { SN = shelfSn, BookCode = "B4", BookName = "Анна Каренина", IsOnShelf = 1, TakesCount = 0 });
+
+        var cases = await Post("BookCasesGet", new { SN = sn });
+        Assert.Equal((caseId, "Стеллаж А", 2, "1;2"), cases.EnumerateArray().Select(c => (c.GetProperty("bookCaseID").GetInt32(), c.GetProperty("bookCaseName").GetString(),
+            c.GetProperty("bookShelvesCount").GetInt32(), c.GetProperty("coordinates").GetString())).Single());
+
+        var found = await Post("BookKeepingSearch", new { SN = sn, SearchString = "мир" });
+        Assert.Equal(new[] { war, adventures }, found.EnumerateArray().Select(b => b.GetProperty("bookID").GetInt32()));
+        Assert.Equal((cellId, 3, shelfId, "Полка 1", "Стеллаж А", "Зал 1"), (found[0].GetProperty("bookCellID").GetGuid(), found[0].GetProperty("bookCellNumber").GetInt32(),
+            found[0].GetProperty("bookShelfID").GetInt32(), found[0].GetProperty("bookShelfName").GetString(), found[0].GetProperty("bookCaseName").GetString(), found[0].GetProperty("bookCaseSectionName").GetString()));
+        var onShelf = (await Post("BookKeepingSearch", new { SN = sn, SearchString = "Каренина" })).EnumerateArray().Single();
+        Assert.Equal(("Анна Каренина", "Умная полка"), (onShelf.GetProperty("bookName").GetString(), onShelf.GetProperty("smartShelfName").GetString()));
+
+        var fullText = await Post("BookFullTextSearch", new { SN = sn, SearchString = "миром" });
+        Assert.Equal(new[] { war, adventures }.Order(), fullText.EnumerateArray().Select(b => b.GetProperty("bookID").GetInt32()).Order());
+        Assert.All(fullText.EnumerateArray(), b => Assert.True(b.GetProperty("rankValue").GetInt32() > 0));
+        Assert.Equal("Толстой Л.Н.", fullText.EnumerateArray().Single(b => b.GetProperty("bookID").GetInt32() == war).GetProperty("authorsName").GetString());
+        Assert.Equal(0, (await Post("BookFullTextSearch", new { SN = sn, SearchString = "миром", Rank = 1001 })).GetArrayLength());
+    }
+
+    [Fact]
+    public async Task SmartShelfTracksBooksOnAndOffTheShelf()
+    {
+        var user = await service.NewUser();
+        var (sn, id) = await NewStation(user, StationType(), "Умная полка");
+        await Post("BookShelvesEventAdd", new { SN = sn, BookCode = "S1", BookName = "Первая", IsOnShelf = 1, TakesCount = 0 });
+        await Post("BookShelvesEventAdd", new { SN = sn, BookCode = "S2", BookName = "Вторая", IsOnShelf = 1, TakesCount = 0 });
+        await Post("BookShelvesEventAdd", new { SN = sn, BookCode = "S1", IsOnShelf = 0, TakesCount = 3 });
+
+        (string, bool?, int)[] Stats()
+        {
+            using var db = service.Db();
+            return db.Set<MonBookShelvesStat>().Where(x => x.StationId == id).Join(db.Set<LibBook>(), x => x.BookId, b => b.Id, (x, b) => new { b.BookCode, b.BookName, x.IsOnline, x.CountTakes })
+                .OrderBy(x => x.BookCode).AsEnumerable().Select(x => (x.BookCode + " " + x.BookName, x.IsOnline, x.CountTakes)).ToArray();
+        }
+        Assert.Equal(new[] { ("S1 Первая", (bool?)false, 3), ("S2 Вторая", true, 0) }, Stats());
+
+        Assert.True((await Post("SmartShelfAllBooksOfflineSet", new { SN = sn })).GetBoolean());
+        Assert.True((await Post("SmartShelfCountTakesReset", new { SN = sn })).GetBoolean());
+        Assert.Equal(new[] { ("S1 Первая", (bool?)false, 0), ("S2 Вторая", false, 0) }, Stats());
+    }
+
+    [Fact]
+    public async Task BookRatingsCacheAndSpecialBooks()
+    {
+        var user = await service.NewUser();
+        var (sn, _) = await NewStation(user, StationType());
+        var stranger = await service.NewUser();
+        var (strangerSn, _) = await NewStation(stranger, StationType());
+
+        await Post("BookUserRatingAdd", new { SN = sn, BookCode = "R1", BookName = "Оцениваемая", UserCode = "CARD1", UserName = "Петров", Rate = 5, VolumeComplete = 100 });
+        await Post("BookUserRatingAdd", new { SN = sn, BookCode = "R1", UserCode = "CARD2", UserName = "Сидоров", Rate = 4, VolumeComplete = 50 });
+        await Post("BookUserRatingAdd", new { SN = strangerSn, BookCode = "R1", UserCode = "CARD9", Rate = 1 });
+
+        Assert.Equal(4.5, (await Post("BookRateGet", new { SN = sn, BookCode = "R1" }))[0].GetProperty("bookRate").GetDouble());
+        var rate2 = (await Post("BookRate2Get", new { SN = sn, BookCode = "R1" }))[0];
+        Assert.Equal((4.5m, 2), (rate2.GetProperty("bookRate").GetDecimal(), rate2.GetProperty("bookRateCount").GetInt32()));
+        var none = (await Post("BookRate2Get", new { SN = sn, BookCode = "nothing" }))[0];
+        Assert.Equal((JsonValueKind.Null, 0), (none.GetProperty("bookRate").ValueKind, none.GetProperty("bookRateCount").GetInt32()));
+        using (var db = service.Db())
+        {
+            var book = db.Set<LibBook>().Single(b => b.LibraryId == user.LibraryId && b.BookCode == "R1");
+            Assert.Equal("Оцениваемая", book.BookName);
+            Assert.Equal(new[] { "Петров", "Сидоров" }, db.Set<RdrReader>().Where(r => r.OwnerId == user.OwnerId).OrderBy(r => r.RfidCode).Select(r => r.Name));
+        }
+
+        await Post("BooksCacheAddUpdate", new { SN = sn, BookCode = "C1" });
+        await Post("BooksCacheAddUpdate", new { SN = sn, BookCode = "C2" });
+        using (var db = service.Db())
+        {
+            db.Set<BkBooksCache>().Single(c => c.LibraryId == user.LibraryId && c.BookCode == "C1").IsChecked = true;
+            db.SaveChanges();
+        }
+        await Post("BooksCacheAddUpdate", new { SN = sn, BookCode = "C1" });
+        using (var db = service.Db())
+            Assert.Equal(new[] { ("C1", false), ("C2", false) }, db.Set<BkBooksCache>().Where(c => c.LibraryId == user.LibraryId).OrderBy(c => c.BookCode).AsEnumerable().Select(c => (c.BookCode, c.IsChecked)));
+
+        using (var db = service.Db())
+        {
+            var special = Save(db, new LibBook { BookCode = "SP1", BookName = "Новинка", AuthorsName = "Автор", Description = "Советуем", IsSpecial = true, IsBook = 1, LibraryId = user.LibraryId, DateCreated = DateTime.Now });
+            Save(db, new LibBooksCover { BookId = special.Id, Cover = new byte[] { 1, 2 } });
+            Save(db, new LibBook { BookCode = "SP2", BookName = "Чужая новинка", IsSpecial = true, IsBook = 1, LibraryId = stranger.LibraryId, DateCreated = DateTime.Now });
+        }
+        var specials = await Post("SpecialBooksGet", new { SN = sn });
+        var only = specials.EnumerateArray().Single();
+        Assert.Equal(("SP1", "Новинка", "Автор", "Советуем"), (only.GetProperty("bookCode").GetString(), only.GetProperty("bookName").GetString(),
+            only.GetProperty("authorsName").GetString(), only.GetProperty("description").GetString()));
+        Assert.Equal(new byte[] { 1, 2 }, only.GetProperty("cover").GetBytesFromBase64());
+    }
+
+    [Fact]
+    public async Task VendingPutsTakesAndCancelsBooks()
+    {
+        var user = await service.NewUser();
+        var (sn, id) = await NewKeeper(user, "Мини-библиотека", cellShift: 20);
+        var stranger = await service.NewUser();
+        int master, foreignMaster;
+        using (var db = service.Db())
+        {
+            master = Save(db, new SkMastersRfid { Rfid = "M1", LastName = "Мастер", OwnerId = user.OwnerId, DateCreated = DateTime.Now }).Id;
+            foreignMaster = Save(db, new SkMastersRfid { Rfid = "M9", OwnerId = stranger.OwnerId, DateCreated = DateTime.Now }).Id;
+        }
+
+        var first = (await Post("VendingPutBook", new { SN = sn, CellNo = 1, BookCode = "V1", BookName = "Первая", MasterID = master })).GetInt32();
+        var second = (await Post("VendingPutBook", new { SN = sn, CellNo = 2, BookCode = "V2", BookName = "Вторая", MasterID = master })).GetInt32();
+        Assert.True(first > 0 && second > first);
+        Assert.Equal(-2, (await Post("VendingPutBook", new { SN = sn, CellNo = 1, BookCode = "V3", MasterID = master })).GetInt32());
+        Assert.Equal(-1, (await Post("VendingPutBook", new { SN = sn, CellNo = 3, BookCode = "V3", MasterID = foreignMaster })).GetInt32());
+        Assert.Equal(-1, (await Post("VendingPutBook", new { SN = "unknown", CellNo = 3, BookCode = "V3", MasterID = master })).GetInt32());
+
+        var books = await Post("VendingBooksGet", new { SN = sn });
+        Assert.Equal(new[] { (first, 1, 21, "V1", "Первая"), (second, 2, 22, "V2", "Вторая") }, books.EnumerateArray().Select(b => (b.GetProperty("id").GetInt32(),
+            b.GetProperty("cellNumber").GetInt32(), b.GetProperty("visualCellNo").GetInt32(), b.GetProperty("bookCode").GetString(), b.GetProperty("bookName").GetString())));
+        Assert.Equal((id, master), (books[0].GetProperty("vendingStationID").GetGuid(), books[0].GetProperty("masterID").GetInt32()));
+
+        await Post("VendingTakeBook", new { SN = sn, RecID = first, UserCode = "CARD1" });
+        Assert.Equal(new[] { second }, (await Post("VendingBooksGet", new { SN = sn })).EnumerateArray().Select(b => b.GetProperty("id").GetInt32()));
+        await Post("VendingCancel", new { SN = sn, RecID = second, MasterID = master });
+        Assert.Equal(0, (await Post("VendingBooksGet", new { SN = sn })).GetArrayLength());
+        using (var db = service.Db())
+        {
+            var taken = db.Set<SkVendingBook>().Single(v => v.VendingStationId == id);
+            Assert.Equal((first, "CARD1"), (taken.Id, taken.UserCode));
+            Assert.NotNull(taken.DateOut);
+        }
+    }
+
+    [Fact]
+    public async Task StorageCellsArePutPickedUpAndListedPerStationAndLibrary()
+    {
+        var user = await service.NewUser();
+        var (sn, id) = await NewKeeper(user, "Камера А");
+        var (snB, idB) = await NewKeeper(user, "Камера Б");
+        var stranger = await service.NewUser();
+        var (strangerSn, _) = await NewKeeper(stranger);
+        var opened = new DateTime(2025, 3, 1, 10, 0, 0);
+
+        var a1 = (await Post("StoragePutThings", new { SN = sn, CellNo = 1, ReaderRFID = "CARD1", ReaderFIO = "Петров", DateOpen = opened })).GetInt32();
+        var a2 = (await Post("StoragePutThings", new { SN = sn, CellNo = 2, ReaderRFID = "CARD2", ReaderFIO = "Сидоров" })).GetInt32();
+        var b1 = (await Post("StoragePutThings", new { SN = snB, CellNo = 1, ReaderRFID = "CARD3" })).GetInt32();
+        await Post("StoragePutThings", new { SN = strangerSn, CellNo = 1, ReaderRFID = "CARD9" });
+        Assert.Equal(-2, (await Post("StoragePutThings", new { SN = sn, CellNo = 1, ReaderRFID = "CARD4" })).GetInt32());
+        Assert.Equal(-1, (await Post("StoragePutThings", new { SN = "unknown", CellNo = 1, ReaderRFID = "CARD4" })).GetInt32());
+
+        var cells = await Post("StorageOccupiedCellsGet", new { SN = sn });
+        Assert.Equal(new[] { (a1, 1, "CARD1", "Петров"), (a2, 2, "CARD2", "Сидоров") }, cells.EnumerateArray().Select(c => (c.GetProperty("id").GetInt32(),
+            c.GetProperty("cellNo").GetInt32(), c.GetProperty("readerRFID").GetString(), c.GetProperty("readerFIO").GetString())));
+        Assert.Equal(opened, cells[0].GetProperty("dateOpen").GetDateTime());
+
+        var library = await Post("StorageOccupiedCellsByLibraryGet", new { SN = snB });
+        Assert.Equal(new[] { (a1, id, "Камера А"), (a2, id, "Камера А"), (b1, idB, "Камера Б") }, library.EnumerateArray().Select(c => (c.GetProperty("id").GetInt32(),
+            c.GetProperty("safeKeeperId").GetGuid(), c.GetProperty("safeKeeperName").GetString())));
+
+        await Post("StoragePickupThings", new { SN = sn, RecID = a1, DateClose = opened.AddHours(2) });
+        await Post("StoragePickupThings", new { SN = strangerSn, RecID = a2 });
+        Assert.Equal(new[] { a2 }, (await Post("StorageOccupiedCellsGet", new { SN = sn })).EnumerateArray().Select(c => c.GetProperty("id").GetInt32()));
+        using (var db = service.Db())
+            Assert.Equal(opened.AddHours(2), db.Set<SkStorageCell>().Single(c => c.Id == a1).DateClose);
     }
 }
