@@ -1,6 +1,6 @@
 -- Мини-библиотеки (вендинг, VendingsController). Мини-библиотека — станция: строка mon_stations и строка sk_safekeepers
--- с тем же id и типом библиомата sk_safekeeper_types.id = 3 (справочная строка — в Safekeepers.sql).
--- Заказы мини-библиотек — те же sk_orders; функции web_safe_keeper_order_* — в Safekeepers.sql.
+-- с тем же id и типом библиомата sk_safekeeper_types.id = 3 (справочная строка — в SafeKeepers.sql).
+-- Заказы мини-библиотек — те же sk_orders; функции web_safe_keeper_order_* — в SafeKeepers.sql.
 
 -- Мини-библиотеки владельца (библиотеки, если задана); тип — тип станции. На связи — станция обновлялась за последние 5 минут;
 -- узел исправен — его отметка monitor_partN не старше последнего обновления станции

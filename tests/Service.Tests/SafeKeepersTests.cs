@@ -10,7 +10,7 @@ namespace Service.Tests;
 /// </summary>
 static class SkRows
 {
-    public const int VendingType = 3; // sk_safekeeper_types row of mini-libraries (Sql/Safekeepers.sql)
+    public const int VendingType = 3; // sk_safekeeper_types row of mini-libraries (Sql/SafeKeepers.sql)
     const int StationType = 1; // mon_station_types row of stations (Sql/Stations.sql)
 
     public static int SafekeeperType(AppDbContext db, string name)
@@ -45,7 +45,7 @@ static class SkRows
 }
 
 [Collection("Service")]
-public class SafekeepersTests(ServiceFixture service)
+public class SafeKeepersTests(ServiceFixture service)
 {
     [Fact]
     public async Task TypesListCardCellsAndMonitoring()
