@@ -11,12 +11,12 @@ RETURNS TABLE(id uuid, name text, date_created timestamp, last_update timestamp,
 LANGUAGE sql AS $$
     SELECT s.id, s.name, s.date_created, s.last_update, COALESCE(s.last_update >= localtimestamp - interval '5 minutes', false)::integer,
            s.sn, s.station_type_id, t.name, s.library_id,
-           COALESCE(s.monitor_part1 >= localtimestamp - interval '5 minutes', false)::integer,
-           COALESCE(s.monitor_part2 >= localtimestamp - interval '5 minutes', false)::integer,
-           COALESCE(s.monitor_part3 >= localtimestamp - interval '5 minutes', false)::integer,
-           COALESCE(s.monitor_part4 >= localtimestamp - interval '5 minutes', false)::integer,
-           COALESCE(s.monitor_part5 >= localtimestamp - interval '5 minutes', false)::integer,
-           COALESCE(s.monitor_part6 >= localtimestamp - interval '5 minutes', false)::integer
+           COALESCE(s.monitor_part1 >= s.last_update, false)::integer,
+           COALESCE(s.monitor_part2 >= s.last_update, false)::integer,
+           COALESCE(s.monitor_part3 >= s.last_update, false)::integer,
+           COALESCE(s.monitor_part4 >= s.last_update, false)::integer,
+           COALESCE(s.monitor_part5 >= s.last_update, false)::integer,
+           COALESCE(s.monitor_part6 >= s.last_update, false)::integer
     FROM mon_stations s
     JOIN lib_libraries l ON l.id = s.library_id
     LEFT JOIN mon_station_types t ON t.id = s.station_type_id

@@ -37,7 +37,8 @@ $$;
 
 -- Справочники, на id которых опираются функции ниже (станции присылают эти id в событиях и при регистрации):
 -- тип станции 2 - умная полка (web_smart_shelves_get); события станций - статистика, дашборд и возвраты умной полки.
--- Событие 3 (завершение сессии) в pair_id несёт id события 1 (авторизация), с которого сессия началась.
+-- Событие 3 (завершение сессии) в pair_id несёт id события 1 (авторизация), с которого сессия началась; станция через
+-- api.svc/it/StationEventAdd pair_id не передаёт - тогда сессия начата последней до неё авторизацией того же читателя.
 INSERT INTO mon_station_types (id, name) VALUES
     (1, 'Станция самообслуживания'),
     (2, 'Умная полка')
@@ -72,7 +73,7 @@ LANGUAGE sql AS $$
 $$;
 
 -- Станции владельца (все или одной библиотеки). Онлайн - last_update не старше 5 минут;
--- узел исправен, если станция сообщила о нём (monitor_partN, it_station_states_update) не раньше 5 минут назад:
+-- узел исправен, если станция назвала его исправным в последнем отчёте (it_station_states_update: monitor_partN >= last_update):
 -- part1 RFID-считыватель, part2 картридер, part3 принтер, part4 АБИС, part5 контроллер, part6 конвейер
 CREATE OR REPLACE FUNCTION public.web_stations_get(p_libraryid uuid, p_ownerid uuid)
 RETURNS TABLE(id uuid, name text, date_created timestamp, last_update timestamp, is_online boolean, sn text,
@@ -82,12 +83,12 @@ RETURNS TABLE(id uuid, name text, date_created timestamp, last_update timestamp,
 LANGUAGE sql AS $$
     SELECT s.id, s.name, s.date_created, s.last_update, COALESCE(s.last_update >= localtimestamp - interval '5 minutes', false),
            s.sn, s.station_type_id, t.name, s.library_id, l.name, s.ip,
-           COALESCE(s.monitor_part1 >= localtimestamp - interval '5 minutes', false),
-           COALESCE(s.monitor_part2 >= localtimestamp - interval '5 minutes', false),
-           COALESCE(s.monitor_part3 >= localtimestamp - interval '5 minutes', false),
-           COALESCE(s.monitor_part4 >= localtimestamp - interval '5 minutes', false),
-           COALESCE(s.monitor_part5 >= localtimestamp - interval '5 minutes', false),
-           COALESCE(s.monitor_part6 >= localtimestamp - interval '5 minutes', false)
+           COALESCE(s.monitor_part1 >= s.last_update, false),
+           COALESCE(s.monitor_part2 >= s.last_update, false),
+           COALESCE(s.monitor_part3 >= s.last_update, false),
+           COALESCE(s.monitor_part4 >= s.last_update, false),
+           COALESCE(s.monitor_part5 >= s.last_update, false),
+           COALESCE(s.monitor_part6 >= s.last_update, false)
     FROM mon_stations s
     JOIN lib_libraries l ON l.id = s.library_id
     LEFT JOIN mon_station_types t ON t.id = s.station_type_id
@@ -113,8 +114,12 @@ LANGUAGE sql AS $$
           AND (p_dateend IS NULL OR h.date_event <= p_dateend)
     ), c AS (
         SELECT
-            (SELECT avg(extract(epoch FROM e.date_event - b.date_event)) FROM h e JOIN h b ON b.id = e.pair_id
-             WHERE e.event_id = 3 AND b.event_id = 1) AS avg_session,
+            (SELECT avg(extract(epoch FROM e.date_event - b.date_event)) FROM h e
+             CROSS JOIN LATERAL (SELECT b.date_event FROM h b
+                                 WHERE b.event_id = 1 AND (b.id = e.pair_id OR (e.pair_id IS NULL AND b.date_event <= e.date_event
+                                       AND (e.user_code IS NULL OR b.user_code = e.user_code)))
+                                 ORDER BY b.date_event DESC, b.id DESC LIMIT 1) b
+             WHERE e.event_id = 3) AS avg_session,
             COALESCE(sum(COALESCE(h.count, 1)) FILTER (WHERE h.event_id = 1), 0)::bigint AS sessions,
             count(DISTINCT h.user_code) FILTER (WHERE h.event_id = 1) AS readers,
             COALESCE(sum(COALESCE(h.count, 1)) FILTER (WHERE h.event_id = 2), 0)::bigint AS declines,

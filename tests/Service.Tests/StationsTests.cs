@@ -63,6 +63,27 @@ public class StationsTests(ServiceFixture service)
     }
 
     [Fact]
+    public async Task StationApiRegistrationReportAndSessionShowHere()
+    {
+        var user = await service.NewUser();
+        var it = service.CreateClient();
+        var sn = "SN-" + Guid.NewGuid().ToString("N")[..12];
+        var id = await (await it.PostAsJsonAsync("api.svc/it/StationAdd", new { SN = sn, LibraryID = user.LibraryId, TypeID = 1, Name = "Hall" })).Content.ReadFromJsonAsync<Guid>();
+        await it.PostAsJsonAsync("api.svc/it/StationStatesUpdate", new { SN = sn, Part1 = true, Part3 = true });
+        await it.PostAsJsonAsync("api.svc/it/StationStatesUpdate", new { SN = sn, Part1 = false, Part3 = true }); // the reader broke since
+        foreach (var eventId in new[] { 1, 3 })
+            await it.PostAsJsonAsync("api.svc/it/StationEventAdd", new { SN = sn, EventID = eventId, UserCode = "R1" });
+
+        var station = (await user.Client.GetFromJsonAsync<JsonElement[]>("api/Stations")).Single();
+        Assert.Equal((id, sn, true), (station.GetProperty("id").GetGuid(), station.GetProperty("sn").GetString(), station.GetProperty("isOnline").GetBoolean()));
+        Assert.False(station.GetProperty("isReaderOk").GetBoolean());
+        Assert.True(station.GetProperty("isPrinterOk").GetBoolean());
+        var stats = (await user.Client.GetFromJsonAsync<JsonElement[]>($"api/Stations/Stats?stationID={id}")).Single();
+        Assert.Equal(1, stats.GetProperty("sessionCount").GetInt64());
+        Assert.InRange(stats.GetProperty("avgSessionDurationSec").GetInt32(), 0, 60);
+    }
+
+    [Fact]
     public async Task StatsCountOperationsOfThePeriod()
     {
         var user = await service.NewUser();
@@ -72,11 +93,12 @@ public class StationsTests(ServiceFixture service)
         AddEvents(service, login, Ev(station, day.AddMinutes(1), 4, "R1", count: 3), Ev(station, day.AddMinutes(2), 7, "R1"),
                   Ev(station, day.AddDays(1), 1, "R2"), Ev(station, day.AddDays(1), 2, "R3"), Ev(station, day.AddDays(1), 5, "R2"),
                   Ev(station, day.AddDays(5), 4, "R9", count: 10)); // after the period
-        AddEvents(service, Ev(station, day.AddMinutes(4), 3, "R1", pairId: login.Id));
+        AddEvents(service, Ev(station, day.AddMinutes(4), 3, "R1", pairId: login.Id),
+                  Ev(station, day.AddDays(1).AddMinutes(2), 3, "R2")); // the station API sends no pair: R2's last login starts it
 
         var stats = (await user.Client.GetFromJsonAsync<JsonElement[]>(
             $"api/Stations/Stats?stationID={station}&dateStart={D(day.Date)}&dateEnd={D(day.Date.AddDays(2).AddSeconds(-1))}")).Single();
-        Assert.Equal(240, stats.GetProperty("avgSessionDurationSec").GetInt32());
+        Assert.Equal(180, stats.GetProperty("avgSessionDurationSec").GetInt32());
         Assert.Equal(2, stats.GetProperty("sessionCount").GetInt64());
         Assert.Equal(2, stats.GetProperty("readersCount").GetInt64());
         Assert.Equal(1, stats.GetProperty("readerDeclineCount").GetInt64());
