@@ -100,6 +100,11 @@ public class LoginTests(ServiceFixture service)
         Assert.True(id > admin.LoginId);
         Assert.Equal(-2, await (await admin.Client.PostAsJsonAsync("api/Login/Info", new { Login = login, Password = "x", RoleTypeID = 2 })).Content.ReadFromJsonAsync<int>());
 
+        // a login typed with capitals is stored the way sign-in compares it
+        var mixed = "Kassir" + Guid.NewGuid().ToString("N")[..8];
+        await admin.Client.PostAsJsonAsync("api/Login/Info", new { Login = mixed, Password = "Pa$s1", RoleTypeID = 2 });
+        Assert.Equal(HttpStatusCode.OK, (await SignIn(service.CreateClient(), mixed, "Pa$s1")).StatusCode);
+
         // the new account signs in with its password and has its role
         var pack = await (await SignIn(service.CreateClient(), login, "Pa$s1")).Content.ReadFromJsonAsync<JsonElement>();
         var clerk = WithToken(service, pack);
@@ -133,6 +138,7 @@ public class LoginTests(ServiceFixture service)
         var byLogin = await (await sa.Client.PostAsync($"api/Login/LoginAsByLogin?login={target.Login.ToUpper()}", null)).Content.ReadFromJsonAsync<JsonElement>();
         Assert.Equal(target.LoginId, (await WithToken(service, byLogin).GetFromJsonAsync<List<WebLoginInfoGet_Result>>("api/Login/Info")).Single().ID);
 
+        Assert.Equal(HttpStatusCode.NoContent, (await sa.Client.PostAsync("api/Login/LoginAsById?loginID=-5", null)).StatusCode);
         Assert.Equal(HttpStatusCode.Forbidden, (await target.Client.PostAsync($"api/Login/LoginAsById?loginID={sa.LoginId}", null)).StatusCode);
         Assert.Equal(HttpStatusCode.Forbidden, (await target.Client.PostAsync($"api/Login/LoginAsByLogin?login={sa.Login}", null)).StatusCode);
     }

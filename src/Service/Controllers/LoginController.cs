@@ -95,6 +95,7 @@ namespace Service.Controllers
         [SwaggerOperation(Summary = "Добавить нового пользователя")]
         public int? Post([FromBody] LoginInfoDTO login)
         {
+            login.Login = login.Login.Trim().ToLower(); // вход сравнивает логин в нижнем регистре
             if (AppDbContext.AuthLogins.Any(x => x.Login == login.Login && x.OwnerId == UserContext.OwnerID))
             {
                 return -2;
@@ -234,7 +235,10 @@ namespace Service.Controllers
         {
             var login = AppDbContext.AuthLogins.Where(x => x.Id == loginID).FirstOrDefault();
             if (login == null)
+            {
                 BadRequest("invalid user");
+                return null;
+            }
 
             return LoginAsGenContext(loginID);
         }
