@@ -66,10 +66,12 @@ LANGUAGE sql AS $$
     ORDER BY d.date_created, d.id;
 $$;
 
--- Служба (тип p_typeid) библиотеки на связи: её строка mon_services добавляется или обновляется (время и версия)
+-- Служба (тип p_typeid) библиотеки на связи: её строка mon_services добавляется или обновляется (время и версия);
+-- типа p_typeid ещё нет в mon_service_types (их никто не заводит) — он заводится с этим id при первом вызове
 CREATE OR REPLACE FUNCTION public.gate_service_online_set(p_typeid integer, p_libraryid uuid, p_version text)
 RETURNS integer LANGUAGE plpgsql AS $$
 BEGIN
+    INSERT INTO mon_service_types (id) SELECT p_typeid WHERE p_typeid IS NOT NULL ON CONFLICT (id) DO NOTHING;
     UPDATE mon_services SET date_last_online = localtimestamp, version = p_version
     WHERE type_id = p_typeid AND library_id = p_libraryid;
     IF NOT FOUND THEN

@@ -26,12 +26,13 @@ LANGUAGE sql AS $$
     LEFT JOIN mon_gate_types t ON t.id = g.type_id
     LEFT JOIN mon_gate_cfg_types c ON c.id = g.cfg_type_id
     LEFT JOIN LATERAL (SELECT d.id, d.name, d.ip, d.port, d.date_last_online FROM mon_mono_gate_count_devices d
-                       WHERE d.gate_id = g.id ORDER BY d.date_created LIMIT 1) m ON true
+                       WHERE d.gate_id = g.id ORDER BY d.date_created, d.id LIMIT 1) m ON true
     WHERE l.owner_id = p_ownerid AND (p_libraryid IS NULL OR g.library_id = p_libraryid)
     ORDER BY l.name, g.name, g.id;
 $$;
 
 -- Добавить (p_id IS NULL) или редактировать ворота; счётчик посетителей, если он задан, добавляется или правится вместе с ними
+-- (правится тот счётчик, что показывает web_gates_get: первый по дате; другие счётчики Monogate ворот не трогаются)
 CREATE OR REPLACE FUNCTION public.web_gate_modify(p_id uuid, p_name text, p_ip text, p_port integer, p_typeid integer,
     p_cfgtypeid integer, p_libraryid uuid, p_countername text, p_counterip text, p_counterport integer)
 RETURNS integer LANGUAGE plpgsql AS $$
@@ -49,7 +50,7 @@ BEGIN
     END IF;
     IF p_countername IS NOT NULL OR p_counterip IS NOT NULL THEN
         UPDATE mon_mono_gate_count_devices SET name = p_countername, ip = p_counterip, port = COALESCE(p_counterport, 0)
-        WHERE gate_id = v_id;
+        WHERE id = (SELECT d.id FROM mon_mono_gate_count_devices d WHERE d.gate_id = v_id ORDER BY d.date_created, d.id LIMIT 1);
         IF NOT FOUND THEN
             INSERT INTO mon_mono_gate_count_devices (id, name, ip, port, gate_id, date_created)
             VALUES (gen_random_uuid(), p_countername, p_counterip, COALESCE(p_counterport, 0), v_id, localtimestamp);

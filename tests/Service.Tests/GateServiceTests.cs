@@ -92,14 +92,9 @@ public class GateServiceTests(ServiceFixture service)
     public async Task ServiceOnlineKeepsOneRowPerLibraryAndType()
     {
         var user = await service.NewUser();
-        int typeId;
+        int typeId; // the gate service's own type id, not yet in mon_service_types: the first call adds it
         using (var db = service.Db())
-        {
-            var type = new MonServiceType { Name = "Gate service" };
-            db.Add(type);
-            db.SaveChanges();
-            typeId = type.Id;
-        }
+            typeId = db.Set<MonServiceType>().Select(t => (int?)t.Id).Max().GetValueOrDefault() + 100;
         var gateService = service.CreateClient();
         Assert.True(await (await gateService.PostAsJsonAsync("api.svc/gate/ServiceOnlineSet", new { TypeID = typeId, LibraryID = user.LibraryId, Version = "1.0" })).Content.ReadFromJsonAsync<bool>());
         await gateService.PostAsJsonAsync("api.svc/gate/ServiceOnlineSet", new { TypeID = typeId, LibraryID = user.LibraryId, Version = "1.1" });
@@ -108,6 +103,7 @@ public class GateServiceTests(ServiceFixture service)
         {
             var row = Assert.Single(db.Set<MonService>().Where(s => s.LibraryId == user.LibraryId));
             Assert.Equal((typeId, "1.1"), (row.TypeId, row.Version));
+            Assert.Single(db.Set<MonServiceType>().Where(t => t.Id == typeId));
             Assert.True((DateTime.Now - row.DateLastOnline.Value).Duration() < TimeSpan.FromMinutes(1));
         }
     }

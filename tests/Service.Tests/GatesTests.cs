@@ -62,6 +62,8 @@ public class GatesTests(ServiceFixture service)
         Assert.Equal(JsonValueKind.Null, gates[1].GetProperty("counterName").ValueKind);
 
         var id = entrance.GetProperty("id").GetGuid();
+        // a second Monogate counter the gate service added: editing the card changes only the counter it shows
+        await service.CreateClient().PostAsJsonAsync("api.svc/gate/MonogateCounterModify", new { OpID = 1, Name = "Counter B", IP = "counter-b.local", Port = 5002, GateID = id });
         var put = await user.Client.PutAsJsonAsync("api/Gates", new { ID = id, Name = "Main entrance", IpAddress = "gate-c.local", IpPort = 4003, TypeID = typeId,
             ConfigTypeID = cfgTypeId, LibraryID = user.LibraryId, CounterName = "Counter C", CounterIpAddress = "counter-c.local", CounterIpPort = 5003 });
         Assert.True(await put.Content.ReadFromJsonAsync<bool>());
@@ -70,6 +72,8 @@ public class GatesTests(ServiceFixture service)
         Assert.Equal("Main entrance", edited.GetProperty("name").GetString());
         Assert.Equal("gate-c.local", edited.GetProperty("ip").GetString());
         Assert.Equal("counter-c.local", edited.GetProperty("counterIP").GetString());
+        var counters = await (await service.CreateClient().PostAsJsonAsync("api.svc/gate/MonogateCountersGet", new { GateID = id })).Content.ReadFromJsonAsync<JsonElement[]>();
+        Assert.Equal(new[] { "Counter C", "Counter B" }, counters.Select(c => c.GetProperty("name").GetString()));
         Assert.Equal(2, gates.Length);
 
         var other = await service.NewUser();
