@@ -51,7 +51,8 @@ RETURNS TABLE(station_type_id integer) LANGUAGE sql AS $$
 $$;
 
 -- Событие в историю станции. p_ishourtype: почасовое событие — за текущий час одна запись события,
--- её count растёт на p_count; иначе каждое событие — новая запись.
+-- её count растёт на p_count; иначе каждое событие — новая запись. Событие 3 (завершение сессии) в pair_id получает
+-- id последнего события 1 (авторизация) станции — начало сессии (так его читает web_station_stats_get, Stations.sql).
 CREATE OR REPLACE FUNCTION public.it_station_event_add(p_sn text, p_eventid integer, p_usercode text, p_message text,
     p_count integer, p_ishourtype boolean)
 RETURNS integer LANGUAGE plpgsql AS $$
@@ -71,8 +72,9 @@ BEGIN
             RETURN 1;
         END IF;
     END IF;
-    INSERT INTO mon_stations_event_histories (station_id, date_event, event_id, message, count, user_code)
-    VALUES (v_station, LOCALTIMESTAMP, p_eventid, p_message, p_count, p_usercode);
+    INSERT INTO mon_stations_event_histories (station_id, date_event, event_id, message, count, user_code, pair_id)
+    VALUES (v_station, LOCALTIMESTAMP, p_eventid, p_message, p_count, p_usercode,
+        CASE WHEN p_eventid = 3 THEN (SELECT max(h.id) FROM mon_stations_event_histories h WHERE h.station_id = v_station AND h.event_id = 1) END);
     RETURN 1;
 END;
 $$;
@@ -190,7 +192,7 @@ CREATE OR REPLACE FUNCTION public.it_reader_info_get(p_id integer, p_rfidcode te
 RETURNS TABLE(id integer, date_created timestamp, name text, abis_code text, rfid_code text, serial_number text, email text, photo bytea)
 LANGUAGE sql AS $$
     SELECT r.id, r.date_created, r.name, r.abis_code, r.rfid_code, r.serial_number, r.email,
-           (SELECT ph.photo FROM rdr_reader_photos ph WHERE ph.reader_id = r.id AND NOT ph.is_deleted ORDER BY ph.id DESC LIMIT 1)
+           (SELECT ph.photo FROM rdr_reader_photos ph WHERE ph.reader_id = r.id AND NOT COALESCE(ph.is_deleted, false) ORDER BY ph.id DESC LIMIT 1)
     FROM rdr_readers r
     JOIN lib_libraries l ON l.owner_id = r.owner_id
     JOIN mon_stations s ON s.library_id = l.id

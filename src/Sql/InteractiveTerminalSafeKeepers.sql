@@ -113,12 +113,12 @@ RETURNS integer LANGUAGE sql AS $$
     SELECT 1;
 $$;
 
--- Число камер (не удалённых) в библиотеке станции
+-- Число камер (не удалённых) в библиотеке станции; мини-библиотеки (тип 3, SafeKeepers.sql) — не камеры
 CREATE OR REPLACE FUNCTION public.it_safe_keepers_count_get(p_sn text)
 RETURNS TABLE(count integer) LANGUAGE sql AS $$
     SELECT count(*)::integer
     FROM mon_stations s JOIN mon_stations o ON o.library_id = s.library_id JOIN sk_safekeepers k ON k.id = o.id
-    WHERE s.sn = p_sn AND NOT k.is_deleted;
+    WHERE s.sn = p_sn AND NOT k.is_deleted AND k.safe_keeper_type_id <> 3;
 $$;
 
 -- ===== История камеры =====

@@ -44,6 +44,7 @@ public class InteractiveTerminalSafeKeepersTests(ServiceFixture service) : Stati
         Assert.Equal((master, "Мастер 2", 16, keeperType, 0), (G(got, "id"), S(got, "name"), I(got, "cellsCount"), I(got, "safeKeeperTypeID"), I(got, "cellShift")));
         var childs = await One("SafeKeeperChildsGet", masterSn);
         Assert.Equal((child, childSn, "controller-Ведомая", 12, 8, 0, "Library"), (G(childs, "id"), S(childs, "serialNumber"), S(childs, "controllerIP"), I(childs, "cellShift"), I(childs, "cellsCount"), I(childs, "isOnline"), S(childs, "libraryName")));
+        await Post("SafeKeeperAdd", Keeper(Sn(), "Мини-библиотека", 4, type: 3)); // a vending is not counted as a safekeeper
         Assert.Equal(3, (await Get("SafeKeepersCountGet", childSn)).GetInt32());
 
         using (var db = service.Db())

@@ -108,6 +108,9 @@ public class InteractiveTerminalTests(ServiceFixture service) : StationApiTests(
         await Post("StationEventAdd", new { SN = sn, EventID = hourly, Message = "h", Count = 2, IsHourType = true });
         await Post("StationEventAdd", new { SN = sn, EventID = hourly, Message = "h", Count = 3, IsHourType = true });
         await Post("StationEventAdd", new { SN = "unknown", EventID = single, Count = 1 });
+        // session: seeded events 1 (authorization) and 3 (end of session, paired with its start)
+        await Post("StationEventAdd", new { SN = sn, EventID = 1, UserCode = "R1" });
+        await Post("StationEventAdd", new { SN = sn, EventID = 3, UserCode = "R1" });
 
         Assert.True((await Post("StationStatesUpdate", new { SN = sn, Part1 = true, Part2 = false, Part3 = true })).GetBoolean());
 
@@ -116,6 +119,7 @@ public class InteractiveTerminalTests(ServiceFixture service) : StationApiTests(
             var events = db.Set<MonStationsEventHistory>().Where(h => h.StationId == id).OrderBy(h => h.Id).ToList();
             Assert.Equal(new[] { "R1", "R2" }, events.Where(h => h.EventId == single).Select(h => h.UserCode));
             Assert.Equal(5, events.Single(h => h.EventId == hourly).Count);
+            Assert.Equal(events.Single(h => h.EventId == 1).Id, events.Single(h => h.EventId == 3).PairId);
 
             var s = db.Set<MonStation>().Single(x => x.Id == id);
             Assert.NotNull(s.LastUpdate);
@@ -123,6 +127,8 @@ public class InteractiveTerminalTests(ServiceFixture service) : StationApiTests(
             Assert.Equal(new IpAddressService().GetCurrentIpAddress(), s.Ip);
             Assert.Equal(1, db.Set<MonStationsMonitoring>().Count(m => m.StationId == id));
         }
+        var stats = await user.Client.GetFromJsonAsync<JsonElement>($"api/Stations/Stats?stationID={id}");
+        Assert.Equal((JsonValueKind.Number, 1), (stats[0].GetProperty("avgSessionDurationSec").ValueKind, I(stats[0], "sessionCount")));
     }
 
     [Fact]
