@@ -65,7 +65,7 @@ BEGIN
     END IF;
     IF p_ishourtype THEN
         UPDATE mon_stations_event_histories h
-        SET count = COALESCE(h.count, 0) + COALESCE(p_count, 1), message = COALESCE(p_message, h.message)
+        SET count = COALESCE(h.count, 1) + COALESCE(p_count, 1), message = COALESCE(p_message, h.message)
         WHERE h.station_id = v_station AND h.event_id = p_eventid
           AND h.date_event >= date_trunc('hour', LOCALTIMESTAMP);
         IF FOUND THEN

@@ -105,7 +105,7 @@ public class InteractiveTerminalTests(ServiceFixture service) : StationApiTests(
 
         await Post("StationEventAdd", new { SN = sn, EventID = single, UserCode = "R1", Message = "a", Count = 1, IsHourType = false });
         await Post("StationEventAdd", new { SN = sn, EventID = single, UserCode = "R2", Message = "b", Count = 1, IsHourType = false });
-        await Post("StationEventAdd", new { SN = sn, EventID = hourly, Message = "h", Count = 2, IsHourType = true });
+        await Post("StationEventAdd", new { SN = sn, EventID = hourly, Message = "h", IsHourType = true });
         await Post("StationEventAdd", new { SN = sn, EventID = hourly, Message = "h", Count = 3, IsHourType = true });
         await Post("StationEventAdd", new { SN = "unknown", EventID = single, Count = 1 });
         // session: seeded events 1 (authorization) and 3 (end of session, paired with its start)
@@ -118,7 +118,7 @@ public class InteractiveTerminalTests(ServiceFixture service) : StationApiTests(
         {
             var events = db.Set<MonStationsEventHistory>().Where(h => h.StationId == id).OrderBy(h => h.Id).ToList();
             Assert.Equal(new[] { "R1", "R2" }, events.Where(h => h.EventId == single).Select(h => h.UserCode));
-            Assert.Equal(5, events.Single(h => h.EventId == hourly).Count);
+            Assert.Equal(4, events.Single(h => h.EventId == hourly).Count);
             Assert.Equal(events.Single(h => h.EventId == 1).Id, events.Single(h => h.EventId == 3).PairId);
 
             var s = db.Set<MonStation>().Single(x => x.Id == id);
