@@ -3,15 +3,17 @@
 -- Какое оборудование к какому отчёту относится:
 --   противокражные ворота: mon_gates, тревоги mon_gates_eas (uid метки = lib_books.book_code);
 --   камеры хранения и бронирования: станции mon_stations, у которых есть sk_safekeepers с тем же id;
---     события ячеек sk_histories, заказы sk_orders, выдачи sk_vending_books (date_out);
+--     закладки вещей sk_storage_cells (date_open, их пишет api.svc/it/StoragePutThings), заказы sk_orders,
+--     выдачи sk_vending_books (date_out, api.svc/it/VendingTakeBook);
 --   умные полки: станции с типом 2 (mon_station_types, справочник в Stations.sql);
 --   станции самообслуживания: прочие станции (не умные полки и не камеры хранения);
---   настольные считыватели: mon_devices, операции = mon_device_data.device_ok_count;
+--   настольные считыватели: mon_devices, операции = mon_device_data.device_ok_count за час hour_value дня date_value;
 --   СКУД: считыватели acs_readers, проходы acs_events_histories через антенну -> зону -> вход (acs_entrances.library_id).
 -- События станций (mon_events, справочник в Stations.sql), на id которых опираются отчёты: станции самообслуживания - 4 выдача, 5 возврат;
 --   умные полки (как в SmartShelves.sql) - 11 книгу взяли с полки, 5 возврат; количество книг = count (NULL = 1).
 -- Дни периода считаются целиком (date_event::date между датами); среднедневные фигуры — по всем дням периода, включая дни без событий.
--- «Живое» оборудование: last_update не старше 10 минут.
+-- «Живое» оборудование: last_update не старше 5 минут (как онлайн в Gates.sql и Stations.sql).
+-- Последняя книга станции или полки — название книги библиотеки с кодом из message события (иначе сам message).
 
 -- Дашборд: количество оборудования каждого вида (p_libraryid NULL = все библиотеки владельца)
 CREATE OR REPLACE FUNCTION public.web_report_dashboard_get(p_libraryid uuid, p_ownerid uuid)
@@ -68,7 +70,7 @@ LANGUAGE sql AS $$
            count(e.id), max(e.date_value),
            (SELECT b.book_name FROM (SELECT e2.uid FROM mon_gates_eas e2 WHERE e2.gate_id = g.id ORDER BY e2.date_value DESC, e2.id DESC LIMIT 1) x
                 JOIN lib_books b ON b.book_code = x.uid AND b.library_id = g.library_id LIMIT 1),
-           COALESCE(g.last_update > localtimestamp - interval '10 minutes', false)
+           COALESCE(g.last_update > localtimestamp - interval '5 minutes', false)
     FROM mon_gates g
     JOIN lib_libraries l ON l.id = g.library_id
     LEFT JOIN mon_gates_eas e ON e.gate_id = g.id
@@ -121,11 +123,14 @@ LANGUAGE sql AS $$
            COALESCE(sum(COALESCE(h.count, 1)) FILTER (WHERE h.event_id = 4), 0)::bigint,
            COALESCE(sum(COALESCE(h.count, 1)) FILTER (WHERE h.event_id = 5), 0)::bigint,
            o.date_event, o.event_id, o.message,
-           COALESCE(s.last_update > localtimestamp - interval '10 minutes', false)
+           COALESCE(s.last_update > localtimestamp - interval '5 minutes', false)
     FROM mon_stations s
     JOIN lib_libraries l ON l.id = s.library_id
     LEFT JOIN mon_stations_event_histories h ON h.station_id = s.id AND h.event_id IN (4, 5)
-    LEFT JOIN LATERAL (SELECT h2.date_event, h2.event_id, h2.message FROM mon_stations_event_histories h2
+    LEFT JOIN LATERAL (SELECT h2.date_event, h2.event_id,
+                              COALESCE((SELECT b.book_name FROM lib_books b WHERE b.library_id = s.library_id AND b.book_code = h2.message
+                                        ORDER BY b.id LIMIT 1), h2.message) AS message
+                       FROM mon_stations_event_histories h2
                        WHERE h2.station_id = s.id AND h2.event_id IN (4, 5) ORDER BY h2.date_event DESC, h2.id DESC LIMIT 1) o ON true
     WHERE l.owner_id = p_ownerid AND s.station_type_id <> 2 AND NOT EXISTS (SELECT 1 FROM sk_safekeepers k WHERE k.id = s.id)
     GROUP BY s.id, o.date_event, o.event_id, o.message
@@ -175,18 +180,21 @@ LANGUAGE sql AS $$
            COALESCE(sum(COALESCE(h.count, 1)) FILTER (WHERE h.event_id = 11), 0)::bigint,
            COALESCE(sum(COALESCE(h.count, 1)) FILTER (WHERE h.event_id = 5), 0)::bigint,
            o.date_event, o.event_id, o.message,
-           COALESCE(s.last_update > localtimestamp - interval '10 minutes', false)
+           COALESCE(s.last_update > localtimestamp - interval '5 minutes', false)
     FROM mon_stations s
     JOIN lib_libraries l ON l.id = s.library_id
     LEFT JOIN mon_stations_event_histories h ON h.station_id = s.id AND h.event_id IN (11, 5)
-    LEFT JOIN LATERAL (SELECT h2.date_event, h2.event_id, h2.message FROM mon_stations_event_histories h2
+    LEFT JOIN LATERAL (SELECT h2.date_event, h2.event_id,
+                              COALESCE((SELECT b.book_name FROM lib_books b WHERE b.library_id = s.library_id AND b.book_code = h2.message
+                                        ORDER BY b.id LIMIT 1), h2.message) AS message
+                       FROM mon_stations_event_histories h2
                        WHERE h2.station_id = s.id AND h2.event_id IN (11, 5) ORDER BY h2.date_event DESC, h2.id DESC LIMIT 1) o ON true
     WHERE l.owner_id = p_ownerid AND s.station_type_id = 2 AND NOT EXISTS (SELECT 1 FROM sk_safekeepers k WHERE k.id = s.id)
     GROUP BY s.id, o.date_event, o.event_id, o.message
     ORDER BY s.name, s.id;
 $$;
 
--- Отчёт по камерам хранения и бронирования за период: события ячеек по дням, самая/наименее активная камера, последнее событие
+-- Отчёт по камерам хранения и бронирования за период: закладки вещей по дням, самая/наименее активная камера, последняя закладка
 CREATE OR REPLACE FUNCTION public.web_report_safe_keepers_get(p_datefrom timestamp, p_dateto timestamp, p_libraryid uuid, p_ownerid uuid)
 RETURNS TABLE(put_things_per_day integer, put_things_by_period bigint, max_avg_put_things_per_day integer, min_avg_put_things_per_day integer,
     most_active_station text, least_active_station text, last_station text, last_station_id uuid, last_station_library_id uuid,
@@ -195,8 +203,8 @@ LANGUAGE sql AS $$
     WITH eq AS (SELECT s.id, s.name, s.library_id FROM mon_stations s JOIN sk_safekeepers k ON k.id = s.id AND NOT k.is_deleted
                 JOIN lib_libraries l ON l.id = s.library_id
                 WHERE l.owner_id = p_ownerid AND (p_libraryid IS NULL OR s.library_id = p_libraryid)),
-    ev AS (SELECT h.safe_keeper_id AS eq_id, h.date_created AS d, 1 AS n FROM sk_histories h JOIN eq ON eq.id = h.safe_keeper_id
-           WHERE (p_datefrom IS NULL OR h.date_created::date >= p_datefrom::date) AND (p_dateto IS NULL OR h.date_created::date <= p_dateto::date)),
+    ev AS (SELECT c.safe_keeper_id AS eq_id, c.date_open AS d, 1 AS n FROM sk_storage_cells c JOIN eq ON eq.id = c.safe_keeper_id
+           WHERE (p_datefrom IS NULL OR c.date_open::date >= p_datefrom::date) AND (p_dateto IS NULL OR c.date_open::date <= p_dateto::date)),
     days AS (SELECT x::date AS day FROM generate_series(COALESCE(p_datefrom, (SELECT min(d) FROM ev), localtimestamp)::date,
                                                           COALESCE(p_dateto, localtimestamp)::date, interval '1 day') x),
     daily AS (SELECT days.day, COALESCE(sum(ev.n), 0) AS n FROM days LEFT JOIN ev ON ev.d::date = days.day GROUP BY days.day),
@@ -209,7 +217,8 @@ LANGUAGE sql AS $$
     FROM (SELECT 1) one LEFT JOIN lst ON true;
 $$;
 
--- Расширенный отчёт по камерам хранения и бронирования: складирования (события ячеек), заказы и выдачи каждой камеры по периодам
+-- Расширенный отчёт по камерам хранения и бронирования: складирования (закладки вещей), заказы и выдачи каждой камеры по периодам;
+-- последняя операция — самая поздняя из них, last_operation_event_id — её вид: 1 складирование, 2 заказ, 3 выдача
 CREATE OR REPLACE FUNCTION public.web_report_safe_keepers_advanced_get(p_ownerid uuid)
 RETURNS TABLE(id uuid, name text, keepings_today bigint, orders_today bigint, vendings_today bigint,
     keepings_by_last_week bigint, orders_by_last_week bigint, vendings_by_last_week bigint,
@@ -220,7 +229,7 @@ RETURNS TABLE(id uuid, name text, keepings_today bigint, orders_today bigint, ve
 LANGUAGE sql AS $$
     WITH p AS (SELECT date_trunc('day', localtimestamp) AS d0, date_trunc('week', localtimestamp) AS w0,
                       date_trunc('month', localtimestamp) AS m0, date_trunc('year', localtimestamp) AS y0),
-    ops AS (SELECT h.safe_keeper_id AS sid, 1 AS kind, h.date_created AS d FROM sk_histories h
+    ops AS (SELECT c.safe_keeper_id AS sid, 1 AS kind, c.date_open AS d FROM sk_storage_cells c
             UNION ALL SELECT o.safe_keeper_id, 2, o.date_created FROM sk_orders o
             UNION ALL SELECT v.vending_station_id, 3, v.date_out FROM sk_vending_books v WHERE v.date_out IS NOT NULL)
     SELECT s.id, s.name,
@@ -233,17 +242,16 @@ LANGUAGE sql AS $$
            count(*) FILTER (WHERE ops.kind = 1 AND ops.d >= p.y0), count(*) FILTER (WHERE ops.kind = 2 AND ops.d >= p.y0),
            count(*) FILTER (WHERE ops.kind = 3 AND ops.d >= p.y0),
            count(*) FILTER (WHERE ops.kind = 1), count(*) FILTER (WHERE ops.kind = 2), count(*) FILTER (WHERE ops.kind = 3),
-           o.date_created, o.event_type_id,
-           COALESCE(s.last_update > localtimestamp - interval '10 minutes', false)
+           o.d, o.kind,
+           COALESCE(s.last_update > localtimestamp - interval '5 minutes', false)
     FROM mon_stations s
     JOIN sk_safekeepers k ON k.id = s.id AND NOT k.is_deleted
     JOIN lib_libraries l ON l.id = s.library_id
     CROSS JOIN p
     LEFT JOIN ops ON ops.sid = s.id
-    LEFT JOIN LATERAL (SELECT h2.date_created, h2.event_type_id FROM sk_histories h2 WHERE h2.safe_keeper_id = s.id
-                       ORDER BY h2.date_created DESC, h2.id DESC LIMIT 1) o ON true
+    LEFT JOIN LATERAL (SELECT o2.d, o2.kind FROM ops o2 WHERE o2.sid = s.id ORDER BY o2.d DESC, o2.kind LIMIT 1) o ON true
     WHERE l.owner_id = p_ownerid
-    GROUP BY s.id, o.date_created, o.event_type_id
+    GROUP BY s.id, o.d, o.kind
     ORDER BY s.name, s.id;
 $$;
 
@@ -255,7 +263,8 @@ RETURNS TABLE(operations_per_day integer, operations_by_period bigint, max_avg_o
 LANGUAGE sql AS $$
     WITH eq AS (SELECT d.id, d.name, d.library_id FROM mon_devices d JOIN lib_libraries l ON l.id = d.library_id
                 WHERE l.owner_id = p_ownerid AND (p_libraryid IS NULL OR d.library_id = p_libraryid)),
-    ev AS (SELECT x.device_id AS eq_id, x.date_value AS d, x.device_ok_count AS n FROM mon_device_data x JOIN eq ON eq.id = x.device_id
+    ev AS (SELECT x.device_id AS eq_id, date_trunc('day', x.date_value) + x.hour_value * interval '1 hour' AS d, x.device_ok_count AS n
+           FROM mon_device_data x JOIN eq ON eq.id = x.device_id
            WHERE x.device_ok_count > 0
              AND (p_datefrom IS NULL OR x.date_value::date >= p_datefrom::date) AND (p_dateto IS NULL OR x.date_value::date <= p_dateto::date)),
     days AS (SELECT x::date AS day FROM generate_series(COALESCE(p_datefrom, (SELECT min(d) FROM ev), localtimestamp)::date,
@@ -280,7 +289,7 @@ LANGUAGE sql AS $$
            COALESCE(sum(x.device_ok_count) FILTER (WHERE x.date_value >= date_trunc('week', localtimestamp)), 0)::bigint,
            COALESCE(sum(x.device_ok_count) FILTER (WHERE x.date_value >= date_trunc('month', localtimestamp)), 0)::bigint,
            COALESCE(sum(x.device_ok_count) FILTER (WHERE x.date_value >= date_trunc('year', localtimestamp)), 0)::bigint,
-           COALESCE(sum(x.device_ok_count), 0)::bigint, max(x.date_value)
+           COALESCE(sum(x.device_ok_count), 0)::bigint, max(date_trunc('day', x.date_value) + x.hour_value * interval '1 hour')
     FROM mon_devices d
     JOIN lib_libraries l ON l.id = d.library_id
     LEFT JOIN mon_device_data x ON x.device_id = d.id AND x.device_ok_count > 0

@@ -21,7 +21,11 @@ public class ReportsTests(ServiceFixture service)
     static T Save<T>(AppDbContext db, T row) where T : class { db.Add(row); db.SaveChanges(); return row; }
 
     static MonStation Station(AppDbContext db, Guid libraryId, string name, int typeId, bool alive = false) =>
-        Save(db, new MonStation { Id = Guid.NewGuid(), Name = name, StationTypeId = typeId, LibraryId = libraryId, DateCreated = Now, LastUpdate = alive ? Now : null });
+        Save(db, new MonStation { Id = Guid.NewGuid(), Name = name, Sn = Guid.NewGuid().ToString(), StationTypeId = typeId, LibraryId = libraryId, DateCreated = Now, LastUpdate = alive ? Now : null });
+
+    // Строка, которую пишет само устройство через свой API (api.svc/gate, api.svc/core, api.svc/it)
+    async Task Device(string route, object body) =>
+        Assert.Equal(HttpStatusCode.OK, (await service.CreateClient().PostAsJsonAsync("api.svc/" + route, body)).StatusCode);
 
     static int StationType(AppDbContext db) => Save(db, new MonStationType { Name = "Станция" }).Id;
 
@@ -94,7 +98,7 @@ public class ReportsTests(ServiceFixture service)
             var gb = Gate(db, u.LibraryId, "Gate B");
             Save(db, new LibBook { BookCode = "U1", BookName = "Book One", LibraryId = u.LibraryId, DateCreated = Now });
             foreach (var (g, d, uid) in new[] { (ga, D(2), "U1"), (ga, D(2), "U2"), (ga, D(4), "U1"), (gb, D(2), "U3"), (ga, Now, "U1") })
-                Save(db, new MonGatesEa { GateId = g.Id, DateValue = d, Uid = uid });
+                await Device("gate/GateEASAdd", new { GateID = g.Id, Date = d, BookCode = uid });
             gateA ??= ga;
         }
 
@@ -129,7 +133,7 @@ public class ReportsTests(ServiceFixture service)
             StationEvent(db, sa, D(4), Return, 1, "R1");
             StationEvent(db, sb, D(3), Checkout, 1, "R3");
             StationEvent(db, shelf, D(2), Return, 5, "R9");
-            StationEvent(db, sa, Now, Return, 1, "R1", "B-X");
+            await Device("it/StationEventAdd", new { SN = sa.Sn, EventID = Return, UserCode = "R1", Message = "B-X", Count = 1, IsHourType = false });
             stationA ??= sa;
         }
 
@@ -158,7 +162,8 @@ public class ReportsTests(ServiceFixture service)
             StationEvent(db, sa, D(2), Taken, 1, "R2");
             StationEvent(db, sa, D(2), Put, 3, "R7"); // книги поставили на полку — не возврат
             StationEvent(db, sb, D(3), Return, 1, "R3");
-            StationEvent(db, sa, Now, Taken, 1, "R1", "Book Y");
+            Save(db, new LibBook { BookCode = "BY", BookName = "Book Y", LibraryId = u.LibraryId, DateCreated = Now });
+            await Device("it/StationEventAdd", new { SN = sa.Sn, EventID = Taken, UserCode = "R1", Message = "BY", Count = 1, IsHourType = false });
             shelfB ??= sb;
         }
 
@@ -177,22 +182,20 @@ public class ReportsTests(ServiceFixture service)
     {
         var a = await service.NewUser();
         var b = await service.NewUser();
-        int eventType = 0;
         foreach (var u in new[] { a, b })
         {
             using var db = service.Db();
             var type = StationType(db);
             var kType = Save(db, new SkSafekeeperType { Name = "k" }).Id;
-            var evType = Save(db, new SkEventType { Name = "put" }).Id;
-            if (eventType == 0) eventType = evType;
             var state = Save(db, new SkOrderState { Name = "new" }).Id;
             var master = Save(db, new SkMastersRfid { Rfid = "M", OwnerId = u.OwnerId, DateCreated = Now }).Id;
             var (ka, kb) = (Station(db, u.LibraryId, "Keeper A", type, alive: true), Station(db, u.LibraryId, "Keeper B", type));
             foreach (var k in new[] { ka, kb }) Save(db, new SkSafekeeper { Id = k.Id, DateCreated = Now, SafeKeeperTypeId = kType });
+            var cell = 0;
             foreach (var (k, d) in new[] { (ka, D(2)), (ka, D(2)), (ka, D(4)), (kb, D(2)), (ka, Now) })
-                Save(db, new SkHistory { SafeKeeperId = k.Id, DateCreated = d, CellNumber = 1, EventTypeId = evType });
-            foreach (var d in new[] { Now, D(2) }) Save(db, new SkOrder { SafeKeeperId = ka.Id, DateCreated = d, Number = "1", StateId = state });
-            Save(db, new SkVendingBook { VendingStationId = ka.Id, BookCode = "B1", MasterId = master, DateIn = D(2), DateOut = Now });
+                await Device("it/StoragePutThings", new { SN = k.Sn, CellNo = ++cell, ReaderRFID = "R" + cell, ReaderFIO = "Reader", DateOpen = d });
+            foreach (var d in new[] { Now.AddSeconds(-2), D(2) }) Save(db, new SkOrder { SafeKeeperId = ka.Id, DateCreated = d, Number = "1", StateId = state });
+            Save(db, new SkVendingBook { VendingStationId = ka.Id, BookCode = "B1", MasterId = master, DateIn = D(2), DateOut = Now.AddSeconds(-1) });
             Save(db, new SkVendingBook { VendingStationId = kb.Id, BookCode = "B2", MasterId = master, DateIn = D(2) });
         }
 
@@ -204,7 +207,7 @@ public class ReportsTests(ServiceFixture service)
         Assert.Equal(["Keeper A", "Keeper B"], adv.Select(x => x.Name));
         var k0 = adv[0];
         Assert.Equal((1L, 4L, 1L, 2L, 1L, 1L), (k0.KeepingsToday, k0.KeepingsOverall, k0.OrdersToday, k0.OrdersOverall, k0.VendingsToday, k0.VendingsOverall));
-        Assert.Equal((eventType, true), (k0.LastOperationEventID, k0.IsAlive));
+        Assert.Equal((1, true), (k0.LastOperationEventID, k0.IsAlive)); // последняя операция — сегодняшнее складирование
         Assert.Equal((1L, 0L, 0L), (adv[1].KeepingsOverall, adv[1].OrdersOverall, adv[1].VendingsOverall));
     }
 
@@ -244,8 +247,9 @@ public class ReportsTests(ServiceFixture service)
             var dir = Save(db, new AcsDirectionType { Name = "in" }).Id;
             var (_, ea, aa) = Acs(db, u.LibraryId, "Reader A", "Main", dir);
             var (_, _, ab) = Acs(db, u.LibraryId, "Reader B", "Side", dir);
-            foreach (var (ant, d, card) in new[] { (aa, D(2), "C1"), (aa, D(2), "C2"), (aa, D(4), "C1"), (ab, D(3), "C3"), (aa, Now, "C1") })
+            foreach (var (ant, d, card) in new[] { (aa, D(2), "C1"), (aa, D(2), "C2"), (aa, D(4), "C1"), (ab, D(3), "C3") })
                 Save(db, new AcsEventsHistory { AntennaId = ant.Id, EventDate = d, RfidCode = card });
+            await Device("core/ACSEventAdd", new { ReaderID = aa.ReaderId.ToString(), ReaderPort = aa.ReaderPortNumber, RfidCode = "C1", ClientName = "c" });
             if (entranceA == 0) (entranceA, direction) = (ea.Id, dir);
         }
 
