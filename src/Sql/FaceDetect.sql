@@ -43,7 +43,8 @@ RETURNS integer LANGUAGE sql AS $$
     SELECT 1;
 $$;
 
--- Служба FaceDetect библиотеки на связи: строка mon_services типа 'FaceDetect' (тип заводится при первом вызове)
+-- Служба FaceDetect библиотеки на связи: строка mon_services типа 'FaceDetect' (тип заводится при первом вызове;
+-- счётчик id типов сдвигается за него, чтобы тип, добавленный потом без явного id, не столкнулся с ним)
 CREATE OR REPLACE FUNCTION public.fd_service_online_set(p_libraryid uuid, p_version text)
 RETURNS integer LANGUAGE plpgsql AS $$
 DECLARE
@@ -53,6 +54,7 @@ BEGIN
     IF v_typeid IS NULL THEN
         INSERT INTO mon_service_types (id, name) SELECT COALESCE(max(t.id), 0) + 1, 'FaceDetect' FROM mon_service_types t
         RETURNING id INTO v_typeid;
+        PERFORM setval(pg_get_serial_sequence('mon_service_types', 'id'), v_typeid);
     END IF;
     UPDATE mon_services SET date_last_online = localtimestamp, version = p_version
     WHERE type_id = v_typeid AND library_id = p_libraryid;
@@ -193,12 +195,14 @@ RETURNS TABLE(id integer, reader_id integer) LANGUAGE sql AS $$
     ORDER BY p.id;
 $$;
 
--- Читатели библиотеки, у которых фото удалены
+-- Читатели библиотеки, у которых фото удалены: есть удалённые фото и не осталось действующего
+-- (фото, заменённое новым в api/Patrons/Photo, тоже помечается удалённым, но читатель с новым фото сюда не попадает)
 CREATE OR REPLACE FUNCTION public.fd_reader_deleted_photo_ids_get(p_libraryid uuid)
 RETURNS TABLE(reader_id integer) LANGUAGE sql AS $$
     SELECT DISTINCT p.reader_id
     FROM rdr_reader_photos p JOIN rdr_readers r ON r.id = p.reader_id JOIN lib_libraries l ON l.owner_id = r.owner_id
     WHERE l.id = p_libraryid AND p.is_deleted
+      AND NOT EXISTS (SELECT 1 FROM rdr_reader_photos q WHERE q.reader_id = p.reader_id AND NOT COALESCE(q.is_deleted, false))
     ORDER BY 1;
 $$;
 

@@ -86,6 +86,8 @@ public class FaceDetectTests(ServiceFixture service)
         Assert.True((await Post(fd, "LogAdd", new { deviceID = first, cameraID = cameras[0], logType = 2, message = "camera lost" })).GetBoolean());
         using var db = service.Db();
         Assert.Equal("2.1", db.Set<MonService>().Single(s => s.LibraryId == lib).Version);
+        db.Add(new MonServiceType { Name = "Другая служба" }); // тип службы FaceDetect не занял id, что выдаст счётчик
+        db.SaveChanges();
         Assert.Equal("camera lost", db.Set<FdLog>().Single(l => l.DeviceId == first).Message);
     }
 
@@ -114,6 +116,8 @@ public class FaceDetectTests(ServiceFixture service)
 
         Assert.Empty((await Post(fd, "ReaderDeletedPhotoIdsGet", new { libraryID = lib })).EnumerateArray());
         Assert.True((await Post(fd, "ReaderPhotoDelete", new { readerID = anna.Id })).GetBoolean());
+        // фото Бориса заменено в api/Patrons/Photo: прежнее помечено удалённым, но у него есть новое — он не в списке удалённых
+        Assert.True(await (await user.Client.PutAsJsonAsync("api/Patrons/Photo", new { PatronID = boris.Id, Photo = photo })).Content.ReadFromJsonAsync<bool>());
         Assert.Equal(anna.Id, Assert.Single((await Post(fd, "ReaderDeletedPhotoIdsGet", new { libraryID = lib })).EnumerateArray()).GetProperty("readerID").GetInt32());
         Assert.Equal(boris.Id, Assert.Single((await Post(fd, "ReaderWithPhotosIdsGet", new { startID = 0, libraryID = lib })).EnumerateArray()).GetProperty("readerID").GetInt32());
         Assert.Empty((await Post(fd, "ReaderPhotoByIDGet", new { readerID = anna.Id })).EnumerateArray());
