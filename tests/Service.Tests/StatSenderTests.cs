@@ -54,10 +54,16 @@ public class StatSenderTests(ServiceFixture service)
         int serviceId;
         using (var db = service.Db())
             serviceId = Save(db, new MonService { TypeId = Save(db, new MonServiceType { Name = "TagService" }).Id, LibraryId = user.LibraryId, Version = "1.0" }).Id;
+        // Отправитель статистики отмечает на связи свою строку службы; версия другой службы библиотеки остаётся
         await Send(client, "ServiceOnlineSet", new { LibraryID = user.LibraryId, Version = "2.0" });
-        var s = Assert.Single(await Post<StatServicesGet_Result>(client, "ServicesGet", new { OwnerID = user.OwnerId }));
-        Assert.Equal((serviceId, "2.0"), (s.ID.Value, s.Version));
-        Assert.True(service.Db().Set<MonService>().Single(x => x.Id == serviceId).DateLastOnline > DateTime.Now.AddMinutes(-5));
+        await Send(client, "ServiceOnlineSet", new { LibraryID = user.LibraryId, Version = "2.1" });
+        var services = await Post<StatServicesGet_Result>(client, "ServicesGet", new { OwnerID = user.OwnerId });
+        Assert.Equal(2, services.Count);
+        Assert.Equal("1.0", services.Single(x => x.ID == serviceId).Version);
+        var sender = services.Single(x => x.ID != serviceId);
+        Assert.Equal("2.1", sender.Version);
+        Assert.True(service.Db().Set<MonService>().Single(x => x.Id == sender.ID).DateLastOnline > DateTime.Now.AddMinutes(-5));
+        Assert.Empty(await Post<StatServicesGet_Result>(client, "ServicesGet", new { OwnerID = Guid.NewGuid() }));
     }
 
     [Fact]
