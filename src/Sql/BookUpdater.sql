@@ -66,6 +66,7 @@ BEGIN
     IF v_typeid IS NULL THEN
         INSERT INTO mon_service_types (id, name) SELECT COALESCE(max(t.id), 0) + 1, 'BookUpdater' FROM mon_service_types t
         RETURNING id INTO v_typeid;
+        PERFORM setval(pg_get_serial_sequence('mon_service_types', 'id'), v_typeid);
     END IF;
     UPDATE mon_services SET date_last_online = localtimestamp, version = p_version
     WHERE type_id = v_typeid AND library_id = p_libraryid;

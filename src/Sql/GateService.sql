@@ -72,6 +72,7 @@ CREATE OR REPLACE FUNCTION public.gate_service_online_set(p_typeid integer, p_li
 RETURNS integer LANGUAGE plpgsql AS $$
 BEGIN
     INSERT INTO mon_service_types (id) SELECT p_typeid WHERE p_typeid IS NOT NULL ON CONFLICT (id) DO NOTHING;
+    PERFORM setval(pg_get_serial_sequence('mon_service_types', 'id'), (SELECT max(t.id) FROM mon_service_types t));
     UPDATE mon_services SET date_last_online = localtimestamp, version = p_version
     WHERE type_id = p_typeid AND library_id = p_libraryid;
     IF NOT FOUND THEN

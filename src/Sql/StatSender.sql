@@ -126,12 +126,13 @@ CREATE OR REPLACE FUNCTION public.stat_owner_modify(p_guid uuid, p_name text, p_
 RETURNS integer LANGUAGE plpgsql AS $$
 DECLARE v_internal uuid;
 BEGIN
-    UPDATE owners SET name = p_name, version = COALESCE(p_version, version) WHERE id = p_guid;
+    -- p_version не пишется: версия владельца - его лицензия (VersionWorker), анонимный вызов её не меняет
+    UPDATE owners SET name = p_name WHERE id = p_guid;
     IF NOT FOUND THEN
         INSERT INTO internals (id, last_device_data_id, last_gate_events_id, last_gate_alarms_id, last_gate_counters_id,
             last_station_events_id, date_created, is_reader_for_internal)
         VALUES (gen_random_uuid(), 0, 0, 0, 0, 0, localtimestamp, false) RETURNING id INTO v_internal;
-        INSERT INTO owners (id, name, date_created, version, internal_id) VALUES (p_guid, p_name, localtimestamp, COALESCE(p_version, 0), v_internal);
+        INSERT INTO owners (id, name, date_created, version, internal_id) VALUES (p_guid, p_name, localtimestamp, 0, v_internal);
     END IF;
     RETURN 1;
 END $$;

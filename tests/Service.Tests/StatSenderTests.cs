@@ -33,7 +33,7 @@ public class StatSenderTests(ServiceFixture service)
         var client = service.CreateClient();
         var owner = Guid.NewGuid();
         await Send(client, "OwnerModify", new { Guid = owner, Name = "Stat owner", Version = 0 });
-        await Send(client, "OwnerModify", new { Guid = owner, Name = "Renamed owner" });
+        await Send(client, "OwnerModify", new { Guid = owner, Name = "Renamed owner", Version = 32767 }); // the licence version is not taken from the call
         var o = Assert.Single(await Post<StatOwnersGet_Result>(client, "OwnersGet"), x => x.ID == owner);
         Assert.Equal(("Renamed owner", 0), (o.Name, o.Version));
 
