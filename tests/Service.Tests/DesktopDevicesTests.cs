@@ -5,19 +5,13 @@ using System.Text;
 using System.Text.Json;
 using Service.Models.AppDbContext;
 using Xunit;
+using static Service.Tests.TestRows;
 
 namespace Service.Tests;
 
 [Collection("Service")]
 public class DesktopDevicesTests(ServiceFixture service)
 {
-    static async Task<JsonElement> Get(TestUser user, string url)
-    {
-        var response = await user.Client.GetAsync(url);
-        Assert.Equal(HttpStatusCode.OK, response.StatusCode);
-        return await response.Content.ReadFromJsonAsync<JsonElement>();
-    }
-
     static async Task<Guid> Send(TestUser user, HttpMethod method, object body)
     {
         var response = await user.Client.SendAsync(new HttpRequestMessage(method, "api/DesktopDevices") { Content = JsonContent.Create(body) });

@@ -4,6 +4,7 @@ using System.Text.Json;
 using Microsoft.EntityFrameworkCore;
 using Service.Models.AppDbContext;
 using Xunit;
+using static Service.Tests.TestRows;
 
 namespace Service.Tests;
 
@@ -11,7 +12,7 @@ namespace Service.Tests;
 /// Station API: books, smart shelf, vending and storage jobs.
 /// </summary>
 [Collection("Service")]
-public class InteractiveTerminalBooksTests(ServiceFixture service) : StationApiTests(service)
+public class InteractiveTerminalBooksTests(ServiceFixture fixture) : StationApiTests(fixture)
 {
     [Fact]
     public async Task BookCasesAndBookSearchInBookKeeping()

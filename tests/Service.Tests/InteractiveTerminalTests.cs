@@ -4,23 +4,23 @@ using System.Text.Json;
 using Microsoft.EntityFrameworkCore;
 using Service.Models.AppDbContext;
 using Xunit;
+using static Service.Tests.TestRows;
 
 namespace Service.Tests;
 
 /// <summary>
 /// The station API (api.svc/it): anonymous, a station names itself by its serial number SN.
 /// </summary>
-public abstract class StationApiTests(ServiceFixture service)
+public abstract class StationApiTests(ServiceFixture fixture)
 {
-    protected readonly HttpClient station = service.CreateClient();
+    protected readonly ServiceFixture service = fixture;
+    protected readonly HttpClient station = fixture.CreateClient();
 
     protected static int? IntOrNull(JsonElement e) => e.ValueKind == JsonValueKind.Null ? null : e.GetInt32();
     protected static string S(JsonElement e, string name) => e.GetProperty(name).GetString();
     protected static int I(JsonElement e, string name) => e.GetProperty(name).GetInt32();
     protected static Guid G(JsonElement e, string name) => e.GetProperty(name).GetGuid();
     protected static bool B(JsonElement e, string name) => e.GetProperty(name).GetBoolean();
-
-    protected static T Save<T>(AppDbContext db, T row) where T : class { db.Add(row); db.SaveChanges(); return row; }
 
     protected async Task<HttpResponseMessage> Call(string route, object body)
     {
@@ -65,7 +65,7 @@ public abstract class StationApiTests(ServiceFixture service)
 /// Station API: station, voice assistant and patron jobs.
 /// </summary>
 [Collection("Service")]
-public class InteractiveTerminalTests(ServiceFixture service) : StationApiTests(service)
+public class InteractiveTerminalTests(ServiceFixture fixture) : StationApiTests(fixture)
 {
     [Fact]
     public async Task StationRegistersReadsItsInfoAndKeepsItsConfig()

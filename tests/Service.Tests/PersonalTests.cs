@@ -3,19 +3,13 @@ using System.Net.Http.Json;
 using System.Text.Json;
 using Service.Models.AppDbContext;
 using Xunit;
+using static Service.Tests.TestRows;
 
 namespace Service.Tests;
 
 [Collection("Service")]
 public class PersonalTests(ServiceFixture service)
 {
-    static async Task<JsonElement> Get(TestUser user, string url)
-    {
-        var response = await user.Client.GetAsync(url);
-        Assert.Equal(HttpStatusCode.OK, response.StatusCode);
-        return await response.Content.ReadFromJsonAsync<JsonElement>();
-    }
-
     [Fact]
     public async Task ServicesAreAddedEditedDeletedAndListedPerOwner()
     {

@@ -2,6 +2,7 @@ using System.Net;
 using System.Net.Http.Json;
 using Service.Models.AppDbContext;
 using Xunit;
+using static Service.Tests.TestRows;
 
 namespace Service.Tests;
 
@@ -17,8 +18,6 @@ public class ReportsTests(ServiceFixture service)
     static DateTime D(int day) => new(2020, 3, day, 10, 0, 0);
     // События станций из Stations.sql: выдача и возврат на станции самообслуживания; умная полка — взяли, поставили, возврат
     const int Checkout = 4, Return = 5, Put = 10, Taken = 11;
-
-    static T Save<T>(AppDbContext db, T row) where T : class { db.Add(row); db.SaveChanges(); return row; }
 
     static MonStation Station(AppDbContext db, Guid libraryId, string name, int typeId, bool alive = false) =>
         Save(db, new MonStation { Id = Guid.NewGuid(), Name = name, Sn = Guid.NewGuid().ToString(), StationTypeId = typeId, LibraryId = libraryId, DateCreated = Now, LastUpdate = alive ? Now : null });

@@ -86,5 +86,20 @@ public class TestUser
     public JsonElement Pack;
 }
 
+/// <summary>
+/// Helpers the test classes share.
+/// </summary>
+public static class TestRows
+{
+    public static T Save<T>(AppDbContext db, T row) where T : class { db.Add(row); db.SaveChanges(); return row; }
+
+    public static async Task<JsonElement> Get(TestUser user, string url)
+    {
+        var response = await user.Client.GetAsync(url);
+        Assert.Equal(HttpStatusCode.OK, response.StatusCode);
+        return await response.Content.ReadFromJsonAsync<JsonElement>();
+    }
+}
+
 [CollectionDefinition("Service")]
 public class ServiceCollection : ICollectionFixture<ServiceFixture> { }

@@ -2,6 +2,7 @@ using System.Net;
 using System.Net.Http.Json;
 using Service.Models.AppDbContext;
 using Xunit;
+using static Service.Tests.TestRows;
 
 namespace Service.Tests;
 
@@ -11,8 +12,6 @@ namespace Service.Tests;
 [Collection("Service")]
 public class StatSenderTests(ServiceFixture service)
 {
-    static T Save<T>(AppDbContext db, T row) where T : class { db.Add(row); db.SaveChanges(); return row; }
-
     static async Task<List<T>> Post<T>(HttpClient client, string action, object body = null)
     {
         var response = await client.PostAsJsonAsync("api.svc/stat/" + action, body ?? new { });
