@@ -56,15 +56,17 @@ RETURNS integer LANGUAGE sql AS $$
     SELECT 1;
 $$;
 
--- Служба BookUpdater библиотеки на связи: строка mon_services типа 'BookUpdater' (тип заводится при первом вызове)
-CREATE OR REPLACE FUNCTION public.book_service_online_set(p_libraryid uuid, p_version text)
+-- Служба библиотеки на связи (BookUpdater, FaceDetect, StatSender - их функции ниже и в FaceDetect.sql, StatSender.sql,
+-- которые выполняются после этого файла): строка mon_services типа с этим именем добавляется или обновляется;
+-- тип заводится при первом вызове, счётчик id типов сдвигается за него
+CREATE OR REPLACE FUNCTION public.named_service_online_set(p_typename text, p_libraryid uuid, p_version text)
 RETURNS integer LANGUAGE plpgsql AS $$
 DECLARE
     v_typeid integer;
 BEGIN
-    SELECT t.id INTO v_typeid FROM mon_service_types t WHERE t.name = 'BookUpdater';
+    SELECT t.id INTO v_typeid FROM mon_service_types t WHERE t.name = p_typename;
     IF v_typeid IS NULL THEN
-        INSERT INTO mon_service_types (id, name) SELECT COALESCE(max(t.id), 0) + 1, 'BookUpdater' FROM mon_service_types t
+        INSERT INTO mon_service_types (id, name) SELECT COALESCE(max(t.id), 0) + 1, p_typename FROM mon_service_types t
         RETURNING id INTO v_typeid;
         PERFORM setval(pg_get_serial_sequence('mon_service_types', 'id'), v_typeid);
     END IF;
@@ -75,4 +77,10 @@ BEGIN
     END IF;
     RETURN 1;
 END;
+$$;
+
+-- Служба BookUpdater библиотеки на связи: строка mon_services типа 'BookUpdater' (тип заводится при первом вызове)
+CREATE OR REPLACE FUNCTION public.book_service_online_set(p_libraryid uuid, p_version text)
+RETURNS integer LANGUAGE sql AS $$
+    SELECT public.named_service_online_set('BookUpdater', p_libraryid, p_version);
 $$;

@@ -46,23 +46,8 @@ $$;
 -- Служба FaceDetect библиотеки на связи: строка mon_services типа 'FaceDetect' (тип заводится при первом вызове;
 -- счётчик id типов сдвигается за него, чтобы тип, добавленный потом без явного id, не столкнулся с ним)
 CREATE OR REPLACE FUNCTION public.fd_service_online_set(p_libraryid uuid, p_version text)
-RETURNS integer LANGUAGE plpgsql AS $$
-DECLARE
-    v_typeid integer;
-BEGIN
-    SELECT t.id INTO v_typeid FROM mon_service_types t WHERE t.name = 'FaceDetect';
-    IF v_typeid IS NULL THEN
-        INSERT INTO mon_service_types (id, name) SELECT COALESCE(max(t.id), 0) + 1, 'FaceDetect' FROM mon_service_types t
-        RETURNING id INTO v_typeid;
-        PERFORM setval(pg_get_serial_sequence('mon_service_types', 'id'), v_typeid);
-    END IF;
-    UPDATE mon_services SET date_last_online = localtimestamp, version = p_version
-    WHERE type_id = v_typeid AND library_id = p_libraryid;
-    IF NOT FOUND THEN
-        INSERT INTO mon_services (type_id, date_last_online, version, library_id) VALUES (v_typeid, localtimestamp, p_version, p_libraryid);
-    END IF;
-    RETURN 1;
-END;
+RETURNS integer LANGUAGE sql AS $$
+    SELECT public.named_service_online_set('FaceDetect', p_libraryid, p_version);
 $$;
 
 -- Видеокамеры регистраторов библиотеки

@@ -148,23 +148,8 @@ $$;
 -- тип заводится при первом вызове, счётчик id типов сдвигается за него) добавляется или обновляется (время и версия).
 -- Строки других служб библиотеки (их версии) не меняются.
 CREATE OR REPLACE FUNCTION public.stat_service_online_set(p_libraryid uuid, p_version text)
-RETURNS integer LANGUAGE plpgsql AS $$
-DECLARE
-    v_typeid integer;
-BEGIN
-    SELECT t.id INTO v_typeid FROM mon_service_types t WHERE t.name = 'StatSender';
-    IF v_typeid IS NULL THEN
-        INSERT INTO mon_service_types (id, name) SELECT COALESCE(max(t.id), 0) + 1, 'StatSender' FROM mon_service_types t
-        RETURNING id INTO v_typeid;
-        PERFORM setval(pg_get_serial_sequence('mon_service_types', 'id'), v_typeid);
-    END IF;
-    UPDATE mon_services SET date_last_online = localtimestamp, version = p_version
-    WHERE type_id = v_typeid AND library_id = p_libraryid;
-    IF NOT FOUND THEN
-        INSERT INTO mon_services (type_id, date_last_online, version, library_id) VALUES (v_typeid, localtimestamp, p_version, p_libraryid);
-    END IF;
-    RETURN 1;
-END;
+RETURNS integer LANGUAGE sql AS $$
+    SELECT public.named_service_online_set('StatSender', p_libraryid, p_version);
 $$;
 
 -- Сервисы библиотек владельца
