@@ -105,36 +105,46 @@ LANGUAGE sql AS $$
     FROM (SELECT 1) one LEFT JOIN lst ON true;
 $$;
 
+-- Общее тело расширенных отчётов по станциям и умным полкам: p_outevent - событие выдачи (4 выдача на станции,
+-- 11 книгу взяли с полки), 5 - возврат; p_smartshelves - умные полки (тип 2) или прочие станции
+CREATE OR REPLACE FUNCTION public.web_report_station_events_advanced(p_ownerid uuid, p_outevent integer, p_smartshelves boolean)
+RETURNS TABLE(id uuid, name text, outs_today bigint, checkins_today bigint, outs_by_last_week bigint, checkins_by_last_week bigint,
+    outs_by_current_month bigint, checkins_by_current_month bigint, outs_by_current_year bigint, checkins_by_current_year bigint,
+    outs_overall bigint, checkins_overall bigint, last_operation_date timestamp, last_operation_event_id integer, last_book text, is_alive boolean)
+LANGUAGE sql AS $$
+    SELECT s.id, s.name,
+           COALESCE(sum(COALESCE(h.count, 1)) FILTER (WHERE h.event_id = p_outevent AND h.date_event >= date_trunc('day', localtimestamp)), 0)::bigint,
+           COALESCE(sum(COALESCE(h.count, 1)) FILTER (WHERE h.event_id = 5 AND h.date_event >= date_trunc('day', localtimestamp)), 0)::bigint,
+           COALESCE(sum(COALESCE(h.count, 1)) FILTER (WHERE h.event_id = p_outevent AND h.date_event >= date_trunc('week', localtimestamp)), 0)::bigint,
+           COALESCE(sum(COALESCE(h.count, 1)) FILTER (WHERE h.event_id = 5 AND h.date_event >= date_trunc('week', localtimestamp)), 0)::bigint,
+           COALESCE(sum(COALESCE(h.count, 1)) FILTER (WHERE h.event_id = p_outevent AND h.date_event >= date_trunc('month', localtimestamp)), 0)::bigint,
+           COALESCE(sum(COALESCE(h.count, 1)) FILTER (WHERE h.event_id = 5 AND h.date_event >= date_trunc('month', localtimestamp)), 0)::bigint,
+           COALESCE(sum(COALESCE(h.count, 1)) FILTER (WHERE h.event_id = p_outevent AND h.date_event >= date_trunc('year', localtimestamp)), 0)::bigint,
+           COALESCE(sum(COALESCE(h.count, 1)) FILTER (WHERE h.event_id = 5 AND h.date_event >= date_trunc('year', localtimestamp)), 0)::bigint,
+           COALESCE(sum(COALESCE(h.count, 1)) FILTER (WHERE h.event_id = p_outevent), 0)::bigint,
+           COALESCE(sum(COALESCE(h.count, 1)) FILTER (WHERE h.event_id = 5), 0)::bigint,
+           o.date_event, o.event_id, o.message,
+           COALESCE(s.last_update > localtimestamp - interval '5 minutes', false)
+    FROM mon_stations s
+    JOIN lib_libraries l ON l.id = s.library_id
+    LEFT JOIN mon_stations_event_histories h ON h.station_id = s.id AND h.event_id IN (p_outevent, 5)
+    LEFT JOIN LATERAL (SELECT h2.date_event, h2.event_id,
+                              COALESCE((SELECT b.book_name FROM lib_books b WHERE b.library_id = s.library_id AND b.book_code = h2.message
+                                        ORDER BY b.id LIMIT 1), h2.message) AS message
+                       FROM mon_stations_event_histories h2
+                       WHERE h2.station_id = s.id AND h2.event_id IN (p_outevent, 5) ORDER BY h2.date_event DESC, h2.id DESC LIMIT 1) o ON true
+    WHERE l.owner_id = p_ownerid AND (s.station_type_id = 2) = p_smartshelves AND NOT EXISTS (SELECT 1 FROM sk_safekeepers k WHERE k.id = s.id)
+    GROUP BY s.id, o.date_event, o.event_id, o.message
+    ORDER BY s.name, s.id;
+$$;
+
 -- Расширенный отчёт по станциям самообслуживания: выдачи и возвраты каждой станции за сутки, неделю, месяц, год и всё время
 CREATE OR REPLACE FUNCTION public.web_report_stations_advanced_get(p_ownerid uuid)
 RETURNS TABLE(id uuid, name text, checkouts_today bigint, checkins_today bigint, checkouts_by_last_week bigint, checkins_by_last_week bigint,
     checkouts_by_current_month bigint, checkins_by_current_month bigint, checkouts_by_current_year bigint, checkins_by_current_year bigint,
     checkouts_overall bigint, checkins_overall bigint, last_operation_date timestamp, last_operation_event_id integer, last_book text, is_alive boolean)
 LANGUAGE sql AS $$
-    SELECT s.id, s.name,
-           COALESCE(sum(COALESCE(h.count, 1)) FILTER (WHERE h.event_id = 4 AND h.date_event >= date_trunc('day', localtimestamp)), 0)::bigint,
-           COALESCE(sum(COALESCE(h.count, 1)) FILTER (WHERE h.event_id = 5 AND h.date_event >= date_trunc('day', localtimestamp)), 0)::bigint,
-           COALESCE(sum(COALESCE(h.count, 1)) FILTER (WHERE h.event_id = 4 AND h.date_event >= date_trunc('week', localtimestamp)), 0)::bigint,
-           COALESCE(sum(COALESCE(h.count, 1)) FILTER (WHERE h.event_id = 5 AND h.date_event >= date_trunc('week', localtimestamp)), 0)::bigint,
-           COALESCE(sum(COALESCE(h.count, 1)) FILTER (WHERE h.event_id = 4 AND h.date_event >= date_trunc('month', localtimestamp)), 0)::bigint,
-           COALESCE(sum(COALESCE(h.count, 1)) FILTER (WHERE h.event_id = 5 AND h.date_event >= date_trunc('month', localtimestamp)), 0)::bigint,
-           COALESCE(sum(COALESCE(h.count, 1)) FILTER (WHERE h.event_id = 4 AND h.date_event >= date_trunc('year', localtimestamp)), 0)::bigint,
-           COALESCE(sum(COALESCE(h.count, 1)) FILTER (WHERE h.event_id = 5 AND h.date_event >= date_trunc('year', localtimestamp)), 0)::bigint,
-           COALESCE(sum(COALESCE(h.count, 1)) FILTER (WHERE h.event_id = 4), 0)::bigint,
-           COALESCE(sum(COALESCE(h.count, 1)) FILTER (WHERE h.event_id = 5), 0)::bigint,
-           o.date_event, o.event_id, o.message,
-           COALESCE(s.last_update > localtimestamp - interval '5 minutes', false)
-    FROM mon_stations s
-    JOIN lib_libraries l ON l.id = s.library_id
-    LEFT JOIN mon_stations_event_histories h ON h.station_id = s.id AND h.event_id IN (4, 5)
-    LEFT JOIN LATERAL (SELECT h2.date_event, h2.event_id,
-                              COALESCE((SELECT b.book_name FROM lib_books b WHERE b.library_id = s.library_id AND b.book_code = h2.message
-                                        ORDER BY b.id LIMIT 1), h2.message) AS message
-                       FROM mon_stations_event_histories h2
-                       WHERE h2.station_id = s.id AND h2.event_id IN (4, 5) ORDER BY h2.date_event DESC, h2.id DESC LIMIT 1) o ON true
-    WHERE l.owner_id = p_ownerid AND s.station_type_id <> 2 AND NOT EXISTS (SELECT 1 FROM sk_safekeepers k WHERE k.id = s.id)
-    GROUP BY s.id, o.date_event, o.event_id, o.message
-    ORDER BY s.name, s.id;
+    SELECT * FROM public.web_report_station_events_advanced(p_ownerid, 4, false);
 $$;
 
 -- Отчёт по умным полкам за период: возвраты по дням, читатели, самая/наименее активная полка, последний возврат
@@ -168,30 +178,7 @@ RETURNS TABLE(id uuid, name text, booktakes_today bigint, checkins_today bigint,
     booktakes_by_current_month bigint, checkins_by_current_month bigint, booktakes_by_current_year bigint, checkins_by_current_year bigint,
     booktakes_overall bigint, checkins_overall bigint, last_operation_date timestamp, last_operation_event_id integer, last_book text, is_alive boolean)
 LANGUAGE sql AS $$
-    SELECT s.id, s.name,
-           COALESCE(sum(COALESCE(h.count, 1)) FILTER (WHERE h.event_id = 11 AND h.date_event >= date_trunc('day', localtimestamp)), 0)::bigint,
-           COALESCE(sum(COALESCE(h.count, 1)) FILTER (WHERE h.event_id = 5 AND h.date_event >= date_trunc('day', localtimestamp)), 0)::bigint,
-           COALESCE(sum(COALESCE(h.count, 1)) FILTER (WHERE h.event_id = 11 AND h.date_event >= date_trunc('week', localtimestamp)), 0)::bigint,
-           COALESCE(sum(COALESCE(h.count, 1)) FILTER (WHERE h.event_id = 5 AND h.date_event >= date_trunc('week', localtimestamp)), 0)::bigint,
-           COALESCE(sum(COALESCE(h.count, 1)) FILTER (WHERE h.event_id = 11 AND h.date_event >= date_trunc('month', localtimestamp)), 0)::bigint,
-           COALESCE(sum(COALESCE(h.count, 1)) FILTER (WHERE h.event_id = 5 AND h.date_event >= date_trunc('month', localtimestamp)), 0)::bigint,
-           COALESCE(sum(COALESCE(h.count, 1)) FILTER (WHERE h.event_id = 11 AND h.date_event >= date_trunc('year', localtimestamp)), 0)::bigint,
-           COALESCE(sum(COALESCE(h.count, 1)) FILTER (WHERE h.event_id = 5 AND h.date_event >= date_trunc('year', localtimestamp)), 0)::bigint,
-           COALESCE(sum(COALESCE(h.count, 1)) FILTER (WHERE h.event_id = 11), 0)::bigint,
-           COALESCE(sum(COALESCE(h.count, 1)) FILTER (WHERE h.event_id = 5), 0)::bigint,
-           o.date_event, o.event_id, o.message,
-           COALESCE(s.last_update > localtimestamp - interval '5 minutes', false)
-    FROM mon_stations s
-    JOIN lib_libraries l ON l.id = s.library_id
-    LEFT JOIN mon_stations_event_histories h ON h.station_id = s.id AND h.event_id IN (11, 5)
-    LEFT JOIN LATERAL (SELECT h2.date_event, h2.event_id,
-                              COALESCE((SELECT b.book_name FROM lib_books b WHERE b.library_id = s.library_id AND b.book_code = h2.message
-                                        ORDER BY b.id LIMIT 1), h2.message) AS message
-                       FROM mon_stations_event_histories h2
-                       WHERE h2.station_id = s.id AND h2.event_id IN (11, 5) ORDER BY h2.date_event DESC, h2.id DESC LIMIT 1) o ON true
-    WHERE l.owner_id = p_ownerid AND s.station_type_id = 2 AND NOT EXISTS (SELECT 1 FROM sk_safekeepers k WHERE k.id = s.id)
-    GROUP BY s.id, o.date_event, o.event_id, o.message
-    ORDER BY s.name, s.id;
+    SELECT * FROM public.web_report_station_events_advanced(p_ownerid, 11, true);
 $$;
 
 -- Отчёт по камерам хранения и бронирования за период: закладки вещей по дням, самая/наименее активная камера, последняя закладка
