@@ -58,7 +58,7 @@ $$;
 
 -- Служба библиотеки на связи (BookUpdater, FaceDetect, StatSender - их функции ниже и в FaceDetect.sql, StatSender.sql,
 -- которые выполняются после этого файла): строка mon_services типа с этим именем добавляется или обновляется;
--- тип заводится при первом вызове, счётчик id типов сдвигается за него
+-- тип заводится при первом вызове с id меньше нуля, чтобы не занять id, который присылает служба ворот (gate_service_online_set)
 CREATE OR REPLACE FUNCTION public.named_service_online_set(p_typename text, p_libraryid uuid, p_version text)
 RETURNS integer LANGUAGE plpgsql AS $$
 DECLARE
@@ -66,9 +66,8 @@ DECLARE
 BEGIN
     SELECT t.id INTO v_typeid FROM mon_service_types t WHERE t.name = p_typename;
     IF v_typeid IS NULL THEN
-        INSERT INTO mon_service_types (id, name) SELECT COALESCE(max(t.id), 0) + 1, p_typename FROM mon_service_types t
+        INSERT INTO mon_service_types (id, name) SELECT LEAST(min(t.id), 0) - 1, p_typename FROM mon_service_types t
         RETURNING id INTO v_typeid;
-        PERFORM setval(pg_get_serial_sequence('mon_service_types', 'id'), v_typeid);
     END IF;
     UPDATE mon_services SET date_last_online = localtimestamp, version = p_version
     WHERE type_id = v_typeid AND library_id = p_libraryid;

@@ -43,8 +43,8 @@ RETURNS integer LANGUAGE sql AS $$
     SELECT 1;
 $$;
 
--- Служба FaceDetect библиотеки на связи: строка mon_services типа 'FaceDetect' (тип заводится при первом вызове;
--- счётчик id типов сдвигается за него, чтобы тип, добавленный потом без явного id, не столкнулся с ним)
+-- Служба FaceDetect библиотеки на связи: строка mon_services типа 'FaceDetect' (тип заводится при первом вызове,
+-- named_service_online_set в BookUpdater.sql)
 CREATE OR REPLACE FUNCTION public.fd_service_online_set(p_libraryid uuid, p_version text)
 RETURNS integer LANGUAGE sql AS $$
     SELECT public.named_service_online_set('FaceDetect', p_libraryid, p_version);

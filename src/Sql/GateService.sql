@@ -72,7 +72,7 @@ CREATE OR REPLACE FUNCTION public.gate_service_online_set(p_typeid integer, p_li
 RETURNS integer LANGUAGE plpgsql AS $$
 BEGIN
     INSERT INTO mon_service_types (id) SELECT p_typeid WHERE p_typeid IS NOT NULL ON CONFLICT (id) DO NOTHING;
-    PERFORM setval(pg_get_serial_sequence('mon_service_types', 'id'), (SELECT max(t.id) FROM mon_service_types t));
+    PERFORM setval(pg_get_serial_sequence('mon_service_types', 'id'), (SELECT max(t.id) FROM mon_service_types t WHERE t.id > 0));
     UPDATE mon_services SET date_last_online = localtimestamp, version = p_version
     WHERE type_id = p_typeid AND library_id = p_libraryid;
     IF NOT FOUND THEN
@@ -103,12 +103,13 @@ RETURNS integer LANGUAGE sql AS $$
     SELECT 1;
 $$;
 
--- Выдана ли книга: true - последняя запись книги в мини-библиотеке (sk_vending_books) забрана читателем (date_out задана),
--- false - книга известна (lib_books или мини-библиотека), но не выдана, NULL - книга не найдена
+-- Выдана ли книга: true - АБИС сообщила её состояние 1 "Выдана" (lib_books.state_id) или последняя запись книги в мини-библиотеке
+-- (sk_vending_books) забрана читателем (date_out задана), false - книга известна (lib_books или мини-библиотека), но не выдана,
+-- NULL - книга не найдена
 CREATE OR REPLACE FUNCTION public.core_is_book_checkout_get(p_bookcode text)
 RETURNS TABLE(is_checkout boolean)
 LANGUAGE sql AS $$
-    SELECT COALESCE((SELECT v.date_out IS NOT NULL FROM sk_vending_books v WHERE v.book_code = p_bookcode ORDER BY v.date_in DESC, v.id DESC LIMIT 1),
+    SELECT EXISTS (SELECT 1 FROM lib_books b WHERE b.book_code = p_bookcode AND b.state_id = 1) OR COALESCE((SELECT v.date_out IS NOT NULL FROM sk_vending_books v WHERE v.book_code = p_bookcode ORDER BY v.date_in DESC, v.id DESC LIMIT 1),
                     CASE WHEN EXISTS (SELECT 1 FROM lib_books b WHERE b.book_code = p_bookcode) THEN false END);
 $$;
 

@@ -172,17 +172,8 @@ CREATE OR REPLACE FUNCTION public.it_visitor_photo_add(p_cameraid integer, p_rea
     p_beard integer, p_emotion integer, p_eyes integer, p_glasses integer, p_mask integer, p_mouth integer, p_similarity integer,
     p_race integer, p_sex integer, p_photo bytea, p_fullcadre bytea)
 RETURNS integer LANGUAGE sql AS $$
-    WITH p AS (
-        INSERT INTO fd_visitors_photos (camera_id, reader_id, date_created, photo)
-        VALUES (p_cameraid, p_readerid, LOCALTIMESTAMP, p_photo) RETURNING id),
-    v AS (
-        INSERT INTO fd_visitors_values (visitor_photo_id, age, attraction, beard, emotion, eyes, glasses, mask, mouth, similarity, race, sex)
-        SELECT p.id, COALESCE(p_age, 0), COALESCE(p_attraction, 0), COALESCE(p_beard, 0), COALESCE(p_emotion, 0), COALESCE(p_eyes, 0),
-               COALESCE(p_glasses, 0), COALESCE(p_mask, 0), COALESCE(p_mouth, 0), COALESCE(p_similarity, 0), COALESCE(p_race, 0),
-               COALESCE(p_sex, 0)
-        FROM p)
-    INSERT INTO fd_visitors_full_cadres (visitor_photo_id, full_cadre) SELECT p.id, p_fullcadre FROM p;
-    SELECT 1;
+    SELECT public.fd_visitor_photo_add(p_cameraid, p_readerid, p_age, p_attraction, p_beard, p_emotion, p_eyes, p_glasses, p_mask,
+        p_mouth, p_similarity, p_race, p_sex, p_photo, p_fullcadre);
 $$;
 
 -- ===== Читатели (владельца библиотеки станции) =====

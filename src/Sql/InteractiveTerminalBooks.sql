@@ -172,8 +172,7 @@ $$;
 
 CREATE OR REPLACE FUNCTION public.it_smart_shelf_all_books_offline_set(p_sn text)
 RETURNS integer LANGUAGE sql AS $$
-    UPDATE mon_book_shelves_stats bs SET is_online = false FROM mon_stations s WHERE s.id = bs.station_id AND s.sn = p_sn;
-    SELECT 1;
+    SELECT public.core_ss_set_books_ofline(p_sn);
 $$;
 
 CREATE OR REPLACE FUNCTION public.it_smart_shelf_count_takes_reset(p_sn text)

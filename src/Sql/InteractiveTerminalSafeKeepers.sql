@@ -286,12 +286,12 @@ RETURNS integer LANGUAGE sql AS $$
     SELECT 1;
 $$;
 
--- Книга заказа приложена мастером к считывателю при закладке
+-- Книга заказа приложена мастером к считывателю при закладке (plpgsql: SafeKeepers.sql выполняется после этого файла)
 CREATE OR REPLACE FUNCTION public.it_order_book_processed_set(p_bookrfid text, p_orderid integer)
-RETURNS integer LANGUAGE sql AS $$
-    UPDATE sk_order_bodies SET is_processed = true, date_processed = LOCALTIMESTAMP
-    WHERE order_id = p_orderid AND book_rfid = p_bookrfid;
-    SELECT 1;
+RETURNS integer LANGUAGE plpgsql AS $$
+BEGIN
+    RETURN public.web_safe_keeper_order_book_processed_set(p_bookrfid, p_orderid);
+END;
 $$;
 
 -- Читатель забрал книгу заказа из камеры

@@ -83,7 +83,7 @@ RETURNS TABLE(service_id integer, service_name text, library_id uuid, applied_co
     FROM (
         SELECT s.id AS service_id, s.name AS service_name, s.library_id, t.name AS type_name,
                count(h.id) AS applied_count, count(DISTINCT h.reader_id) AS readers_count,
-               (p_sortdirection = 1 OR p_sortid IN (2, 4, 6, 8)) AS descending
+               COALESCE(p_sortdirection = 1 OR p_sortid IN (2, 4, 6, 8), false) AS descending
         FROM kpi_services s
         JOIN lib_libraries lib ON lib.id = s.library_id
         LEFT JOIN kpi_services_types t ON t.id = s.type_id

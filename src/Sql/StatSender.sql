@@ -145,7 +145,7 @@ LANGUAGE sql AS $$
 $$;
 
 -- Отправитель статистики библиотеки на связи: его строка mon_services типа 'StatSender' (как службы FaceDetect и BookUpdater;
--- тип заводится при первом вызове, счётчик id типов сдвигается за него) добавляется или обновляется (время и версия).
+-- тип заводится при первом вызове, named_service_online_set в BookUpdater.sql) добавляется или обновляется (время и версия).
 -- Строки других служб библиотеки (их версии) не меняются.
 CREATE OR REPLACE FUNCTION public.stat_service_online_set(p_libraryid uuid, p_version text)
 RETURNS integer LANGUAGE sql AS $$

@@ -105,5 +105,11 @@ public class BookUpdaterTests(ServiceFixture service)
         Assert.Equal("1.2.0", row.Version);
         Assert.Equal("BookUpdater", db.Set<MonServiceType>().Single(t => t.Id == row.TypeId).Name);
         Assert.True(row.DateLastOnline > DateTime.Now.AddMinutes(-1));
+
+        // The gate service reports its own type id, the one the BookUpdater's type has if a gate's could: both rows stay
+        var gateTypeId = Math.Max(row.TypeId, 1);
+        await client.PostAsJsonAsync("api.svc/gate/ServiceOnlineSet", new { TypeID = gateTypeId, LibraryID = user.LibraryId, Version = "1.1" });
+        var services = await (await client.PostAsJsonAsync("api.svc/stat/ServicesGet", new { OwnerID = user.OwnerId })).Content.ReadFromJsonAsync<List<StatServicesGet_Result>>();
+        Assert.Equal(new[] { (row.TypeId, "1.2.0"), (gateTypeId, "1.1") }, services.Select(s => (s.TypeID.Value, s.Version)));
     }
 }

@@ -177,7 +177,8 @@ public class RfidCoreTests(ServiceFixture service)
             db.SaveChanges();
             var vending = new SkSafekeeper { Id = Guid.NewGuid(), CellsCount = 4, SafeKeeperTypeId = type.Id, DateCreated = DateTime.Now };
             db.Add(vending);
-            db.Add(new LibBook { BookCode = "SHELF-" + suffix, BookName = "On the shelf", IsBook = 1, LibraryId = user.LibraryId, DateCreated = DateTime.Now });
+            db.Add(new LibBook { BookCode = "SHELF-" + suffix, BookName = "On the shelf", IsBook = 1, LibraryId = user.LibraryId, DateCreated = DateTime.Now, StateId = 2 });
+            db.Add(new LibBook { BookCode = "LENT-" + suffix, BookName = "Lent at the desk", IsBook = 1, LibraryId = user.LibraryId, DateCreated = DateTime.Now, StateId = 1 });
             db.AddRange(new SkVendingBook { VendingStationId = vending.Id, CellNumber = 1, BookCode = "TAKEN-" + suffix, MasterId = master.Id, UserCode = "R-1", DateIn = DateTime.Now.AddHours(-2), DateOut = DateTime.Now.AddHours(-1) },
                         new SkVendingBook { VendingStationId = vending.Id, CellNumber = 2, BookCode = "WAITING-" + suffix, MasterId = master.Id, DateIn = DateTime.Now.AddHours(-2) });
             db.SaveChanges();
@@ -189,6 +190,7 @@ public class RfidCoreTests(ServiceFixture service)
         Assert.True(await IsCheckout("TAKEN-"));
         Assert.False(await IsCheckout("WAITING-"));
         Assert.False(await IsCheckout("SHELF-"));
+        Assert.True(await IsCheckout("LENT-")); // state 1 "Выдана" from the library system
         Assert.False(await IsCheckout("UNKNOWN-")); // not found: the controller answers false
     }
 

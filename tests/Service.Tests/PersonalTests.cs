@@ -90,6 +90,8 @@ public class PersonalTests(ServiceFixture service)
         Assert.Equal(new[] { (first.Id, 3L, 2L), (second.Id, 1L, 1L) },
             report.EnumerateArray().Select(s => (s.GetProperty("serviceID").GetInt32(), s.GetProperty("appliedCount").GetInt64(), s.GetProperty("readersCount").GetInt64())));
         Assert.Empty((await Get(other, "api/Personal/Services/Report")).EnumerateArray());
+        var byName = await Get(user, "api/Personal/Services/Report?sortID=5"); // no sortDirection: odd sortIDs go up
+        Assert.Equal(new[] { second.Id, first.Id }, byName.EnumerateArray().Select(s => s.GetProperty("serviceID").GetInt32()));
 
         var serviceReport = await Get(user, $"api/Personal/Service/Report?serviceID={first.Id}&dateStart={today.Date:s}");
         Assert.Equal(2, Assert.Single(serviceReport.EnumerateArray()).GetProperty("servicesCount").GetInt32());
