@@ -13,14 +13,14 @@ LANGUAGE sql AS $$
     ORDER BY c.name, c.id;
 $$;
 
--- Поиск книги в хранении фонда библиотеки станции (название, авторы или код книги): книги, у которых есть место —
--- ячейка стеллажа (секция / стеллаж / полка / ячейка) или умная полка библиотеки, на которой книга сейчас лежит.
-CREATE OR REPLACE FUNCTION public.it_book_keeping_search(p_searchstring text, p_sn text)
-RETURNS TABLE(book_id integer, book_name text, book_cell_id uuid, book_cell_number integer, book_shelf_id integer,
-    book_shelf_name text, book_case_id integer, book_case_name text, book_case_section_id integer, book_case_section_name text,
-    smart_shelf_name text)
-LANGUAGE sql AS $$
-    SELECT lb.id, lb.book_name, ce.id, ce.number, sh.id, sh.name, c.id, c.name, se.id, se.name, ss.name
+-- Книги библиотеки станции, у которых есть место — ячейка стеллажа (секция / стеллаж / полка / ячейка) или умная полка
+-- библиотеки, на которой книга сейчас лежит; общее тело двух поисков ниже (STABLE: план подставляет его в поиск)
+CREATE OR REPLACE FUNCTION public.it_book_places(p_sn text)
+RETURNS TABLE(book_id integer, book_name text, authors_name text, book_code text, book_cell_id uuid, book_cell_number integer,
+    book_shelf_id integer, book_shelf_name text, book_case_id integer, book_case_name text, book_case_section_id integer,
+    book_case_section_name text, smart_shelf_name text)
+LANGUAGE sql STABLE AS $$
+    SELECT lb.id, lb.book_name, lb.authors_name, lb.book_code, ce.id, ce.number, sh.id, sh.name, c.id, c.name, se.id, se.name, ss.name
     FROM mon_stations s
     JOIN lib_books lb ON lb.library_id = s.library_id
     LEFT JOIN bk_books b ON b.book_id = lb.id
@@ -32,10 +32,21 @@ LANGUAGE sql AS $$
         SELECT st.name FROM mon_book_shelves_stats bs JOIN mon_stations st ON st.id = bs.station_id
         WHERE bs.book_id = lb.id AND bs.is_online AND st.library_id = s.library_id
         ORDER BY bs.date_created DESC LIMIT 1) ss ON true
-    WHERE s.sn = p_sn AND (b.book_id IS NOT NULL OR ss.name IS NOT NULL)
-      AND (COALESCE(p_searchstring, '') = '' OR lb.book_name ILIKE '%' || p_searchstring || '%'
-           OR lb.authors_name ILIKE '%' || p_searchstring || '%' OR lb.book_code = p_searchstring)
-    ORDER BY lb.book_name, lb.id;
+    WHERE s.sn = p_sn AND (b.book_id IS NOT NULL OR ss.name IS NOT NULL);
+$$;
+
+-- Поиск книги в хранении фонда библиотеки станции (название, авторы или код книги) среди книг, у которых есть место
+CREATE OR REPLACE FUNCTION public.it_book_keeping_search(p_searchstring text, p_sn text)
+RETURNS TABLE(book_id integer, book_name text, book_cell_id uuid, book_cell_number integer, book_shelf_id integer,
+    book_shelf_name text, book_case_id integer, book_case_name text, book_case_section_id integer, book_case_section_name text,
+    smart_shelf_name text)
+LANGUAGE sql AS $$
+    SELECT p.book_id, p.book_name, p.book_cell_id, p.book_cell_number, p.book_shelf_id, p.book_shelf_name, p.book_case_id,
+           p.book_case_name, p.book_case_section_id, p.book_case_section_name, p.smart_shelf_name
+    FROM public.it_book_places(p_sn) p
+    WHERE COALESCE(p_searchstring, '') = '' OR p.book_name ILIKE '%' || p_searchstring || '%'
+          OR p.authors_name ILIKE '%' || p_searchstring || '%' OR p.book_code = p_searchstring
+    ORDER BY p.book_name, p.book_id;
 $$;
 
 -- Полнотекстовый поиск (русская морфология) по названию и авторам среди книг хранения фонда, как it_book_keeping_search.
@@ -46,24 +57,10 @@ RETURNS TABLE(book_id integer, book_name text, authors_name text, book_code text
     book_case_section_name text, smart_shelf_name text, rank_value integer)
 LANGUAGE sql AS $$
     SELECT * FROM (
-        SELECT lb.id AS book_id, lb.book_name, lb.authors_name, lb.book_code, ce.id AS cell_id, ce.number, sh.id AS shelf_id,
-               sh.name AS shelf_name, c.id AS case_id, c.name AS case_name, se.id AS section_id, se.name AS section_name,
-               ss.name AS smart_shelf_name,
-               round(1000 * ts_rank(to_tsvector('russian', concat_ws(' ', lb.book_name, lb.authors_name)),
-                                    plainto_tsquery('russian', p_searchstring)))::integer AS rank_value
-        FROM mon_stations s
-        JOIN lib_books lb ON lb.library_id = s.library_id
-        LEFT JOIN bk_books b ON b.book_id = lb.id
-        LEFT JOIN bk_book_cells ce ON ce.id = b.cell_id
-        LEFT JOIN bk_book_shelves sh ON sh.id = ce.book_shelf_id
-        LEFT JOIN bk_book_cases c ON c.id = sh.book_case_id
-        LEFT JOIN bk_book_case_sections se ON se.id = c.book_case_section_id
-        LEFT JOIN LATERAL (
-            SELECT st.name FROM mon_book_shelves_stats bs JOIN mon_stations st ON st.id = bs.station_id
-            WHERE bs.book_id = lb.id AND bs.is_online AND st.library_id = s.library_id
-            ORDER BY bs.date_created DESC LIMIT 1) ss ON true
-        WHERE s.sn = p_sn AND (b.book_id IS NOT NULL OR ss.name IS NOT NULL)
-          AND to_tsvector('russian', concat_ws(' ', lb.book_name, lb.authors_name)) @@ plainto_tsquery('russian', p_searchstring)
+        SELECT p.*, round(1000 * ts_rank(to_tsvector('russian', concat_ws(' ', p.book_name, p.authors_name)),
+                                         plainto_tsquery('russian', p_searchstring)))::integer AS rank_value
+        FROM public.it_book_places(p_sn) p
+        WHERE to_tsvector('russian', concat_ws(' ', p.book_name, p.authors_name)) @@ plainto_tsquery('russian', p_searchstring)
     ) r
     WHERE r.rank_value >= COALESCE(p_rank, 0)
     ORDER BY r.rank_value DESC, r.book_name, r.book_id;

@@ -75,11 +75,12 @@ LANGUAGE sql AS $$
     ORDER BY n.no;
 $$;
 
--- Заказы камер хранения и бронирования (не мини-библиотек) владельца.
+-- Заказы владельца: мини-библиотек (p_vending) или камер хранения и бронирования (остальных типов); одно тело двух списков ниже.
 -- Поиск: номер, карта и ФИО читателя, имя камеры. p_sortid: 1 дата (по умолчанию), 2 номер, 3 ячейка, 4 ФИО читателя,
 -- 5 состояние, 6 камера, 7 библиотека; p_sortdirection: 1 по убыванию.
-CREATE OR REPLACE FUNCTION public.web_safe_keepers_orders_get(p_libraryid uuid, p_ownerid uuid, p_datestart timestamp,
-    p_dateend timestamp, p_searchstring text, p_sortid integer, p_sortdirection integer, p_rowsonpage integer, p_rowsoffset integer)
+CREATE OR REPLACE FUNCTION public.web_keeper_orders_get(p_libraryid uuid, p_ownerid uuid, p_datestart timestamp,
+    p_dateend timestamp, p_searchstring text, p_sortid integer, p_sortdirection integer, p_rowsonpage integer, p_rowsoffset integer,
+    p_vending boolean)
 RETURNS TABLE(id integer, date_created timestamp, number text, cell_number integer, reader_rfid text, state_id integer,
     safe_keeper_id uuid, reader_fio text, login_id integer, login_last_name text, login_first_name text, login_second_name text,
     state_name text, safe_keeper_name text, library_id uuid, library_name text, rows_count bigint)
@@ -92,7 +93,7 @@ LANGUAGE sql AS $$
     JOIN lib_libraries l ON l.id = s.library_id
     LEFT JOIN sk_order_states st ON st.id = o.state_id
     LEFT JOIN auth_logins a ON a.id = o.login_id
-    WHERE l.owner_id = p_ownerid AND k.safe_keeper_type_id <> 3
+    WHERE l.owner_id = p_ownerid AND (k.safe_keeper_type_id = 3) = p_vending
       AND (p_libraryid IS NULL OR s.library_id = p_libraryid)
       AND (p_datestart IS NULL OR o.date_created >= p_datestart)
       AND (p_dateend IS NULL OR o.date_created <= p_dateend)
@@ -108,6 +109,19 @@ LANGUAGE sql AS $$
         CASE WHEN p_sortdirection = 1 THEN o.date_created END DESC,
         o.id
     LIMIT p_rowsonpage OFFSET COALESCE(p_rowsoffset, 0);
+$$;
+
+-- Заказы камер хранения и бронирования (не мини-библиотек) владельца.
+-- Поиск: номер, карта и ФИО читателя, имя камеры. p_sortid: 1 дата (по умолчанию), 2 номер, 3 ячейка, 4 ФИО читателя,
+-- 5 состояние, 6 камера, 7 библиотека; p_sortdirection: 1 по убыванию.
+CREATE OR REPLACE FUNCTION public.web_safe_keepers_orders_get(p_libraryid uuid, p_ownerid uuid, p_datestart timestamp,
+    p_dateend timestamp, p_searchstring text, p_sortid integer, p_sortdirection integer, p_rowsonpage integer, p_rowsoffset integer)
+RETURNS TABLE(id integer, date_created timestamp, number text, cell_number integer, reader_rfid text, state_id integer,
+    safe_keeper_id uuid, reader_fio text, login_id integer, login_last_name text, login_first_name text, login_second_name text,
+    state_name text, safe_keeper_name text, library_id uuid, library_name text, rows_count bigint)
+LANGUAGE sql AS $$
+    SELECT * FROM public.web_keeper_orders_get(p_libraryid, p_ownerid, p_datestart, p_dateend, p_searchstring, p_sortid, p_sortdirection,
+        p_rowsonpage, p_rowsoffset, false);
 $$;
 
 -- Один заказ владельца (камеры или мини-библиотеки)
@@ -382,30 +396,8 @@ RETURNS TABLE(id integer, date_created timestamp, number text, cell_number integ
     safe_keeper_id uuid, reader_fio text, login_id integer, login_last_name text, login_first_name text, login_second_name text,
     state_name text, safe_keeper_name text, library_id uuid, library_name text, rows_count bigint)
 LANGUAGE sql AS $$
-    SELECT o.id, o.date_created, o.number, o.cell_number, o.reader_rfid, o.state_id, o.safe_keeper_id, o.reader_fio, o.login_id,
-           a.last_name, a.first_name, a.second_name, st.name, s.name, s.library_id, l.name, count(*) OVER ()
-    FROM sk_orders o
-    JOIN sk_safekeepers k ON k.id = o.safe_keeper_id
-    JOIN mon_stations s ON s.id = k.id
-    JOIN lib_libraries l ON l.id = s.library_id
-    LEFT JOIN sk_order_states st ON st.id = o.state_id
-    LEFT JOIN auth_logins a ON a.id = o.login_id
-    WHERE l.owner_id = p_ownerid AND k.safe_keeper_type_id = 3
-      AND (p_libraryid IS NULL OR s.library_id = p_libraryid)
-      AND (p_datestart IS NULL OR o.date_created >= p_datestart)
-      AND (p_dateend IS NULL OR o.date_created <= p_dateend)
-      AND (COALESCE(p_searchstring, '') = '' OR o.number ILIKE '%' || p_searchstring || '%'
-           OR o.reader_rfid ILIKE '%' || p_searchstring || '%' OR o.reader_fio ILIKE '%' || p_searchstring || '%'
-           OR s.name ILIKE '%' || p_searchstring || '%')
-    ORDER BY
-        CASE WHEN COALESCE(p_sortdirection, 0) <> 1 THEN CASE p_sortid WHEN 2 THEN o.number WHEN 3 THEN lpad(o.cell_number::text, 10, '0')
-            WHEN 4 THEN o.reader_fio WHEN 5 THEN st.name WHEN 6 THEN s.name WHEN 7 THEN l.name END END,
-        CASE WHEN p_sortdirection = 1 THEN CASE p_sortid WHEN 2 THEN o.number WHEN 3 THEN lpad(o.cell_number::text, 10, '0')
-            WHEN 4 THEN o.reader_fio WHEN 5 THEN st.name WHEN 6 THEN s.name WHEN 7 THEN l.name END END DESC,
-        CASE WHEN COALESCE(p_sortdirection, 0) <> 1 THEN o.date_created END,
-        CASE WHEN p_sortdirection = 1 THEN o.date_created END DESC,
-        o.id
-    LIMIT p_rowsonpage OFFSET COALESCE(p_rowsoffset, 0);
+    SELECT * FROM public.web_keeper_orders_get(p_libraryid, p_ownerid, p_datestart, p_dateend, p_searchstring, p_sortid, p_sortdirection,
+        p_rowsonpage, p_rowsoffset, true);
 $$;
 
 -- Отметить книгу заказа мини-библиотеки обработанной
