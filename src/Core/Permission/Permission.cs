@@ -56,7 +56,7 @@ public class PermissionAttribute : Attribute, IAuthorizationFilter
             string strSubValue = context.Request.Query[rName].ToString();
             if (strSubValue.Length > 0)
             {
-                int sub = int.Parse(strSubValue);
+                if (!int.TryParse(strSubValue, out int sub)) return false;
                 passedParams++;
                 if (!rolesSubUser.ContainsKey((int)r)) return false; // нельзя одни параметры принимать, а другие, которых нет в роли - запрет
                 var permissForUser = rolesSubUser[((int)r)];
