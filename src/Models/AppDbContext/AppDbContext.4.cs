@@ -243,7 +243,7 @@ namespace Service.Models.AppDbContext
             {
                 ParameterName = "@new_id",
                 Direction = System.Data.ParameterDirection.InputOutput,
-                Value = newId,
+                Value = SqlNullIfEmpty(newId, null),
                 Size = int.MaxValue
             };
 
