@@ -15,11 +15,11 @@ public class MonitorGatesEventHistory
 public System.Guid IdKey { get; set; } // IdKey [uniqueidentifier] NOT NULL
 public long Id { get; set; } // Id [bigint] NOT NULL
 public System.Guid InternalGuid { get; set; } // InternalGuid [uniqueidentifier] NOT NULL
-public System.DateTime DateValue { get; set; } // DateValue [datetime] NULL
-public System.Guid GateId { get; set; } // GateId [uniqueidentifier] NULL
-public int EventId { get; set; } // EventId [int] NULL
+public System.DateTime? DateValue { get; set; } // DateValue [datetime] NULL
+public System.Guid? GateId { get; set; } // GateId [uniqueidentifier] NULL
+public int? EventId { get; set; } // EventId [int] NULL
 public string Comment { get; set; }  // Comment [nvarchar](255) NULL
-public int Count { get; set; } // Count [int] NULL
+public int? Count { get; set; } // Count [int] NULL
 }
 public class MonitorGatesEventHistoryAutoDTO
 {
@@ -48,11 +48,11 @@ public class MonitorGatesEventHistoryAutoDTO
             IdKey = entity.IdKey,
             Id = entity.Id,
             InternalGuid = entity.InternalGuid,
-            DateValue = entity.DateValue,
-            GateId = entity.GateId,
-            EventId = entity.EventId,
+            DateValue = entity.DateValue.GetValueOrDefault(),
+            GateId = entity.GateId.GetValueOrDefault(),
+            EventId = entity.EventId.GetValueOrDefault(),
             Comment = entity.Comment,
-            Count = entity.Count
+            Count = entity.Count.GetValueOrDefault()
         };
     }
     public static implicit operator MonitorGatesEventHistory(MonitorGatesEventHistoryAutoDTO entity)
