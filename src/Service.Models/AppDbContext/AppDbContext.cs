@@ -59,7 +59,7 @@ public partial class AppDbContext : DbContext
         var p_isauthrequired = new NpgsqlParameter("@p_isauthrequired", SqlNullIfEmpty(pIsauthrequired, null));
         var p_isdeleted = new NpgsqlParameter("@p_isdeleted", SqlNullIfEmpty(pIsdeleted, null));
         var p_libraryid = new NpgsqlParameter("@p_libraryid", SqlNullIfEmpty(pLibraryid, null));
-        var new_id = new NpgsqlParameter("@new_id", newId) { Direction = ParameterDirection.InputOutput, Value = newId, Size = int.MaxValue };
+        var new_id = new NpgsqlParameter("@new_id", newId) { Direction = ParameterDirection.InputOutput, Value = SqlNullIfEmpty(newId, null), Size = int.MaxValue };
 
         var sql = "SELECT * FROM public.web_kpi_service_modify(@p_id, @p_name, @p_typeid, @p_isauthrequired, @p_isdeleted, @p_libraryid, @new_id)";
         var result = this.Database.ExecuteSqlRaw(sql,
@@ -149,7 +149,7 @@ public partial class AppDbContext : DbContext
         var p_rfid_code = new NpgsqlParameter("@p_rfid_code", SqlNullIfEmpty(pRfidCode, null));
         var p_serial_number = new NpgsqlParameter("@p_serial_number", SqlNullIfEmpty(pSerialNumber, null));
         var p_email = new NpgsqlParameter("@p_email", SqlNullIfEmpty(pEmail, null));
-        var p_new_id = new NpgsqlParameter("@p_new_id", pNewId) { Direction = ParameterDirection.InputOutput, Value = pNewId, Size = int.MaxValue };
+        var p_new_id = new NpgsqlParameter("@p_new_id", pNewId) { Direction = ParameterDirection.InputOutput, Value = SqlNullIfEmpty(pNewId, null), Size = int.MaxValue };
         var p_owner_id = new NpgsqlParameter("@p_owner_id", SqlNullIfEmpty(pOwnerId, null));
 
         var sql = "SELECT * FROM public.web_lib_reader_modify(@p_op_id, @p_reader_id, @p_name, @p_abis_code, @p_rfid_code, @p_serial_number, @p_email, @p_new_id, @p_owner_id)";
