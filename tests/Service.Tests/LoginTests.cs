@@ -50,7 +50,8 @@ public class LoginTests(ServiceFixture service)
 
         // the used token and an unknown one give nothing
         Assert.Equal(0, (await (await anonymous.PostAsJsonAsync("api/Login/Refresh", oldRefresh)).Content.ReadAsStringAsync()).Length);
-        Assert.Equal(0, (await (await anonymous.PostAsJsonAsync("api/Login/Refresh", Guid.NewGuid())).Content.ReadAsStringAsync()).Length);
+        var unknown = await anonymous.PostAsJsonAsync("api/Login/Refresh", Guid.NewGuid());
+        Assert.Equal((HttpStatusCode.BadRequest, 0), (unknown.StatusCode, (await unknown.Content.ReadAsStringAsync()).Length));
 
         Assert.Equal(1, await (await user.Client.PostAsJsonAsync("api/Login/LogOut", newRefresh)).Content.ReadFromJsonAsync<int>());
         Assert.Equal(0, (await (await anonymous.PostAsJsonAsync("api/Login/Refresh", newRefresh)).Content.ReadAsStringAsync()).Length);

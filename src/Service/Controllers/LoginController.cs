@@ -203,14 +203,14 @@ namespace Service.Controllers
         {
             if (!refreshToken.HasValue)
             {
-                BadRequest("invalid token");
+                Response.StatusCode = 400;
                 return null;
             }
             var context = new ClientMetaData(HttpContext);
             var pack = UserService.Auth(refreshToken.Value, context);
             if (pack == null)
             {
-                BadRequest("invalid user or password");
+                Response.StatusCode = 400;
                 return null;
             }
             return pack;
