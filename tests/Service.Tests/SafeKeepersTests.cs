@@ -148,6 +148,7 @@ public class SafeKeepersTests(ServiceFixture service)
         var books = await user.Client.GetFromJsonAsync<List<WebSafeKeeperOrderBodyGet_Result>>($"api/SafeKeepers/Orders/Body?orderID={id1}");
         Assert.Equal(new[] { "B1", "B2" }, books.Select(x => x.BookRFID).ToArray());
         Assert.Equal(("N1a", "Ivanov", user.LoginId, false), (books[0].OrderNumber, books[0].ReaderFIO, books[0].ModifierId.Value, books[0].IsProcessed.Value));
+        Assert.Empty(await other.Client.GetFromJsonAsync<List<WebSafeKeeperOrderBodyGet_Result>>($"api/SafeKeepers/Orders/Body?orderID={id1}"));
         (await user.Client.SendAsync(SkRows.Delete("api/SafeKeepers/Orders/Body", new { ID = books[1].Id }))).EnsureSuccessStatusCode();
         (await user.Client.PostAsync($"api/SafeKeepers/Orders/Body/IsProcessed?bookRfid=B1&orderID={id1}", null)).EnsureSuccessStatusCode();
         var book = (await user.Client.GetFromJsonAsync<List<WebSafeKeeperOrderBodyGet_Result>>($"api/SafeKeepers/Orders/Body?orderID={id1}")).Single();

@@ -159,6 +159,8 @@ namespace Service.Controllers.Web.Safekeepers
         [SwaggerOperation(Summary = "Получить список книг в заказе")]
         public List<AppDbContext.WebSafeKeeperOrderBodyGet_Result> OrderBody_Get(int? orderID)
         {
+            if (!AppDbContext.WebSafeKeeperOrderInfoGet(orderID, UserContext.OwnerID).Any())
+                return new List<AppDbContext.WebSafeKeeperOrderBodyGet_Result>();
             return AppDbContext.WebSafeKeeperOrderBodyGet(orderID).ToList();
         }
 
@@ -204,6 +206,8 @@ namespace Service.Controllers.Web.Safekeepers
         [SwaggerOperation(Summary = "Установить книге в заказе статус IsProcessed")]
         public bool BookProcessed_Post(string bookRfid, int? orderID)
         {
+            if (!AppDbContext.WebSafeKeeperOrderInfoGet(orderID, UserContext.OwnerID).Any())
+                return false;
             AppDbContext.WebSafeKeeperOrderBookProcessedSet(bookRfid, orderID);
             return true;
         }
