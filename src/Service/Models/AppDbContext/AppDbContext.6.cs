@@ -88,7 +88,7 @@ namespace Service.Models.AppDbContext
             NpgsqlParameter pReaderportParam = new NpgsqlParameter("@p_readerport", SqlNullIfEmpty(pReaderport, null));
             NpgsqlParameter pReadertypeidParam = new NpgsqlParameter("@p_readertypeid", SqlNullIfEmpty(pReadertypeid, null));
             NpgsqlParameter pEntranceidParam = new NpgsqlParameter("@p_entranceid", SqlNullIfEmpty(pEntranceid, null));
-            NpgsqlParameter newidParam = new NpgsqlParameter { ParameterName = "@newid", Direction = System.Data.ParameterDirection.InputOutput, Value = newid };
+            NpgsqlParameter newidParam = new NpgsqlParameter { ParameterName = "@newid", Direction = System.Data.ParameterDirection.InputOutput, Value = SqlNullIfEmpty(newid, null) };
             newidParam.Size = int.MaxValue;
             string textSQL = @"SELECT * FROM public.web_acs_reader_modify(@p_readerid, @p_readername, @p_readeraddress, @p_readerport, @p_readertypeid, @p_entranceid, @newid)";
             var returnResult = Database.ExecuteSqlRaw(textSQL, pReaderidParam, pReadernameParam, pReaderaddressParam, pReaderportParam, pReadertypeidParam, pEntranceidParam, newidParam);
@@ -136,7 +136,7 @@ namespace Service.Models.AppDbContext
             NpgsqlParameter pZonenameParam = new NpgsqlParameter("@p_zonename", SqlNullIfEmpty(pZonename, null));
             NpgsqlParameter pEntranceidParam = new NpgsqlParameter("@p_entranceid", SqlNullIfEmpty(pEntranceid, null));
             NpgsqlParameter pDirectiontypeidParam = new NpgsqlParameter("@p_directiontypeid", SqlNullIfEmpty(pDirectiontypeid, null));
-            NpgsqlParameter newidParam = new NpgsqlParameter { ParameterName = "@newid", Direction = System.Data.ParameterDirection.InputOutput, Value = newid };
+            NpgsqlParameter newidParam = new NpgsqlParameter { ParameterName = "@newid", Direction = System.Data.ParameterDirection.InputOutput, Value = SqlNullIfEmpty(newid, null) };
             newidParam.Size = int.MaxValue;
             string textSQL = @"SELECT * FROM public.web_acs_zone_modify(@p_zoneid, @p_zonename, @p_entranceid, @p_directiontypeid, @newid)";
             var returnResult = Database.ExecuteSqlRaw(textSQL, pZoneidParam, pZonenameParam, pEntranceidParam, pDirectiontypeidParam, newidParam);
