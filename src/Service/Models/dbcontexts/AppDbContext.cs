@@ -482,7 +482,7 @@ namespace Service.Models.AppDbContext
             var p_Serialnumber = new NpgsqlParameter("@p_serialnumber", this.SqlNullIfEmpty(pSerialnumber, null));
             var p_Email = new NpgsqlParameter("@p_email", this.SqlNullIfEmpty(pEmail, null));
             var p_Deviceid = new NpgsqlParameter("@p_deviceid", this.SqlNullIfEmpty(pDeviceid, null));
-            var p_newId = new NpgsqlParameter { ParameterName = "@new_id", Direction = ParameterDirection.InputOutput, Value = newId, Size = int.MaxValue };
+            var p_newId = new NpgsqlParameter { ParameterName = "@new_id", Direction = ParameterDirection.InputOutput, Value = this.SqlNullIfEmpty(newId, null), Size = int.MaxValue };
 
 
             string sqlQuery = @"SELECT * FROM public.easybookdll_reader_modify(@p_opid, @p_readerid, @p_name, @p_abiscode, @p_rfidcode, @p_serialnumber, @p_email, @p_deviceid, @new_id)";
