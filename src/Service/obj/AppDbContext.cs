@@ -125,7 +125,7 @@ public partial class AppDbContext : DbContext
         {
             ParameterName = "@new_id",
             Direction = System.Data.ParameterDirection.InputOutput,
-            Value = newId,
+            Value = SqlNullIfEmpty(newId),
             Size = Int32.MaxValue,
         };
 
