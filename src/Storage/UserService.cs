@@ -88,13 +88,16 @@ namespace Service.Core.Storage
             {
                 return null;
             }
-            var uc = UserContexts.GetValueOrDefault(loginId, null);
-            if (uc == null)
+            lock (UserContexts)
             {
-                uc = new UserContext(loginId, this);
-                UserContexts.Add(loginId, uc);
+                var uc = UserContexts.GetValueOrDefault(loginId, null);
+                if (uc == null)
+                {
+                    uc = new UserContext(loginId, this);
+                    UserContexts.Add(loginId, uc);
+                }
+                return uc;
             }
-            return uc;
         }
 
         public (AuthPack? authPack, string error) Auth(string username, string password, bool isRemember, ClientMetaData clientInfo)
@@ -218,7 +221,10 @@ namespace Service.Core.Storage
                     loginDb.AuthSessions.Remove(session);
                 }
                 loginDb.SaveChanges();
-                UserContexts.Remove(session.LoginId);
+                lock (UserContexts)
+                {
+                    UserContexts.Remove(session.LoginId);
+                }
             }
         }
 
@@ -302,7 +308,7 @@ namespace Service.Core.Storage
 
         public void DropOtherContext(int loginID)
         {
-            lock (this) {
+            lock (UserContexts) {
                 if (UserContexts.ContainsKey(loginID))
                 {
                     UserContexts.Remove(loginID);
@@ -399,7 +405,7 @@ namespace Service.Core.Storage
             {
                 return false;
             }
-            var dateLimit = DateTime.Now.AddDays(-cnt);
+            var dateLimit = DateTime.Now.AddHours(-cnt);
             string hash = LoginSummaryHasGet(login, clientInfo);
             var checkItem = ctx.AuthLoginLogs
                     .Where(x => x.Login == login && x.IsSuccess && (x.DateCreated >= dateLimit) && x.SummaryHash == hash)
