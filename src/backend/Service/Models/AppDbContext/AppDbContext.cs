@@ -129,7 +129,7 @@ public partial class AppDbContext : DbContext
         var pSerialnumberParam = new NpgsqlParameter("@p_serialnumber", SqlNullIfEmpty(pSerialnumber));
         var pEmailParam = new NpgsqlParameter("@p_email", SqlNullIfEmpty(pEmail));
         var pSnParam = new NpgsqlParameter("@p_sn", SqlNullIfEmpty(pSn));
-        var newIdParam = new NpgsqlParameter("@new_id", newId)
+        var newIdParam = new NpgsqlParameter("@new_id", SqlNullIfEmpty(newId))
         {
             Direction = System.Data.ParameterDirection.InputOutput,
             Size = int.MaxValue
@@ -191,7 +191,7 @@ public partial class AppDbContext : DbContext
         var pCellshiftParam = new NpgsqlParameter("@p_cellshift", SqlNullIfEmpty(pCellshift));
         var pIpaddressParam = new NpgsqlParameter("@p_ipaddress", SqlNullIfEmpty(pIpaddress));
         var pControlleripParam = new NpgsqlParameter("@p_controllerip", SqlNullIfEmpty(pControllerip));
-        var newIdParam = new NpgsqlParameter("@new_id", newId)
+        var newIdParam = new NpgsqlParameter("@new_id", SqlNullIfEmpty(newId))
         {
             Direction = System.Data.ParameterDirection.InputOutput,
             Size = int.MaxValue
@@ -472,7 +472,7 @@ public partial class AppDbContext : DbContext
         var pStationtypeidParam = new NpgsqlParameter("@p_stationtypeid", SqlNullIfEmpty(pStationtypeid));
         var pSafekeepertypeidParam = new NpgsqlParameter("@p_safekeepertypeid", SqlNullIfEmpty(pSafekeepertypeid));
         var pLibraryidParam = new NpgsqlParameter("@p_libraryid", SqlNullIfEmpty(pLibraryid));
-        var newIdParam = new NpgsqlParameter("@new_id", newId)
+        var newIdParam = new NpgsqlParameter("@new_id", SqlNullIfEmpty(newId))
         {
             Direction = System.Data.ParameterDirection.InputOutput,
             Size = int.MaxValue
