@@ -55,7 +55,7 @@ namespace Service.Models.AppDbContext
 			var pPatronNameParam = new NpgsqlParameter("@p_patron_name", SqlNullIfEmpty(pPatronName));
 			var pMasterCodeParam = new NpgsqlParameter("@p_master_code", SqlNullIfEmpty(pMasterCode));
 			var pOwnerIdParam = new NpgsqlParameter("@p_owner_id", SqlNullIfEmpty(pOwnerId));
-			var newIdParam = new NpgsqlParameter(){ParameterName="@new_id",Direction= System.Data.ParameterDirection.InputOutput,Value=newId,Size=int.MaxValue};
+			var newIdParam = new NpgsqlParameter(){ParameterName="@new_id",Direction= System.Data.ParameterDirection.InputOutput,Value=SqlNullIfEmpty(newId),Size=int.MaxValue};
 			string __query = "SELECT * FROM public.it_safe_keeper_return_modify(@p_sn, @p_return_id, @p_cell_number, @p_patron_code, @p_patron_name, @p_master_code, @p_owner_id, @new_id)";
 			int __result = Database.ExecuteSqlRaw(__query, pSnParam, pReturnIdParam, pCellNumberParam, pPatronCodeParam, pPatronNameParam, pMasterCodeParam, pOwnerIdParam, newIdParam);
 			SqlRefResult(newIdParam, ref newId);
@@ -144,7 +144,7 @@ namespace Service.Models.AppDbContext
 			var pLibraryidParam = new NpgsqlParameter("@p_libraryid", SqlNullIfEmpty(pLibraryid));
 			var pTypeidParam = new NpgsqlParameter("@p_typeid", SqlNullIfEmpty(pTypeid));
 			var pNameParam = new NpgsqlParameter("@p_name", SqlNullIfEmpty(pName));
-			var newIdParam = new NpgsqlParameter(){ParameterName="@new_id",Direction= System.Data.ParameterDirection.InputOutput,Value=newId,Size=int.MaxValue};
+			var newIdParam = new NpgsqlParameter(){ParameterName="@new_id",Direction= System.Data.ParameterDirection.InputOutput,Value=SqlNullIfEmpty(newId),Size=int.MaxValue};
 			string __query = "SELECT * FROM public.it_station_add(@p_sn, @p_libraryid, @p_typeid, @p_name, @new_id)";
 			int __result = Database.ExecuteSqlRaw(__query, pSnParam, pLibraryidParam, pTypeidParam, pNameParam, newIdParam);
 			SqlRefResult(newIdParam, ref newId);

@@ -213,7 +213,7 @@ namespace Service.Models.AppDbContext
             var p_newid = new NpgsqlParameter {
                 ParameterName = "@newid",
                 Direction = ParameterDirection.InputOutput,
-                Value = newid,
+                Value = SqlNullIfEmpty(newid),
                 Size = Int32.MaxValue
             };
 
@@ -252,7 +252,7 @@ namespace Service.Models.AppDbContext
             var p_newid = new NpgsqlParameter {
                 ParameterName = "@newid",
                 Direction = ParameterDirection.InputOutput,
-                Value = newid,
+                Value = SqlNullIfEmpty(newid),
                 Size = Int32.MaxValue
             };
 
@@ -361,7 +361,7 @@ namespace Service.Models.AppDbContext
             var p_newid = new NpgsqlParameter {
                 ParameterName = "@newid",
                 Direction = ParameterDirection.InputOutput,
-                Value = newid,
+                Value = SqlNullIfEmpty(newid),
                 Size = Int32.MaxValue
             };
 
@@ -402,7 +402,7 @@ namespace Service.Models.AppDbContext
             var p_newid = new NpgsqlParameter {
                 ParameterName = "@newid",
                 Direction = ParameterDirection.InputOutput,
-                Value = newid,
+                Value = SqlNullIfEmpty(newid),
                 Size = Int32.MaxValue
             };
 

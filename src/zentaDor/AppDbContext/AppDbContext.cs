@@ -139,7 +139,7 @@ public partial class AppDbContext : DbContext
         NpgsqlParameter p_newId = new NpgsqlParameter {
             ParameterName = "@new_id",
             Direction = System.Data.ParameterDirection.InputOutput,
-            Value = newId,
+            Value = SqlNullIfEmpty(newId),
             Size = int.MaxValue
         };
 

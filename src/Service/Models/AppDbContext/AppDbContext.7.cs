@@ -297,7 +297,7 @@ namespace Service.Models.AppDbContext {
             var newId_ = new NpgsqlParameter {
                 ParameterName = "@new_id",
                 Direction = System.Data.ParameterDirection.InputOutput,
-                Value = newId,
+                Value = SqlNullIfEmpty(newId, null),
                 Size = Int32.MaxValue,
             };
             
