@@ -143,6 +143,8 @@ namespace Service.Controllers.Web.Vendings
         [SwaggerOperation(Summary = "Установить книге в заказе статус IsProcessed")]
         public bool BookProcessed_Post(string bookRfid, int? orderID)
         {
+            if (!AppDbContext.WebSafeKeeperOrderInfoGet(orderID, UserContext.OwnerID).Any())
+                return false;
             AppDbContext.WebVendingOrderBookProcessedSet(bookRfid, orderID);
             return true;
         }
