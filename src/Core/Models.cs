@@ -45,23 +45,23 @@ namespace Service.Core.Models
         public Guid? UserGuid { get; set; }
 
         public AuthWindowsUser(bool? enabled, DateTime? lastLogon, string displayName, string givenName,
-            string middleName, string surname, string accountname, string principalNamename, string email,
+            string middleName, string surname, string accountname, string principalName, string email,
             Guid? userGuid)
         {
             IsSelected = false;
             Enabled = enabled;
             LastLogon = lastLogon;
-            DisplayName = IsNullOrString(displayName);
-            GivenName = IsNullOrString(givenName);
-            MiddleName = IsNullOrString(middleName);
-            Surname = IsNullOrString(surname);
-            SamAccountName = IsNullOrString(accountname);
-            UserPrincipalName = IsNullOrString(principalNamename);
-            Email = IsNullOrString(email);
+            DisplayName = EmptyIfNull(displayName);
+            GivenName = EmptyIfNull(givenName);
+            MiddleName = EmptyIfNull(middleName);
+            Surname = EmptyIfNull(surname);
+            SamAccountName = EmptyIfNull(accountname);
+            UserPrincipalName = EmptyIfNull(principalName);
+            Email = EmptyIfNull(email);
             UserGuid = userGuid;
         }
 
-        private string IsNullOrString(string s)
+        private string EmptyIfNull(string s)
         {
             if (s == null) return "";
             return s;

@@ -53,7 +53,7 @@ namespace Service.Core.Storage
         {
             this.Configuration = configuration;
             this.AppSettings = configuration.GetSection("AppSettings").Get<AppSettings>();
-            Extension(configuration);
+            ReadConnectionString(configuration);
             CheckDatabase(configuration);
         }
 
@@ -298,10 +298,10 @@ namespace Service.Core.Storage
         {
             var (newPassValue, salt) = GetPassAndSalt(newPass);
             if (appDbContext == null) appDbContext = GetAppDbContext();
-            Service.Models.AppDbContext.AuthLogin? targetContext = appDbContext.AuthLogins.FirstOrDefault(x => x.Id == loginID);
-            if (targetContext == null) return -1;
-            targetContext.PassSalt = salt;
-            targetContext.PassMd5 = newPassValue;
+            Service.Models.AppDbContext.AuthLogin? targetLogin = appDbContext.AuthLogins.FirstOrDefault(x => x.Id == loginID);
+            if (targetLogin == null) return -1;
+            targetLogin.PassSalt = salt;
+            targetLogin.PassMd5 = newPassValue;
             appDbContext.SaveChanges();
             return 1;
         }
@@ -316,7 +316,7 @@ namespace Service.Core.Storage
             }
         }
 
-        void Extension(IConfiguration configuration)
+        void ReadConnectionString(IConfiguration configuration)
         {
             ConnectionStringAppDbContext = configuration.GetConnectionString("AppDbContext");
         }
@@ -325,7 +325,7 @@ namespace Service.Core.Storage
         {
         }
 
-        string LoginSummaryHasGet(string login, ClientMetaData clientInfo)
+        string LoginSummaryHashGet(string login, ClientMetaData clientInfo)
         {
             return GetMD5(login + clientInfo.IP + clientInfo.UserAgent + clientInfo.Fingerprint);
         }
@@ -356,7 +356,7 @@ namespace Service.Core.Storage
                 IsSuccess = isSuccess,
                 UserAgent = clientInfo.UserAgent,
                 LoginFromUrl = clientInfo.Host,
-                SummaryHash = LoginSummaryHasGet(login, clientInfo),
+                SummaryHash = LoginSummaryHashGet(login, clientInfo),
             });
             ctx.SaveChanges();
         }
@@ -367,7 +367,7 @@ namespace Service.Core.Storage
             {
                 return true;
             }
-            string hash = LoginSummaryHasGet(login, clientInfo);
+            string hash = LoginSummaryHashGet(login, clientInfo);
             DateTime dateLimit = DateTime.Now.AddMinutes(-this.AppSettings.LoginInvalidCredentialsTimeoutMinutes);
             bool isBanByHash = this.AppSettings.LoginInvalidCredentialsBlockByHashEnabled;
             var loginFail = ctx.AuthLoginLogWarnings
@@ -406,7 +406,7 @@ namespace Service.Core.Storage
                 return false;
             }
             var dateLimit = DateTime.Now.AddHours(-cnt);
-            string hash = LoginSummaryHasGet(login, clientInfo);
+            string hash = LoginSummaryHashGet(login, clientInfo);
             var checkItem = ctx.AuthLoginLogs
                     .Where(x => x.Login == login && x.IsSuccess && (x.DateCreated >= dateLimit) && x.SummaryHash == hash)
                     .OrderByDescending(x => x.Id)

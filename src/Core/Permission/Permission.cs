@@ -145,12 +145,12 @@ public class PermissionAttribute : Attribute, IAuthorizationFilter
             isRoleCkeckFailed = true;
         }
 
-        Throw(context, isRoleCkeckFailed);
+        SetUnauthorizedResult(context, isRoleCkeckFailed);
     }
 
-    private static void Throw(AuthorizationFilterContext context, bool isRoleCkeckFailed)
+    private static void SetUnauthorizedResult(AuthorizationFilterContext context, bool isRoleCkeckFailed)
     {
-        context.Result = new JsonResult(new h<string>("Unauthorized"))
+        context.Result = new JsonResult(new MessageResponse<string>("Unauthorized"))
         {
             StatusCode = isRoleCkeckFailed ? StatusCodes.Status403Forbidden : StatusCodes.Status401Unauthorized
         };

@@ -112,7 +112,7 @@ public class UserContext
 
             if (HasSuperAdminInRoles())
             {
-                GetAllRoles();
+                GrantAllRoles();
                 return;
             }
 
@@ -158,7 +158,7 @@ public class UserContext
         return Roles.Contains(-1);
     }
 
-    private void GetAllRoles()
+    private void GrantAllRoles()
     {
         SubRoles = new Dictionary<int, HashSet<int>>();
 

@@ -214,10 +214,10 @@ public partial class AppDbContext : DbContext
         Guid? pOwnerid)
     {
         var plibraryidParameter = new NpgsqlParameter("@p_libraryid", SqlNullIfEmpty(pLibraryid));
-        var pownerid1Parameter = new NpgsqlParameter("@p_ownerid", SqlNullIfEmpty(pOwnerid));
+        var powneridParameter = new NpgsqlParameter("@p_ownerid", SqlNullIfEmpty(pOwnerid));
 
         string sqlQuery = "SELECT * FROM public.web_safe_keepers_get(@p_libraryid, @p_ownerid)";
-        return this.Set<WebSafeKeepersGet_Result>().FromSqlRaw(sqlQuery, plibraryidParameter, pownerid1Parameter).ToList();
+        return this.Set<WebSafeKeepersGet_Result>().FromSqlRaw(sqlQuery, plibraryidParameter, powneridParameter).ToList();
     }
 
     public Task<List<WebSafeKeepersGet_Result>> WebSafeKeepersGetAsync(
@@ -225,10 +225,10 @@ public partial class AppDbContext : DbContext
         Guid? pOwnerid)
     {
         var plibraryidParameter = new NpgsqlParameter("@p_libraryid", SqlNullIfEmpty(pLibraryid));
-        var pownerid1Parameter = new NpgsqlParameter("@p_ownerid", SqlNullIfEmpty(pOwnerid));
+        var powneridParameter = new NpgsqlParameter("@p_ownerid", SqlNullIfEmpty(pOwnerid));
 
         string sqlQuery = "SELECT * FROM public.web_safe_keepers_get(@p_libraryid, @p_ownerid)";
-        return this.Set<WebSafeKeepersGet_Result>().FromSqlRaw(sqlQuery, plibraryidParameter, pownerid1Parameter).ToListAsync();
+        return this.Set<WebSafeKeepersGet_Result>().FromSqlRaw(sqlQuery, plibraryidParameter, powneridParameter).ToListAsync();
     }
 
     public List<WebSafeKeepersOrdersGet_Result> WebSafeKeepersOrdersGet(
@@ -243,7 +243,7 @@ public partial class AppDbContext : DbContext
         int? pRowsoffset)
     {
         var plibraryidParameter = new NpgsqlParameter("@p_libraryid", SqlNullIfEmpty(pLibraryid));
-        var pownerid1Parameter = new NpgsqlParameter("@p_ownerid", SqlNullIfEmpty(pOwnerid));
+        var powneridParameter = new NpgsqlParameter("@p_ownerid", SqlNullIfEmpty(pOwnerid));
         var pdatestartParameter = new NpgsqlParameter("@p_datestart", SqlNullIfEmpty(pDatestart));
         var pdateendParameter = new NpgsqlParameter("@p_dateend", SqlNullIfEmpty(pDateend));
         var psearchstringParameter = new NpgsqlParameter("@p_searchstring", SqlNullIfEmpty(pSearchstring));
@@ -253,7 +253,7 @@ public partial class AppDbContext : DbContext
         var prowsoffsetParameter = new NpgsqlParameter("@p_rowsoffset", SqlNullIfEmpty(pRowsoffset));
 
         string sqlQuery = "SELECT * FROM public.web_safe_keepers_orders_get(@p_libraryid, @p_ownerid, @p_datestart, @p_dateend, @p_searchstring, @p_sortid, @p_sortdirection, @p_rowsonpage, @p_rowsoffset)";
-        return this.Set<WebSafeKeepersOrdersGet_Result>().FromSqlRaw(sqlQuery, plibraryidParameter, pownerid1Parameter, pdatestartParameter, pdateendParameter, psearchstringParameter, psortidParameter, psortdirectionParameter, prowsonpageParameter, prowsoffsetParameter).ToList();
+        return this.Set<WebSafeKeepersOrdersGet_Result>().FromSqlRaw(sqlQuery, plibraryidParameter, powneridParameter, pdatestartParameter, pdateendParameter, psearchstringParameter, psortidParameter, psortdirectionParameter, prowsonpageParameter, prowsoffsetParameter).ToList();
     }
 
     public Task<List<WebSafeKeepersOrdersGet_Result>> WebSafeKeepersOrdersGetAsync(
@@ -268,7 +268,7 @@ public partial class AppDbContext : DbContext
         int? pRowsoffset)
     {
         var plibraryidParameter = new NpgsqlParameter("@p_libraryid", SqlNullIfEmpty(pLibraryid));
-        var pownerid1Parameter = new NpgsqlParameter("@p_ownerid", SqlNullIfEmpty(pOwnerid));
+        var powneridParameter = new NpgsqlParameter("@p_ownerid", SqlNullIfEmpty(pOwnerid));
         var pdatestartParameter = new NpgsqlParameter("@p_datestart", SqlNullIfEmpty(pDatestart));
         var pdateendParameter = new NpgsqlParameter("@p_dateend", SqlNullIfEmpty(pDateend));
         var psearchstringParameter = new NpgsqlParameter("@p_searchstring", SqlNullIfEmpty(pSearchstring));
@@ -278,7 +278,7 @@ public partial class AppDbContext : DbContext
         var prowsoffsetParameter = new NpgsqlParameter("@p_rowsoffset", SqlNullIfEmpty(pRowsoffset));
 
         string sqlQuery = "SELECT * FROM public.web_safe_keepers_orders_get(@p_libraryid, @p_ownerid, @p_datestart, @p_dateend, @p_searchstring, @p_sortid, @p_sortdirection, @p_rowsonpage, @p_rowsoffset)";
-        return this.Set<WebSafeKeepersOrdersGet_Result>().FromSqlRaw(sqlQuery, plibraryidParameter, pownerid1Parameter, pdatestartParameter, pdateendParameter, psearchstringParameter, psortidParameter, psortdirectionParameter, prowsonpageParameter, prowsoffsetParameter).ToListAsync();
+        return this.Set<WebSafeKeepersOrdersGet_Result>().FromSqlRaw(sqlQuery, plibraryidParameter, powneridParameter, pdatestartParameter, pdateendParameter, psearchstringParameter, psortidParameter, psortdirectionParameter, prowsonpageParameter, prowsoffsetParameter).ToListAsync();
     }
 
     public List<WebSafeKeepersOrdersStatesGet_Result> WebSafeKeepersOrdersStatesGet()

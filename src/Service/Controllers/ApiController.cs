@@ -12,15 +12,15 @@ namespace Service.Controllers
     {
         private AppDbContext _AppDbContext;
 
-        protected readonly UserService eh;
-        protected AppDbContext AppDbContext { get { if (_AppDbContext == null) _AppDbContext = eh.GetAppDbContext(); return _AppDbContext; } }
+        protected readonly UserService _UserService;
+        protected AppDbContext AppDbContext { get { if (_AppDbContext == null) _AppDbContext = _UserService.GetAppDbContext(); return _AppDbContext; } }
 
         private UserContext _UserContext;
         protected UserContext UserContext { get { if (_UserContext == null) _UserContext = UserService.UserContextRead(HttpContext); return _UserContext; } }
 
         public ApiController(UserService userService)
         {
-            eh = userService;
+            _UserService = userService;
         }
     }
 }

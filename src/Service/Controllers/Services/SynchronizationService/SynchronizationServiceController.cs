@@ -46,7 +46,7 @@ namespace Service.Controllers.Services.SynchronizationService
     /// </summary>
     [HttpPost]
     [Route("DeviceDataClear")]
-    public bool DeviceDaDeviceDataCleartaAdd([FromBody] SynchronizationServiceDesktopDeviceDataDTO dd)
+    public bool DeviceDataClear([FromBody] SynchronizationServiceDesktopDeviceDataDTO dd)
     {
       AppDbContext.MonitorDeviceDataClear(dd.InternalGuid, dd.StartID);
       return true;

@@ -3,9 +3,9 @@ namespace Service.Core.Permission;
 /// <summary>
 /// Тело ответа 401/403
 /// </summary>
-public class h<T>
+public class MessageResponse<T>
 {
     public T Message { get; }
 
-    public h(T message) => Message = message;
+    public MessageResponse(T message) => Message = message;
 }
