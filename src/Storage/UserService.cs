@@ -69,7 +69,7 @@ namespace Service.Core.Storage
 
         public UserContext GetUserContext(JwtSecurityToken jwtToken)
         {
-            int loginId = int.Parse(jwtToken.Claims.First(x => x.Type == "login_id").Value);
+            int loginId = int.Parse(jwtToken.Claims.First(x => x.Type == JwtClaimTypeCustom.LoginId).Value);
             lock (UserContexts)
             {
                 var uc = UserContexts.GetValueOrDefault(loginId, null);
@@ -249,15 +249,14 @@ namespace Service.Core.Storage
             var authClaims = new List<Claim>();
             var minutes = AppSettings.SecurityTokenExpirationTimeMinutes;
             GetSpecialAccessTokenLifeInMinutes(userContext, ref minutes);
-            authClaims.Add(new Claim("login_id", userJwt.Id.ToString()));
-            authClaims.Add(new Claim("login", userJwt.Login));
+            authClaims.Add(new Claim(JwtClaimTypeCustom.LoginId, userJwt.Id.ToString()));
+            authClaims.Add(new Claim(JwtClaimTypeCustom.Login, userJwt.Login));
             var tokenDescriptor = new SecurityTokenDescriptor
             {
                 Subject = new ClaimsIdentity(authClaims),
                 Expires = DateTime.UtcNow.AddMinutes(minutes),
                 SigningCredentials = new SigningCredentials(new SymmetricSecurityKey(keyBytes), SecurityAlgorithms.HmacSha256Signature)
             };
-            var roleClaims = tokenDescriptor.Subject.Claims.Where(c => c.Type == ClaimTypes.Role).ToList();
             var token = tokenHandler.CreateToken(tokenDescriptor);
             var accessToken = tokenHandler.WriteToken(token);
             return new Core.Models.AuthPack()
@@ -271,8 +270,7 @@ namespace Service.Core.Storage
         public static (string pass, string salt) GetPassAndSalt(string password)
         {
             var salt = Guid.NewGuid().ToString("N");
-            string? newPassValue = GetPwdSalted(password, salt);
-            return (newPassValue, salt);
+            return (GetPwdSalted(password, salt), salt);
         }
 
         private static string GetPwdSalted(string password, string salt)
@@ -443,7 +441,6 @@ namespace Service.Core.Storage
                 return null;
             }
             string domain = usernameParts[0];
-            string name = usernameParts[1];
             Service.Core.Models.AuthWindowsUser authWindowsUser = Service.Utils.AuthWindowsHelper.GetUser(username, password, domain);
             if (authWindowsUser == null)
             {

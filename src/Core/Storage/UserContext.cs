@@ -69,7 +69,7 @@ public class UserContext
 
     public UserContext(JwtSecurityToken jwtToken, UserService userService)
     {
-        int loginId = int.Parse(jwtToken.Claims.First(x => x.Type == "login_id").Value);
+        int loginId = int.Parse(jwtToken.Claims.First(x => x.Type == JwtClaimTypeCustom.LoginId).Value);
         InitializeUser(loginId, userService);
         ReloadRoles();
         InitializeJwtTokenUser();
@@ -155,7 +155,7 @@ public class UserContext
 
     private bool HasSuperAdminInRoles()
     {
-        return Roles.Contains(-1);
+        return Roles.Contains((int)Role.SA);
     }
 
     private void GrantAllRoles()

@@ -75,7 +75,6 @@ namespace Service.Controllers
         public int ChangePass([FromBody] string newPass)
         {
             var (passMd5, salt) = UserService.GetPassAndSalt(newPass);
-            var db = AppDbContext;
 
             var login = AppDbContext.AuthLogins.Where(x => x.Id == UserContext.LoginId).FirstOrDefault();
             if (login == null)
@@ -107,10 +106,7 @@ namespace Service.Controllers
             string lastName = (string.IsNullOrWhiteSpace(login.LastName) ? "Администратор" : login.LastName.Trim());
 
             DateTime dateNow = DateTime.UtcNow;
-
-            byte[] lgnStamp = StampGenerator.NextStamp(AppDbContext);
-
-            var newLogin = new AuthLogin { OwnerId = UserContext.OwnerID, Login = login.Login.Trim(), PassMd5 = passMd5, PassSalt = salt, FirstName = firstName, SecondName = secondName, LastName = lastName, DateCreated = dateNow, Expired = dateNow.AddYears(10), IsDeleted = false, Stamp = lgnStamp };
+            var newLogin = new AuthLogin { OwnerId = UserContext.OwnerID, Login = login.Login.Trim(), PassMd5 = passMd5, PassSalt = salt, FirstName = firstName, SecondName = secondName, LastName = lastName, DateCreated = dateNow, Expired = dateNow.AddYears(10), IsDeleted = false, Stamp = StampGenerator.NextStamp(AppDbContext) };
             AppDbContext.AuthLogins.Add(newLogin);
             AppDbContext.SaveChanges();
 
@@ -203,14 +199,14 @@ namespace Service.Controllers
         {
             if (!refreshToken.HasValue)
             {
-                Response.StatusCode = 400;
+                Response.StatusCode = StatusCodes.Status400BadRequest;
                 return null;
             }
             var context = new ClientMetaData(HttpContext);
             var pack = UserService.Auth(refreshToken.Value, context);
             if (pack == null)
             {
-                Response.StatusCode = 400;
+                Response.StatusCode = StatusCodes.Status400BadRequest;
                 return null;
             }
             return pack;

@@ -14,8 +14,7 @@ public sealed class DateOnlyJsonConverter : JsonConverter<DateOnly>
     public override void Write(Utf8JsonWriter writer, DateOnly value, JsonSerializerOptions options)
     {
         // The "O" StandardFormat identifier can be used to generate an invariant string representation. 
-        string dt = value.ToString("O", CultureInfo.InvariantCulture);
-        writer.WriteStringValue(dt);
+        writer.WriteStringValue(value.ToString("O", CultureInfo.InvariantCulture));
     }
 }
 
@@ -28,7 +27,6 @@ public sealed class TimeOnlyJsonConverter : JsonConverter<TimeOnly>
 
     public override void Write(Utf8JsonWriter writer, TimeOnly value, JsonSerializerOptions options)
     {
-        string dt = value.ToString("O", CultureInfo.InvariantCulture);
-        writer.WriteStringValue(dt);
+        writer.WriteStringValue(value.ToString("O", CultureInfo.InvariantCulture));
     }
 }

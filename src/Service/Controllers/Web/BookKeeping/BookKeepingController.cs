@@ -23,8 +23,7 @@ namespace Service.Controllers.Web.BookKeeping
         [SwaggerOperation(Summary = "Получить секции")]
         public List<AppDbContext.WebBkBookCaseSectionsGet_Result> CaseSections_Get(Guid? libraryID)
         {
-            var res = AppDbContext.WebBkBookCaseSectionsGet(libraryID, UserContext.OwnerID).ToList();
-            return res;
+            return AppDbContext.WebBkBookCaseSectionsGet(libraryID, UserContext.OwnerID).ToList();
         }
         /// <summary>
         /// Добавить секцию
@@ -75,8 +74,7 @@ namespace Service.Controllers.Web.BookKeeping
         [SwaggerOperation(Summary = "Получить список стеллажей и полок")]
         public List<AppDbContext.WebBkBookCasesAndShelvesGet_Result> CasesAndShelves_Get(int? sectionID, Guid? libraryID)
         {
-            var res = AppDbContext.WebBkBookCasesAndShelvesGet(sectionID, libraryID, UserContext.OwnerID).ToList();
-            return res;
+            return AppDbContext.WebBkBookCasesAndShelvesGet(sectionID, libraryID, UserContext.OwnerID).ToList();
         }
 
         /// <summary>
@@ -193,8 +191,7 @@ namespace Service.Controllers.Web.BookKeeping
         [SwaggerOperation(Summary = "Получить ячейки на полке")]
         public List<AppDbContext.WebBkBookCellsOnShelfGet_Result> Cells_Get(int? shelfID)
         {
-            var res = AppDbContext.WebBkBookCellsOnShelfGet(shelfID, UserContext.OwnerID).ToList();
-            return res;
+            return AppDbContext.WebBkBookCellsOnShelfGet(shelfID, UserContext.OwnerID).ToList();
         }
 
         /// <summary>
@@ -207,8 +204,7 @@ namespace Service.Controllers.Web.BookKeeping
         [SwaggerOperation(Summary = "Получить книги в ячейке")]
         public List<AppDbContext.WebBkBooksOnCellGet_Result> BooksOnCell_Get(Guid? cellID, Guid? libraryID)
         {
-            var res = AppDbContext.WebBkBooksOnCellGet(cellID, libraryID, UserContext.OwnerID).ToList();
-            return res;
+            return AppDbContext.WebBkBooksOnCellGet(cellID, libraryID, UserContext.OwnerID).ToList();
         }
 
         /// <summary>
@@ -234,8 +230,7 @@ namespace Service.Controllers.Web.BookKeeping
         [SwaggerOperation(Summary = "Получить задний фон")]
         public List<AppDbContext.WebBkBackgroundGet_Result> Background_Get(Guid? libraryID)
         {
-            var res = AppDbContext.WebBkBackgroundGet(libraryID, UserContext.OwnerID).ToList();
-            return res;
+            return AppDbContext.WebBkBackgroundGet(libraryID, UserContext.OwnerID).ToList();
         }
 
         /// <summary>
@@ -274,8 +269,7 @@ namespace Service.Controllers.Web.BookKeeping
         [SwaggerOperation(Summary = "Получить список окружения")]
         public List<AppDbContext.WebBkEnvironmentGet_Result> Environment_Get(Guid? libraryID)
         {
-            var res = AppDbContext.WebBkEnvironmentGet(libraryID, UserContext.OwnerID).ToList();
-            return res;
+            return AppDbContext.WebBkEnvironmentGet(libraryID, UserContext.OwnerID).ToList();
         }
 
         /// <summary>

@@ -32,8 +32,7 @@ namespace Service.Controllers.Web.Base
         [SwaggerOperation(Summary = "Получить список библиотек")]
         public List<AppDbContext.WebLibrariesGet_Result> Libraries_Get()
         {
-            var result = AppDbContext.WebLibrariesGet(UserContext.OwnerID).ToList();
-            return result;
+            return AppDbContext.WebLibrariesGet(UserContext.OwnerID).ToList();
         }
 
         /// <summary>

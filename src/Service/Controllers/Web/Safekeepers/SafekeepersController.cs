@@ -177,7 +177,7 @@ namespace Service.Controllers.Web.Safekeepers
                 b.BookInfo,
                 false, 
                 false, 
-                (int)UserContext.LoginId);
+                UserContext.LoginId);
 
             return true;
         }
@@ -195,7 +195,7 @@ namespace Service.Controllers.Web.Safekeepers
                 b.BookInfo,
                 false, 
                 false, 
-                (int)UserContext.LoginId);
+                UserContext.LoginId);
 
             return true;
         }

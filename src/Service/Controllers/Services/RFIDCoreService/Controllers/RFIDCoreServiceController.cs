@@ -58,8 +58,7 @@ namespace Service.Controllers.Services.RFIDCoreService
 		[SwaggerOperation(Summary = "Получить значение, выдана ли книга на руки. True - да, False - нет")]
 		public Boolean? IsBookCheckoutGet([FromBody]RfidCoreBookDTO b)
 		{
-			Boolean? result = AppDbContext.CoreIsBookCheckoutGet(b.BookCode)?.FirstOrDefault()?.IsCheckout;
-			return result ?? false;
+			return AppDbContext.CoreIsBookCheckoutGet(b.BookCode)?.FirstOrDefault()?.IsCheckout ?? false;
 		}
 
 		/// <summary>
