@@ -76,7 +76,7 @@ namespace Service.Models.AppDbContext
             var pLoc = new NpgsqlParameter("@p_locationcode", SqlNullIfEmpty(pLocationcode));
             var pInst = new NpgsqlParameter("@p_institutionid", SqlNullIfEmpty(pInstitutionid));
             var pAge = new NpgsqlParameter("@p_isagecontrolenabled", SqlNullIfEmpty(pIsagecontrolenabled));
-            var pOne = new NpgsqlParameter("@p_isonlyoneprolong", SqlNullIfEmpty(pIsonlyoneprolong));
+            var pOnlyOneProlong = new NpgsqlParameter("@p_isonlyoneprolong", SqlNullIfEmpty(pIsonlyoneprolong));
             var pDebts = new NpgsqlParameter("@p_ischeckdebts", SqlNullIfEmpty(pIscheckdebts));
             var pAllowTake = new NpgsqlParameter("@p_isallowtakeifdebts", SqlNullIfEmpty(pIsallowtakeifdebts));
             var pAllowRet = new NpgsqlParameter("@p_isallowreturnifdebts", SqlNullIfEmpty(pIsallowreturnifdebts));
@@ -84,7 +84,7 @@ namespace Service.Models.AppDbContext
             var pLog = new NpgsqlParameter("@p_isusefilelog", SqlNullIfEmpty(pIsusefilelog));
             var pSip2 = new NpgsqlParameter("@p_isusesip2", SqlNullIfEmpty(pIsusesip2));
             var sql = "SELECT * FROM public.prop_ais_modify(@p_loginid, @p_ownerid, @p_serveraddress, @p_serverport, @p_serverlogin, @p_serverpassword, @p_daystoreturncount, @p_booksdb, @p_locationcode, @p_institutionid, @p_isagecontrolenabled, @p_isonlyoneprolong, @p_ischeckdebts, @p_isallowtakeifdebts, @p_isallowreturnifdebts, @p_isauthrequired, @p_isusefilelog, @p_isusesip2)";
-            return Database.ExecuteSqlRaw(sql, new object[] { pLogin, pOwner, pServeraddr, pSrvPort, pSrvLogin, pSrvPass, pDays, pBooks, pLoc, pInst, pAge, pOne, pDebts, pAllowTake, pAllowRet, pAuth, pLog, pSip2 });
+            return Database.ExecuteSqlRaw(sql, new object[] { pLogin, pOwner, pServeraddr, pSrvPort, pSrvLogin, pSrvPass, pDays, pBooks, pLoc, pInst, pAge, pOnlyOneProlong, pDebts, pAllowTake, pAllowRet, pAuth, pLog, pSip2 });
         }
 
         public Task<int> PropAisModifyAsync(int? pLoginid, Guid? pOwnerid, string pServeraddress, int? pServerport, string pServerlogin, string pServerpassword, int? pDaystoreturncount, string pBooksdb, string pLocationcode, string pInstitutionid, bool? pIsagecontrolenabled, bool? pIsonlyoneprolong, bool? pIscheckdebts, bool? pIsallowtakeifdebts, bool? pIsallowreturnifdebts, bool? pIsauthrequired, bool? pIsusefilelog, bool? pIsusesip2)
@@ -100,7 +100,7 @@ namespace Service.Models.AppDbContext
             var pLoc = new NpgsqlParameter("@p_locationcode", SqlNullIfEmpty(pLocationcode));
             var pInst = new NpgsqlParameter("@p_institutionid", SqlNullIfEmpty(pInstitutionid));
             var pAge = new NpgsqlParameter("@p_isagecontrolenabled", SqlNullIfEmpty(pIsagecontrolenabled));
-            var pOne = new NpgsqlParameter("@p_isonlyoneprolong", SqlNullIfEmpty(pIsonlyoneprolong));
+            var pOnlyOneProlong = new NpgsqlParameter("@p_isonlyoneprolong", SqlNullIfEmpty(pIsonlyoneprolong));
             var pDebts = new NpgsqlParameter("@p_ischeckdebts", SqlNullIfEmpty(pIscheckdebts));
             var pAllowTake = new NpgsqlParameter("@p_isallowtakeifdebts", SqlNullIfEmpty(pIsallowtakeifdebts));
             var pAllowRet = new NpgsqlParameter("@p_isallowreturnifdebts", SqlNullIfEmpty(pIsallowreturnifdebts));
@@ -108,7 +108,7 @@ namespace Service.Models.AppDbContext
             var pLog = new NpgsqlParameter("@p_isusefilelog", SqlNullIfEmpty(pIsusefilelog));
             var pSip2 = new NpgsqlParameter("@p_isusesip2", SqlNullIfEmpty(pIsusesip2));
             var sql = "SELECT * FROM public.prop_ais_modify(@p_loginid, @p_ownerid, @p_serveraddress, @p_serverport, @p_serverlogin, @p_serverpassword, @p_daystoreturncount, @p_booksdb, @p_locationcode, @p_institutionid, @p_isagecontrolenabled, @p_isonlyoneprolong, @p_ischeckdebts, @p_isallowtakeifdebts, @p_isallowreturnifdebts, @p_isauthrequired, @p_isusefilelog, @p_isusesip2)";
-            return Database.ExecuteSqlRawAsync(sql, new object[] { pLogin, pOwner, pServeraddr, pSrvPort, pSrvLogin, pSrvPass, pDays, pBooks, pLoc, pInst, pAge, pOne, pDebts, pAllowTake, pAllowRet, pAuth, pLog, pSip2 });
+            return Database.ExecuteSqlRawAsync(sql, new object[] { pLogin, pOwner, pServeraddr, pSrvPort, pSrvLogin, pSrvPass, pDays, pBooks, pLoc, pInst, pAge, pOnlyOneProlong, pDebts, pAllowTake, pAllowRet, pAuth, pLog, pSip2 });
         }
     }
 
@@ -135,12 +135,12 @@ namespace Service.Models.AppDbContext
             var pLogin = new NpgsqlParameter("@p_loginid", SqlNullIfEmpty(pLoginid));
             var pOwner = new NpgsqlParameter("@p_ownerid", SqlNullIfEmpty(pOwnerid));
             var pSend = new NpgsqlParameter("@p_isusesendchar", SqlNullIfEmpty(pIsusesendchar));
-            var pEas = new NpgsqlParameter("@p_isuseeas_alarms", SqlNullIfEmpty(pIsuseeasAlarms));
+            var pEasAlarms = new NpgsqlParameter("@p_isuseeas_alarms", SqlNullIfEmpty(pIsuseeasAlarms));
             var pDm = new NpgsqlParameter("@p_isignoredm_cardtype", SqlNullIfEmpty(pIsignoredmCardtype));
             var pWidth = new NpgsqlParameter("@p_receiptwidth", SqlNullIfEmpty(pReceiptwidth));
-            var pIsEas = new NpgsqlParameter("@p_isuseeas", SqlNullIfEmpty(pIsuseeas));
+            var pUseEas = new NpgsqlParameter("@p_isuseeas", SqlNullIfEmpty(pIsuseeas));
             var sql = "SELECT * FROM public.prop_common_modify(@p_loginid, @p_ownerid, @p_isusesendchar, @p_isuseeas_alarms, @p_isignoredm_cardtype, @p_receiptwidth, @p_isuseeas)";
-            return Database.ExecuteSqlRaw(sql, new object[] { pLogin, pOwner, pSend, pEas, pDm, pWidth, pIsEas });
+            return Database.ExecuteSqlRaw(sql, new object[] { pLogin, pOwner, pSend, pEasAlarms, pDm, pWidth, pUseEas });
         }
 
         public Task<int> PropCommonModifyAsync(int? pLoginid, Guid? pOwnerid, bool? pIsusesendchar, bool? pIsuseeasAlarms, bool? pIsignoredmCardtype, double? pReceiptwidth, bool? pIsuseeas)
@@ -148,12 +148,12 @@ namespace Service.Models.AppDbContext
             var pLogin = new NpgsqlParameter("@p_loginid", SqlNullIfEmpty(pLoginid));
             var pOwner = new NpgsqlParameter("@p_ownerid", SqlNullIfEmpty(pOwnerid));
             var pSend = new NpgsqlParameter("@p_isusesendchar", SqlNullIfEmpty(pIsusesendchar));
-            var pEas = new NpgsqlParameter("@p_isuseeas_alarms", SqlNullIfEmpty(pIsuseeasAlarms));
+            var pEasAlarms = new NpgsqlParameter("@p_isuseeas_alarms", SqlNullIfEmpty(pIsuseeasAlarms));
             var pDm = new NpgsqlParameter("@p_isignoredm_cardtype", SqlNullIfEmpty(pIsignoredmCardtype));
             var pWidth = new NpgsqlParameter("@p_receiptwidth", SqlNullIfEmpty(pReceiptwidth));
-            var pIsEas = new NpgsqlParameter("@p_isuseeas", SqlNullIfEmpty(pIsuseeas));
+            var pUseEas = new NpgsqlParameter("@p_isuseeas", SqlNullIfEmpty(pIsuseeas));
             var sql = "SELECT * FROM public.prop_common_modify(@p_loginid, @p_ownerid, @p_isusesendchar, @p_isuseeas_alarms, @p_isignoredm_cardtype, @p_receiptwidth, @p_isuseeas)";
-            return Database.ExecuteSqlRawAsync(sql, new object[] { pLogin, pOwner, pSend, pEas, pDm, pWidth, pIsEas });
+            return Database.ExecuteSqlRawAsync(sql, new object[] { pLogin, pOwner, pSend, pEasAlarms, pDm, pWidth, pUseEas });
         }
     }
 
@@ -161,18 +161,18 @@ namespace Service.Models.AppDbContext
     {
         public int PropEasModify(bool? pIsuseeas, int? pLoginid)
         {
-            var pIsu = new NpgsqlParameter("@p_isuseeas", SqlNullIfEmpty(pIsuseeas));
+            var pUseEas = new NpgsqlParameter("@p_isuseeas", SqlNullIfEmpty(pIsuseeas));
             var pLogin = new NpgsqlParameter("@p_loginid", SqlNullIfEmpty(pLoginid));
             var sql = "SELECT * FROM public.prop_eas_modify(@p_isuseeas, @p_loginid)";
-            return Database.ExecuteSqlRaw(sql, pIsu, pLogin);
+            return Database.ExecuteSqlRaw(sql, pUseEas, pLogin);
         }
 
         public Task<int> PropEasModifyAsync(bool? pIsuseeas, int? pLoginid)
         {
-            var pIsu = new NpgsqlParameter("@p_isuseeas", SqlNullIfEmpty(pIsuseeas));
+            var pUseEas = new NpgsqlParameter("@p_isuseeas", SqlNullIfEmpty(pIsuseeas));
             var pLogin = new NpgsqlParameter("@p_loginid", SqlNullIfEmpty(pLoginid));
             var sql = "SELECT * FROM public.prop_eas_modify(@p_isuseeas, @p_loginid)";
-            return Database.ExecuteSqlRawAsync(sql, pIsu, pLogin);
+            return Database.ExecuteSqlRawAsync(sql, pUseEas, pLogin);
         }
     }
 
