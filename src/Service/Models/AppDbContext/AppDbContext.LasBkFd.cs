@@ -90,8 +90,7 @@ namespace Service.Models.AppDbContext
 
             var sql = "SELECT * FROM public.las_bk_history_get(@p_datefrom, @p_dateto, @p_libraryid, @p_ownerid)";
 
-            var returnValue = Set<LasBkHistoryGet_Result>().FromSqlRaw(sql, pDatefromParameter, pDatetoParameter, pLibraryidParameter, pOwneridParameter);
-            return returnValue.ToList();
+            return Set<LasBkHistoryGet_Result>().FromSqlRaw(sql, pDatefromParameter, pDatetoParameter, pLibraryidParameter, pOwneridParameter).ToList();
         }
 
         public Task<List<LasBkHistoryGet_Result>> LasBkHistoryGetAsync(DateTime? pDatefrom, DateTime? pDateto, Guid? pLibraryid, Guid? pOwnerid)
@@ -103,8 +102,7 @@ namespace Service.Models.AppDbContext
 
             var sql = "SELECT * FROM public.las_bk_history_get(@p_datefrom, @p_dateto, @p_libraryid, @p_ownerid)";
 
-            var returnValue = Set<LasBkHistoryGet_Result>().FromSqlRaw(sql, pDatefromParameter, pDatetoParameter, pLibraryidParameter, pOwneridParameter);
-            return returnValue.ToListAsync();
+            return Set<LasBkHistoryGet_Result>().FromSqlRaw(sql, pDatefromParameter, pDatetoParameter, pLibraryidParameter, pOwneridParameter).ToListAsync();
         }
 
         #endregion
@@ -128,8 +126,7 @@ namespace Service.Models.AppDbContext
 
             var sql = "SELECT * FROM public.las_bk_history_stat_get(@p_datefrom, @p_dateto, @p_libraryid, @p_ownerid)";
 
-            var returnValue = Set<LasBkHistoryStatGet_Result>().FromSqlRaw(sql, pDatefromParameter, pDatetoParameter, pLibraryidParameter, pOwneridParameter);
-            return returnValue.ToList();
+            return Set<LasBkHistoryStatGet_Result>().FromSqlRaw(sql, pDatefromParameter, pDatetoParameter, pLibraryidParameter, pOwneridParameter).ToList();
         }
 
         public Task<List<LasBkHistoryStatGet_Result>> LasBkHistoryStatGetAsync(DateTime? pDatefrom, DateTime? pDateto, Guid? pLibraryid, Guid? pOwnerid)
@@ -141,8 +138,7 @@ namespace Service.Models.AppDbContext
 
             var sql = "SELECT * FROM public.las_bk_history_stat_get(@p_datefrom, @p_dateto, @p_libraryid, @p_ownerid)";
 
-            var returnValue = Set<LasBkHistoryStatGet_Result>().FromSqlRaw(sql, pDatefromParameter, pDatetoParameter, pLibraryidParameter, pOwneridParameter);
-            return returnValue.ToListAsync();
+            return Set<LasBkHistoryStatGet_Result>().FromSqlRaw(sql, pDatefromParameter, pDatetoParameter, pLibraryidParameter, pOwneridParameter).ToListAsync();
         }
 
         #endregion
@@ -160,8 +156,7 @@ namespace Service.Models.AppDbContext
 
             var sql = "SELECT * FROM public.las_bk_stations_with_coordinates_get(@p_libraryid)";
 
-            var returnValue = Set<LasBkStationsWithCoordinatesGet_Result>().FromSqlRaw(sql, pLibraryidParameter);
-            return returnValue.ToList();
+            return Set<LasBkStationsWithCoordinatesGet_Result>().FromSqlRaw(sql, pLibraryidParameter).ToList();
         }
 
         public Task<List<LasBkStationsWithCoordinatesGet_Result>> LasBkStationsWithCoordinatesGetAsync(Guid? pLibraryid)
@@ -170,8 +165,7 @@ namespace Service.Models.AppDbContext
 
             var sql = "SELECT * FROM public.las_bk_stations_with_coordinates_get(@p_libraryid)";
 
-            var returnValue = Set<LasBkStationsWithCoordinatesGet_Result>().FromSqlRaw(sql, pLibraryidParameter);
-            return returnValue.ToListAsync();
+            return Set<LasBkStationsWithCoordinatesGet_Result>().FromSqlRaw(sql, pLibraryidParameter).ToListAsync();
         }
 
         #endregion
@@ -189,8 +183,7 @@ namespace Service.Models.AppDbContext
 
             var sql = "SELECT * FROM public.las_books_get(@p_ownerid)";
 
-            var returnValue = Set<LasBooksGet_Result>().FromSqlRaw(sql, pOwneridParameter);
-            return returnValue.ToList();
+            return Set<LasBooksGet_Result>().FromSqlRaw(sql, pOwneridParameter).ToList();
         }
 
         public Task<List<LasBooksGet_Result>> LasBooksGetAsync(Guid? pOwnerid)
@@ -199,8 +192,7 @@ namespace Service.Models.AppDbContext
 
             var sql = "SELECT * FROM public.las_books_get(@p_ownerid)";
 
-            var returnValue = Set<LasBooksGet_Result>().FromSqlRaw(sql, pOwneridParameter);
-            return returnValue.ToListAsync();
+            return Set<LasBooksGet_Result>().FromSqlRaw(sql, pOwneridParameter).ToListAsync();
         }
 
         #endregion
@@ -218,8 +210,7 @@ namespace Service.Models.AppDbContext
 
             var sql = "SELECT * FROM public.las_desktop_device_info_get(@p_deviceid)";
 
-            var returnValue = Set<LasDesktopDeviceInfoGet_Result>().FromSqlRaw(sql, pDeviceidParameter);
-            return returnValue.ToList();
+            return Set<LasDesktopDeviceInfoGet_Result>().FromSqlRaw(sql, pDeviceidParameter).ToList();
         }
 
         public Task<List<LasDesktopDeviceInfoGet_Result>> LasDesktopDeviceInfoGetAsync(Guid? pDeviceid)
@@ -228,8 +219,7 @@ namespace Service.Models.AppDbContext
 
             var sql = "SELECT * FROM public.las_desktop_device_info_get(@p_deviceid)";
 
-            var returnValue = Set<LasDesktopDeviceInfoGet_Result>().FromSqlRaw(sql, pDeviceidParameter);
-            return returnValue.ToListAsync();
+            return Set<LasDesktopDeviceInfoGet_Result>().FromSqlRaw(sql, pDeviceidParameter).ToListAsync();
         }
 
         #endregion
@@ -310,8 +300,7 @@ namespace Service.Models.AppDbContext
 
             var sql = "SELECT * FROM public.las_fd_cameras_by_device_id_get(@p_deviceid)";
 
-            var returnValue = Set<LasFdCamerasByDeviceIdGet_Result>().FromSqlRaw(sql, pDeviceidParameter);
-            return returnValue.ToList();
+            return Set<LasFdCamerasByDeviceIdGet_Result>().FromSqlRaw(sql, pDeviceidParameter).ToList();
         }
 
         public Task<List<LasFdCamerasByDeviceIdGet_Result>> LasFdCamerasByDeviceIdGetAsync(int? pDeviceid)
@@ -320,8 +309,7 @@ namespace Service.Models.AppDbContext
 
             var sql = "SELECT * FROM public.las_fd_cameras_by_device_id_get(@p_deviceid)";
 
-            var returnValue = Set<LasFdCamerasByDeviceIdGet_Result>().FromSqlRaw(sql, pDeviceidParameter);
-            return returnValue.ToListAsync();
+            return Set<LasFdCamerasByDeviceIdGet_Result>().FromSqlRaw(sql, pDeviceidParameter).ToListAsync();
         }
 
         #endregion
@@ -381,8 +369,7 @@ namespace Service.Models.AppDbContext
 
             var sql = "SELECT * FROM public.las_fd_devices_get(@p_ownerid)";
 
-            var returnValue = Set<LasFdDevicesGet_Result>().FromSqlRaw(sql, pOwneridParameter);
-            return returnValue.ToList();
+            return Set<LasFdDevicesGet_Result>().FromSqlRaw(sql, pOwneridParameter).ToList();
         }
 
         public Task<List<LasFdDevicesGet_Result>> LasFdDevicesGetAsync(Guid? pOwnerid)
@@ -391,8 +378,7 @@ namespace Service.Models.AppDbContext
 
             var sql = "SELECT * FROM public.las_fd_devices_get(@p_ownerid)";
 
-            var returnValue = Set<LasFdDevicesGet_Result>().FromSqlRaw(sql, pOwneridParameter);
-            return returnValue.ToListAsync();
+            return Set<LasFdDevicesGet_Result>().FromSqlRaw(sql, pOwneridParameter).ToListAsync();
         }
 
         #endregion
@@ -440,8 +426,7 @@ namespace Service.Models.AppDbContext
 
             var sql = "SELECT * FROM public.las_fd_stations_without_camera_get(@p_ownerid)";
 
-            var returnValue = Set<LasFdStationsWithoutCameraGet_Result>().FromSqlRaw(sql, pOwneridParameter);
-            return returnValue.ToList();
+            return Set<LasFdStationsWithoutCameraGet_Result>().FromSqlRaw(sql, pOwneridParameter).ToList();
         }
 
         public Task<List<LasFdStationsWithoutCameraGet_Result>> LasFdStationsWithoutCameraGetAsync(Guid? pOwnerid)
@@ -450,8 +435,7 @@ namespace Service.Models.AppDbContext
 
             var sql = "SELECT * FROM public.las_fd_stations_without_camera_get(@p_ownerid)";
 
-            var returnValue = Set<LasFdStationsWithoutCameraGet_Result>().FromSqlRaw(sql, pOwneridParameter);
-            return returnValue.ToListAsync();
+            return Set<LasFdStationsWithoutCameraGet_Result>().FromSqlRaw(sql, pOwneridParameter).ToListAsync();
         }
 
         #endregion
@@ -469,8 +453,7 @@ namespace Service.Models.AppDbContext
 
             var sql = "SELECT * FROM public.las_kpi_cameras_by_library_get(@p_libraryid)";
 
-            var returnValue = Set<LasKpiCamerasByLibraryGet_Result>().FromSqlRaw(sql, pLibraryidParameter);
-            return returnValue.ToList();
+            return Set<LasKpiCamerasByLibraryGet_Result>().FromSqlRaw(sql, pLibraryidParameter).ToList();
         }
 
         #endregion

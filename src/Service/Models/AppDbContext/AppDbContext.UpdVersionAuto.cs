@@ -11,26 +11,24 @@ public class UpdVersionAutoDTO // DataTransferObject or ViewModel
 public static implicit operator UpdVersionAutoDTO(UpdVersion entity)
 {
 if (entity == null) return null;
-var result = new UpdVersionAutoDTO
+return new UpdVersionAutoDTO
 {
 Id = entity.Id,
 Version = entity.Version,
 DateCreated = entity.DateCreated,
 IsCurrent = entity.IsCurrent,
 };
-return result;
 }
 
 public static implicit operator UpdVersion(UpdVersionAutoDTO entity)
 {
 if (entity == null) return null;
-var result = new UpdVersion
+return new UpdVersion
 {
 Id = entity.Id,
 Version = entity.Version,
 DateCreated = entity.DateCreated,
 IsCurrent = entity.IsCurrent,
 };
-return result;
 }
 }

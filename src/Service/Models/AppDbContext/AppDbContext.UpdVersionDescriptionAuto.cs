@@ -9,22 +9,20 @@ public class UpdVersionDescriptionAutoDTO // DataTransferObject or ViewModel
 public static implicit operator UpdVersionDescriptionAutoDTO(UpdVersionDescription entity)
 {
 if (entity == null) return null;
-var result = new UpdVersionDescriptionAutoDTO
+return new UpdVersionDescriptionAutoDTO
 {
 VersionId = entity.VersionId,
 Description = entity.Description,
 };
-return result;
 }
 
 public static implicit operator UpdVersionDescription(UpdVersionDescriptionAutoDTO entity)
 {
 if (entity == null) return null;
-var result = new UpdVersionDescription
+return new UpdVersionDescription
 {
 VersionId = entity.VersionId,
 Description = entity.Description,
 };
-return result;
 }
 }

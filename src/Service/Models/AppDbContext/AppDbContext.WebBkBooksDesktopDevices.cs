@@ -26,8 +26,7 @@ namespace Service.Models.AppDbContext {
             var _pOwnerid = new NpgsqlParameter("@p_ownerid", SqlNullIfEmpty(pOwnerid, null));
 
             var _function = @"SELECT * FROM public.web_bk_book_shelf_modify(@p_opid, @p_bookcaseid, @p_bookshelfid, @p_name, @p_ownerid)";
-            var _result = Database.ExecuteSqlRaw(_function, _pOpid, _pBookcaseid, _pBookshelfid, _pName, _pOwnerid);
-            return _result;
+            return Database.ExecuteSqlRaw(_function, _pOpid, _pBookcaseid, _pBookshelfid, _pName, _pOwnerid);
         }
 
         public Task<int> WebBkBookShelfModifyAsync(int? pOpid, int? pBookcaseid, int? pBookshelfid, string? pName, Guid? pOwnerid){
@@ -44,8 +43,7 @@ namespace Service.Models.AppDbContext {
             var _pOwnerid = new NpgsqlParameter("@p_ownerid", SqlNullIfEmpty(pOwnerid, null));
 
             var _function = @"SELECT * FROM public.web_bk_book_shelf_modify(@p_opid, @p_bookcaseid, @p_bookshelfid, @p_name, @p_ownerid)";
-            var _result = Database.ExecuteSqlRawAsync(_function, _pOpid, _pBookcaseid, _pBookshelfid, _pName, _pOwnerid);
-            return _result;
+            return Database.ExecuteSqlRawAsync(_function, _pOpid, _pBookcaseid, _pBookshelfid, _pName, _pOwnerid);
         }
 
         public List<WebBkBooksOnCellGet_Result> WebBkBooksOnCellGet(Guid? pCellid, Guid? pLibraryid, Guid? pOwnerid){
@@ -58,8 +56,7 @@ namespace Service.Models.AppDbContext {
             var _pOwnerid = new NpgsqlParameter("@p_ownerid", SqlNullIfEmpty(pOwnerid, null));
 
             var _function = @"SELECT * FROM public.web_bk_books_on_cell_get(@p_cellid, @p_libraryid, @p_ownerid)";
-            var _result = this.Set<WebBkBooksOnCellGet_Result>().FromSqlRaw(_function, _pCellid, _pLibraryid, _pOwnerid).ToList();
-            return _result;
+            return this.Set<WebBkBooksOnCellGet_Result>().FromSqlRaw(_function, _pCellid, _pLibraryid, _pOwnerid).ToList();
         }
 
         public Task<List<WebBkBooksOnCellGet_Result>> WebBkBooksOnCellGetAsync(Guid? pCellid, Guid? pLibraryid, Guid? pOwnerid){
@@ -72,8 +69,7 @@ namespace Service.Models.AppDbContext {
             var _pOwnerid = new NpgsqlParameter("@p_ownerid", SqlNullIfEmpty(pOwnerid, null));
 
             var _function = @"SELECT * FROM public.web_bk_books_on_cell_get(@p_cellid, @p_libraryid, @p_ownerid)";
-            var _result = this.Set<WebBkBooksOnCellGet_Result>().FromSqlRaw(_function, _pCellid, _pLibraryid, _pOwnerid).ToListAsync();
-            return _result;
+            return this.Set<WebBkBooksOnCellGet_Result>().FromSqlRaw(_function, _pCellid, _pLibraryid, _pOwnerid).ToListAsync();
         }
 
         public List<WebBkEnvironmentGet_Result> WebBkEnvironmentGet(Guid? pLibraryid, Guid? pOwnerid){
@@ -84,8 +80,7 @@ namespace Service.Models.AppDbContext {
             var _pOwnerid = new NpgsqlParameter("@p_ownerid", SqlNullIfEmpty(pOwnerid, null));
 
             var _function = @"SELECT * FROM public.web_bk_environment_get(@p_libraryid, @p_ownerid)";
-            var _result = this.Set<WebBkEnvironmentGet_Result>().FromSqlRaw(_function, _pLibraryid, _pOwnerid).ToList();
-            return _result;
+            return this.Set<WebBkEnvironmentGet_Result>().FromSqlRaw(_function, _pLibraryid, _pOwnerid).ToList();
         }
 
         public Task<List<WebBkEnvironmentGet_Result>> WebBkEnvironmentGetAsync(Guid? pLibraryid, Guid? pOwnerid){
@@ -96,8 +91,7 @@ namespace Service.Models.AppDbContext {
             var _pOwnerid = new NpgsqlParameter("@p_ownerid", SqlNullIfEmpty(pOwnerid, null));
 
             var _function = @"SELECT * FROM public.web_bk_environment_get(@p_libraryid, @p_ownerid)";
-            var _result = this.Set<WebBkEnvironmentGet_Result>().FromSqlRaw(_function, _pLibraryid, _pOwnerid).ToListAsync();
-            return _result;
+            return this.Set<WebBkEnvironmentGet_Result>().FromSqlRaw(_function, _pLibraryid, _pOwnerid).ToListAsync();
         }
 
         public int WebBkEnvironmentModify(int? pOpid, int? pEnvironmentid, int? pColorid, string? pCoordinates, Guid? pLibraryid){
@@ -114,8 +108,7 @@ namespace Service.Models.AppDbContext {
             var _pLibraryid = new NpgsqlParameter("@p_libraryid", SqlNullIfEmpty(pLibraryid, null));
 
             var _function = @"SELECT * FROM public.web_bk_environment_modify(@p_opid, @p_environmentid, @p_colorid, @p_coordinates, @p_libraryid)";
-            var _result = Database.ExecuteSqlRaw(_function, _pOpid, _pEnvironmentid, _pColorid, _pCoordinates, _pLibraryid);
-            return _result;
+            return Database.ExecuteSqlRaw(_function, _pOpid, _pEnvironmentid, _pColorid, _pCoordinates, _pLibraryid);
         }
 
         public Task<int> WebBkEnvironmentModifyAsync(int? pOpid, int? pEnvironmentid, int? pColorid, string? pCoordinates, Guid? pLibraryid){
@@ -132,8 +125,7 @@ namespace Service.Models.AppDbContext {
             var _pLibraryid = new NpgsqlParameter("@p_libraryid", SqlNullIfEmpty(pLibraryid, null));
 
             var _function = @"SELECT * FROM public.web_bk_environment_modify(@p_opid, @p_environmentid, @p_colorid, @p_coordinates, @p_libraryid)";
-            var _result = Database.ExecuteSqlRawAsync(_function, _pOpid, _pEnvironmentid, _pColorid, _pCoordinates, _pLibraryid);
-            return _result;
+            return Database.ExecuteSqlRawAsync(_function, _pOpid, _pEnvironmentid, _pColorid, _pCoordinates, _pLibraryid);
         }
 
         public int WebBkStationCoordinatesSet(Guid? pStationid, string? pCoordinates){
@@ -144,8 +136,7 @@ namespace Service.Models.AppDbContext {
             var _pCoordinates = new NpgsqlParameter("@p_coordinates", SqlNullIfEmpty(pCoordinates, null));
 
             var _function = @"SELECT * FROM public.web_bk_station_coordinates_set(@p_stationid, @p_coordinates)";
-            var _result = Database.ExecuteSqlRaw(_function, _pStationid, _pCoordinates);
-            return _result;
+            return Database.ExecuteSqlRaw(_function, _pStationid, _pCoordinates);
         }
 
         public Task<int> WebBkStationCoordinatesSetAsync(Guid? pStationid, string? pCoordinates){
@@ -156,8 +147,7 @@ namespace Service.Models.AppDbContext {
             var _pCoordinates = new NpgsqlParameter("@p_coordinates", SqlNullIfEmpty(pCoordinates, null));
 
             var _function = @"SELECT * FROM public.web_bk_station_coordinates_set(@p_stationid, @p_coordinates)";
-            var _result = Database.ExecuteSqlRawAsync(_function, _pStationid, _pCoordinates);
-            return _result;
+            return Database.ExecuteSqlRawAsync(_function, _pStationid, _pCoordinates);
         }
 
         public int WebBookModify(int? pBookid, string? pBookcode, string? pBookname, string? pAuthorsname, string? pDescription, bool? pIsspecial, byte[]? pCover, Guid? pLibraryid){
@@ -180,8 +170,7 @@ namespace Service.Models.AppDbContext {
             var _pLibraryid = new NpgsqlParameter("@p_libraryid", SqlNullIfEmpty(pLibraryid, null));
 
             var _function = @"SELECT * FROM public.web_book_modify(@p_bookid, @p_bookcode, @p_bookname, @p_authorsname, @p_description, @p_isspecial, @p_cover, @p_libraryid)";
-            var _result = Database.ExecuteSqlRaw(_function, _pBookid, _pBookcode, _pBookname, _pAuthorsname, _pDescription, _pIsspecial, _pCover, _pLibraryid);
-            return _result;
+            return Database.ExecuteSqlRaw(_function, _pBookid, _pBookcode, _pBookname, _pAuthorsname, _pDescription, _pIsspecial, _pCover, _pLibraryid);
         }
 
         public Task<int> WebBookModifyAsync(int? pBookid, string? pBookcode, string? pBookname, string? pAuthorsname, string? pDescription, bool? pIsspecial, byte[]? pCover, Guid? pLibraryid){
@@ -204,8 +193,7 @@ namespace Service.Models.AppDbContext {
             var _pLibraryid = new NpgsqlParameter("@p_libraryid", SqlNullIfEmpty(pLibraryid, null));
 
             var _function = @"SELECT * FROM public.web_book_modify(@p_bookid, @p_bookcode, @p_bookname, @p_authorsname, @p_description, @p_isspecial, @p_cover, @p_libraryid)";
-            var _result = Database.ExecuteSqlRawAsync(_function, _pBookid, _pBookcode, _pBookname, _pAuthorsname, _pDescription, _pIsspecial, _pCover, _pLibraryid);
-            return _result;
+            return Database.ExecuteSqlRawAsync(_function, _pBookid, _pBookcode, _pBookname, _pAuthorsname, _pDescription, _pIsspecial, _pCover, _pLibraryid);
         }
 
         public List<WebBookSearch_Result> WebBookSearch(string? pSearchstring, Guid? pLibraryid){
@@ -216,8 +204,7 @@ namespace Service.Models.AppDbContext {
             var _pLibraryid = new NpgsqlParameter("@p_libraryid", SqlNullIfEmpty(pLibraryid, null));
 
             var _function = @"SELECT * FROM public.web_book_search(@p_searchstring, @p_libraryid)";
-            var _result = this.Set<WebBookSearch_Result>().FromSqlRaw(_function, _pSearchstring, _pLibraryid).ToList();
-            return _result;
+            return this.Set<WebBookSearch_Result>().FromSqlRaw(_function, _pSearchstring, _pLibraryid).ToList();
         }
 
         public Task<List<WebBookSearch_Result>> WebBookSearchAsync(string? pSearchstring, Guid? pLibraryid){
@@ -228,8 +215,7 @@ namespace Service.Models.AppDbContext {
             var _pLibraryid = new NpgsqlParameter("@p_libraryid", SqlNullIfEmpty(pLibraryid, null));
 
             var _function = @"SELECT * FROM public.web_book_search(@p_searchstring, @p_libraryid)";
-            var _result = this.Set<WebBookSearch_Result>().FromSqlRaw(_function, _pSearchstring, _pLibraryid).ToListAsync();
-            return _result;
+            return this.Set<WebBookSearch_Result>().FromSqlRaw(_function, _pSearchstring, _pLibraryid).ToListAsync();
         }
 
         public List<WebBooksOnVendingStationGet_Result> WebBooksOnVendingStationGet(Guid? pStationid){
@@ -238,8 +224,7 @@ namespace Service.Models.AppDbContext {
             var _pStationid = new NpgsqlParameter("@p_stationid", SqlNullIfEmpty(pStationid, null));
 
             var _function = @"SELECT * FROM public.web_books_on_vending_station_get(@p_stationid)";
-            var _result = this.Set<WebBooksOnVendingStationGet_Result>().FromSqlRaw(_function, _pStationid).ToList();
-            return _result;
+            return this.Set<WebBooksOnVendingStationGet_Result>().FromSqlRaw(_function, _pStationid).ToList();
         }
 
         public Task<List<WebBooksOnVendingStationGet_Result>> WebBooksOnVendingStationGetAsync(Guid? pStationid){
@@ -248,24 +233,21 @@ namespace Service.Models.AppDbContext {
             var _pStationid = new NpgsqlParameter("@p_stationid", SqlNullIfEmpty(pStationid, null));
 
             var _function = @"SELECT * FROM public.web_books_on_vending_station_get(@p_stationid)";
-            var _result = this.Set<WebBooksOnVendingStationGet_Result>().FromSqlRaw(_function, _pStationid).ToListAsync();
-            return _result;
+            return this.Set<WebBooksOnVendingStationGet_Result>().FromSqlRaw(_function, _pStationid).ToListAsync();
         }
 
         public List<WebColorsGet_Result> WebColorsGet(){
 
 
             var _function = @"SELECT * FROM public.web_colors_get()";
-            var _result = this.Set<WebColorsGet_Result>().FromSqlRaw(_function).ToList();
-            return _result;
+            return this.Set<WebColorsGet_Result>().FromSqlRaw(_function).ToList();
         }
 
         public Task<List<WebColorsGet_Result>> WebColorsGetAsync(){
 
 
             var _function = @"SELECT * FROM public.web_colors_get()";
-            var _result = this.Set<WebColorsGet_Result>().FromSqlRaw(_function).ToListAsync();
-            return _result;
+            return this.Set<WebColorsGet_Result>().FromSqlRaw(_function).ToListAsync();
         }
 
         public List<WebDesktopDeviceCurrentGet_Result> WebDesktopDeviceCurrentGet(Guid? pDeviceid, Guid? pOwnerid){
@@ -276,8 +258,7 @@ namespace Service.Models.AppDbContext {
             var _pOwnerid = new NpgsqlParameter("@p_ownerid", SqlNullIfEmpty(pOwnerid, null));
 
             var _function = @"SELECT * FROM public.web_desktop_device_current_get(@p_deviceid, @p_ownerid)";
-            var _result = this.Set<WebDesktopDeviceCurrentGet_Result>().FromSqlRaw(_function, _pDeviceid, _pOwnerid).ToList();
-            return _result;
+            return this.Set<WebDesktopDeviceCurrentGet_Result>().FromSqlRaw(_function, _pDeviceid, _pOwnerid).ToList();
         }
 
         public Task<List<WebDesktopDeviceCurrentGet_Result>> WebDesktopDeviceCurrentGetAsync(Guid? pDeviceid, Guid? pOwnerid){
@@ -288,8 +269,7 @@ namespace Service.Models.AppDbContext {
             var _pOwnerid = new NpgsqlParameter("@p_ownerid", SqlNullIfEmpty(pOwnerid, null));
 
             var _function = @"SELECT * FROM public.web_desktop_device_current_get(@p_deviceid, @p_ownerid)";
-            var _result = this.Set<WebDesktopDeviceCurrentGet_Result>().FromSqlRaw(_function, _pDeviceid, _pOwnerid).ToListAsync();
-            return _result;
+            return this.Set<WebDesktopDeviceCurrentGet_Result>().FromSqlRaw(_function, _pDeviceid, _pOwnerid).ToListAsync();
         }
 
         public int WebDesktopDeviceModify(int? pOpid, Guid? pId, string? pName, int? pTypeid, string? pCfg, string? pCfg2, Guid? pLibraryid, ref Guid? newId){
@@ -332,8 +312,7 @@ namespace Service.Models.AppDbContext {
             var _pOwnerid = new NpgsqlParameter("@p_ownerid", SqlNullIfEmpty(pOwnerid, null));
 
             var _function = @"SELECT * FROM public.web_desktop_device_monitoring_get(@p_deviceid, @p_selecteddate, @p_ownerid)";
-            var _result = this.Set<WebDesktopDeviceMonitoringGet_Result>().FromSqlRaw(_function, _pDeviceid, _pSelecteddate, _pOwnerid).ToList();
-            return _result;
+            return this.Set<WebDesktopDeviceMonitoringGet_Result>().FromSqlRaw(_function, _pDeviceid, _pSelecteddate, _pOwnerid).ToList();
         }
 
         public Task<List<WebDesktopDeviceMonitoringGet_Result>> WebDesktopDeviceMonitoringGetAsync(Guid? pDeviceid, DateTime? pSelecteddate, Guid? pOwnerid){
@@ -346,8 +325,7 @@ namespace Service.Models.AppDbContext {
             var _pOwnerid = new NpgsqlParameter("@p_ownerid", SqlNullIfEmpty(pOwnerid, null));
 
             var _function = @"SELECT * FROM public.web_desktop_device_monitoring_get(@p_deviceid, @p_selecteddate, @p_ownerid)";
-            var _result = this.Set<WebDesktopDeviceMonitoringGet_Result>().FromSqlRaw(_function, _pDeviceid, _pSelecteddate, _pOwnerid).ToListAsync();
-            return _result;
+            return this.Set<WebDesktopDeviceMonitoringGet_Result>().FromSqlRaw(_function, _pDeviceid, _pSelecteddate, _pOwnerid).ToListAsync();
         }
 
         public List<WebDesktopDevicesGet_Result> WebDesktopDevicesGet(Guid? pLibraryid, Guid? pOwnerid){
@@ -358,8 +336,7 @@ namespace Service.Models.AppDbContext {
             var _pOwnerid = new NpgsqlParameter("@p_ownerid", SqlNullIfEmpty(pOwnerid, null));
 
             var _function = @"SELECT * FROM public.web_desktop_devices_get(@p_libraryid, @p_ownerid)";
-            var _result = this.Set<WebDesktopDevicesGet_Result>().FromSqlRaw(_function, _pLibraryid, _pOwnerid).ToList();
-            return _result;
+            return this.Set<WebDesktopDevicesGet_Result>().FromSqlRaw(_function, _pLibraryid, _pOwnerid).ToList();
         }
 
         public Task<List<WebDesktopDevicesGet_Result>> WebDesktopDevicesGetAsync(Guid? pLibraryid, Guid? pOwnerid){
@@ -370,8 +347,7 @@ namespace Service.Models.AppDbContext {
             var _pOwnerid = new NpgsqlParameter("@p_ownerid", SqlNullIfEmpty(pOwnerid, null));
 
             var _function = @"SELECT * FROM public.web_desktop_devices_get(@p_libraryid, @p_ownerid)";
-            var _result = this.Set<WebDesktopDevicesGet_Result>().FromSqlRaw(_function, _pLibraryid, _pOwnerid).ToListAsync();
-            return _result;
+            return this.Set<WebDesktopDevicesGet_Result>().FromSqlRaw(_function, _pLibraryid, _pOwnerid).ToListAsync();
         }
 
         public List<WebDesktopDevicesHistoryGet_Result> WebDesktopDevicesHistoryGet(Guid? pLibraryid, Guid? pOwnerid, int? pSortid, int? pSortdirection, int? pRowsonpage, int? pRowsoffset){
@@ -390,8 +366,7 @@ namespace Service.Models.AppDbContext {
             var _pRowsoffset = new NpgsqlParameter("@p_rowsoffset", SqlNullIfEmpty(pRowsoffset, null));
 
             var _function = @"SELECT * FROM public.web_desktop_devices_history_get(@p_libraryid, @p_ownerid, @p_sortid, @p_sortdirection, @p_rowsonpage, @p_rowsoffset)";
-            var _result = this.Set<WebDesktopDevicesHistoryGet_Result>().FromSqlRaw(_function, _pLibraryid, _pOwnerid, _pSortid, _pSortdirection, _pRowsonpage, _pRowsoffset).ToList();
-            return _result;
+            return this.Set<WebDesktopDevicesHistoryGet_Result>().FromSqlRaw(_function, _pLibraryid, _pOwnerid, _pSortid, _pSortdirection, _pRowsonpage, _pRowsoffset).ToList();
         }
 
     }

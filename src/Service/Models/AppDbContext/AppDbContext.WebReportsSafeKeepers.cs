@@ -115,18 +115,14 @@ public partial class AppDbContext : DbContext
 
     public List<WebRoleTypesGet_Result> WebRoleTypesGet()
     {
-
-        var sqlParameters = new NpgsqlParameter[] { };
         var sql = "SELECT * FROM public.web_role_types_get()";
-        return Set<WebRoleTypesGet_Result>().FromSqlRaw(sql, sqlParameters).ToList();
+        return Set<WebRoleTypesGet_Result>().FromSqlRaw(sql).ToList();
     }
 
     public Task<List<WebRoleTypesGet_Result>> WebRoleTypesGetAsync()
     {
-
-        var sqlParameters = new NpgsqlParameter[] { };
         var sql = "SELECT * FROM public.web_role_types_get()";
-        return Set<WebRoleTypesGet_Result>().FromSqlRaw(sql, sqlParameters).ToListAsync();
+        return Set<WebRoleTypesGet_Result>().FromSqlRaw(sql).ToListAsync();
     }
 
     public List<WebSafeKeeperAdminHistoryGet_Result> WebSafeKeeperAdminHistoryGet(Guid? pOwnerid, Guid? pLibraryid, DateTime? pDatestart, DateTime? pDateend, string? pSearchstring, int? pSortid, int? pSortdirection, int? pRowsonpage, int? pRowsoffset)

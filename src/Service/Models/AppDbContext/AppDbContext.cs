@@ -25,9 +25,7 @@ public partial class AppDbContext : DbContext
             var pOwneridParam = new Npgsql.NpgsqlParameter("@p_ownerid", SqlNullIfEmpty(pOwnerid, null));
 
             var sqlQuery = $"SELECT * FROM public.info_acs_advanced_stat_get(@p_ownerid)";
-            List<InfoAcsAdvancedStatGet_Result> result = this.Set<InfoAcsAdvancedStatGet_Result>().FromSqlRaw(sqlQuery, pOwneridParam).ToList();
-
-            return result;
+            return this.Set<InfoAcsAdvancedStatGet_Result>().FromSqlRaw(sqlQuery, pOwneridParam).ToList();
         }
 
         public async Task<List<InfoAcsAdvancedStatGet_Result>> InfoAcsAdvancedStatGetAsync(Guid? pOwnerid)
@@ -35,9 +33,7 @@ public partial class AppDbContext : DbContext
             var pOwneridParam = new Npgsql.NpgsqlParameter("@p_ownerid", SqlNullIfEmpty(pOwnerid, null));
 
             var sqlQuery = $"SELECT * FROM public.info_acs_advanced_stat_get(@p_ownerid)";
-            List<InfoAcsAdvancedStatGet_Result> result = await this.Set<InfoAcsAdvancedStatGet_Result>().FromSqlRaw(sqlQuery, pOwneridParam).ToListAsync();
-
-            return result;
+            return await this.Set<InfoAcsAdvancedStatGet_Result>().FromSqlRaw(sqlQuery, pOwneridParam).ToListAsync();
         }
 
         public List<InfoAcsGet_Result> InfoAcsGet(DateTime? pDatefrom, DateTime? pDateto, Guid? pLibraryid, Guid? pOwnerid)
@@ -48,9 +44,7 @@ public partial class AppDbContext : DbContext
             var pOwneridParam = new Npgsql.NpgsqlParameter("@p_ownerid", SqlNullIfEmpty(pOwnerid, null));
 
             var sqlQuery = $"SELECT * FROM public.info_acs_get(@p_datefrom, @p_dateto, @p_libraryid, @p_ownerid)";
-            List<InfoAcsGet_Result> result = this.Set<InfoAcsGet_Result>().FromSqlRaw(sqlQuery, pDatefromParam,pDatetoParam,pLibraryidParam,pOwneridParam).ToList();
-
-            return result;
+            return this.Set<InfoAcsGet_Result>().FromSqlRaw(sqlQuery, pDatefromParam,pDatetoParam,pLibraryidParam,pOwneridParam).ToList();
         }
 
         public async Task<List<InfoAcsGet_Result>> InfoAcsGetAsync(DateTime? pDatefrom, DateTime? pDateto, Guid? pLibraryid, Guid? pOwnerid)
@@ -61,9 +55,7 @@ public partial class AppDbContext : DbContext
             var pOwneridParam = new Npgsql.NpgsqlParameter("@p_ownerid", SqlNullIfEmpty(pOwnerid, null));
 
             var sqlQuery = $"SELECT * FROM public.info_acs_get(@p_datefrom, @p_dateto, @p_libraryid, @p_ownerid)";
-            List<InfoAcsGet_Result> result = await this.Set<InfoAcsGet_Result>().FromSqlRaw(sqlQuery, pDatefromParam,pDatetoParam,pLibraryidParam,pOwneridParam).ToListAsync();
-
-            return result;
+            return await this.Set<InfoAcsGet_Result>().FromSqlRaw(sqlQuery, pDatefromParam,pDatetoParam,pLibraryidParam,pOwneridParam).ToListAsync();
         }
 
         public List<InfoDesktopDevicesAdvancedStatGet_Result> InfoDesktopDevicesAdvancedStatGet(Guid? pOwnerid)
@@ -71,9 +63,7 @@ public partial class AppDbContext : DbContext
             var pOwneridParam = new Npgsql.NpgsqlParameter("@p_ownerid", SqlNullIfEmpty(pOwnerid, null));
 
             var sqlQuery = $"SELECT * FROM public.info_desktop_devices_advanced_stat_get(@p_ownerid)";
-            List<InfoDesktopDevicesAdvancedStatGet_Result> result = this.Set<InfoDesktopDevicesAdvancedStatGet_Result>().FromSqlRaw(sqlQuery, pOwneridParam).ToList();
-
-            return result;
+            return this.Set<InfoDesktopDevicesAdvancedStatGet_Result>().FromSqlRaw(sqlQuery, pOwneridParam).ToList();
         }
 
         public async Task<List<InfoDesktopDevicesAdvancedStatGet_Result>> InfoDesktopDevicesAdvancedStatGetAsync(Guid? pOwnerid)
@@ -81,9 +71,7 @@ public partial class AppDbContext : DbContext
             var pOwneridParam = new Npgsql.NpgsqlParameter("@p_ownerid", SqlNullIfEmpty(pOwnerid, null));
 
             var sqlQuery = $"SELECT * FROM public.info_desktop_devices_advanced_stat_get(@p_ownerid)";
-            List<InfoDesktopDevicesAdvancedStatGet_Result> result = await this.Set<InfoDesktopDevicesAdvancedStatGet_Result>().FromSqlRaw(sqlQuery, pOwneridParam).ToListAsync();
-
-            return result;
+            return await this.Set<InfoDesktopDevicesAdvancedStatGet_Result>().FromSqlRaw(sqlQuery, pOwneridParam).ToListAsync();
         }
 
         public List<InfoDesktopDevicesGet_Result> InfoDesktopDevicesGet(DateTime? pDatefrom, DateTime? pDateto, Guid? pLibraryid, Guid? pOwnerid)
@@ -94,9 +82,7 @@ public partial class AppDbContext : DbContext
             var pOwneridParam = new Npgsql.NpgsqlParameter("@p_ownerid", SqlNullIfEmpty(pOwnerid, null));
 
             var sqlQuery = $"SELECT * FROM public.info_desktop_devices_get(@p_datefrom, @p_dateto, @p_libraryid, @p_ownerid)";
-            List<InfoDesktopDevicesGet_Result> result = this.Set<InfoDesktopDevicesGet_Result>().FromSqlRaw(sqlQuery, pDatefromParam,pDatetoParam,pLibraryidParam,pOwneridParam).ToList();
-
-            return result;
+            return this.Set<InfoDesktopDevicesGet_Result>().FromSqlRaw(sqlQuery, pDatefromParam,pDatetoParam,pLibraryidParam,pOwneridParam).ToList();
         }
 
         public async Task<List<InfoDesktopDevicesGet_Result>> InfoDesktopDevicesGetAsync(DateTime? pDatefrom, DateTime? pDateto, Guid? pLibraryid, Guid? pOwnerid)
@@ -107,9 +93,7 @@ public partial class AppDbContext : DbContext
             var pOwneridParam = new Npgsql.NpgsqlParameter("@p_ownerid", SqlNullIfEmpty(pOwnerid, null));
 
             var sqlQuery = $"SELECT * FROM public.info_desktop_devices_get(@p_datefrom, @p_dateto, @p_libraryid, @p_ownerid)";
-            List<InfoDesktopDevicesGet_Result> result = await this.Set<InfoDesktopDevicesGet_Result>().FromSqlRaw(sqlQuery, pDatefromParam,pDatetoParam,pLibraryidParam,pOwneridParam).ToListAsync();
-
-            return result;
+            return await this.Set<InfoDesktopDevicesGet_Result>().FromSqlRaw(sqlQuery, pDatefromParam,pDatetoParam,pLibraryidParam,pOwneridParam).ToListAsync();
         }
 
         public List<InfoEasSystemsAdvancedStatGet_Result> InfoEasSystemsAdvancedStatGet(Guid? pOwnerid)
@@ -117,9 +101,7 @@ public partial class AppDbContext : DbContext
             var pOwneridParam = new Npgsql.NpgsqlParameter("@p_ownerid", SqlNullIfEmpty(pOwnerid, null));
 
             var sqlQuery = $"SELECT * FROM public.info_eas_systems_advanced_stat_get(@p_ownerid)";
-            List<InfoEasSystemsAdvancedStatGet_Result> result = this.Set<InfoEasSystemsAdvancedStatGet_Result>().FromSqlRaw(sqlQuery, pOwneridParam).ToList();
-
-            return result;
+            return this.Set<InfoEasSystemsAdvancedStatGet_Result>().FromSqlRaw(sqlQuery, pOwneridParam).ToList();
         }
 
         public async Task<List<InfoEasSystemsAdvancedStatGet_Result>> InfoEasSystemsAdvancedStatGetAsync(Guid? pOwnerid)
@@ -127,9 +109,7 @@ public partial class AppDbContext : DbContext
             var pOwneridParam = new Npgsql.NpgsqlParameter("@p_ownerid", SqlNullIfEmpty(pOwnerid, null));
 
             var sqlQuery = $"SELECT * FROM public.info_eas_systems_advanced_stat_get(@p_ownerid)";
-            List<InfoEasSystemsAdvancedStatGet_Result> result = await this.Set<InfoEasSystemsAdvancedStatGet_Result>().FromSqlRaw(sqlQuery, pOwneridParam).ToListAsync();
-
-            return result;
+            return await this.Set<InfoEasSystemsAdvancedStatGet_Result>().FromSqlRaw(sqlQuery, pOwneridParam).ToListAsync();
         }
 
         public List<InfoEasSystemsGet_Result> InfoEasSystemsGet(DateTime? pDatefrom, DateTime? pDateto, Guid? pLibraryid, Guid? pOwnerid)
@@ -140,9 +120,7 @@ public partial class AppDbContext : DbContext
             var pOwneridParam = new Npgsql.NpgsqlParameter("@p_ownerid", SqlNullIfEmpty(pOwnerid, null));
 
             var sqlQuery = $"SELECT * FROM public.info_eas_systems_get(@p_datefrom, @p_dateto, @p_libraryid, @p_ownerid)";
-            List<InfoEasSystemsGet_Result> result = this.Set<InfoEasSystemsGet_Result>().FromSqlRaw(sqlQuery, pDatefromParam,pDatetoParam,pLibraryidParam,pOwneridParam).ToList();
-
-            return result;
+            return this.Set<InfoEasSystemsGet_Result>().FromSqlRaw(sqlQuery, pDatefromParam,pDatetoParam,pLibraryidParam,pOwneridParam).ToList();
         }
 
         public async Task<List<InfoEasSystemsGet_Result>> InfoEasSystemsGetAsync(DateTime? pDatefrom, DateTime? pDateto, Guid? pLibraryid, Guid? pOwnerid)
@@ -153,9 +131,7 @@ public partial class AppDbContext : DbContext
             var pOwneridParam = new Npgsql.NpgsqlParameter("@p_ownerid", SqlNullIfEmpty(pOwnerid, null));
 
             var sqlQuery = $"SELECT * FROM public.info_eas_systems_get(@p_datefrom, @p_dateto, @p_libraryid, @p_ownerid)";
-            List<InfoEasSystemsGet_Result> result = await this.Set<InfoEasSystemsGet_Result>().FromSqlRaw(sqlQuery, pDatefromParam,pDatetoParam,pLibraryidParam,pOwneridParam).ToListAsync();
-
-            return result;
+            return await this.Set<InfoEasSystemsGet_Result>().FromSqlRaw(sqlQuery, pDatefromParam,pDatetoParam,pLibraryidParam,pOwneridParam).ToListAsync();
         }
 
         public List<InfoEquipmentGet_Result> InfoEquipmentGet(Guid? pLibraryid, Guid? pOwnerid)
@@ -164,9 +140,7 @@ public partial class AppDbContext : DbContext
             var pOwneridParam = new Npgsql.NpgsqlParameter("@p_ownerid", SqlNullIfEmpty(pOwnerid, null));
 
             var sqlQuery = $"SELECT * FROM public.info_equipment_get(@p_libraryid, @p_ownerid)";
-            List<InfoEquipmentGet_Result> result = this.Set<InfoEquipmentGet_Result>().FromSqlRaw(sqlQuery, pLibraryidParam,pOwneridParam).ToList();
-
-            return result;
+            return this.Set<InfoEquipmentGet_Result>().FromSqlRaw(sqlQuery, pLibraryidParam,pOwneridParam).ToList();
         }
 
         public async Task<List<InfoEquipmentGet_Result>> InfoEquipmentGetAsync(Guid? pLibraryid, Guid? pOwnerid)
@@ -175,9 +149,7 @@ public partial class AppDbContext : DbContext
             var pOwneridParam = new Npgsql.NpgsqlParameter("@p_ownerid", SqlNullIfEmpty(pOwnerid, null));
 
             var sqlQuery = $"SELECT * FROM public.info_equipment_get(@p_libraryid, @p_ownerid)";
-            List<InfoEquipmentGet_Result> result = await this.Set<InfoEquipmentGet_Result>().FromSqlRaw(sqlQuery, pLibraryidParam,pOwneridParam).ToListAsync();
-
-            return result;
+            return await this.Set<InfoEquipmentGet_Result>().FromSqlRaw(sqlQuery, pLibraryidParam,pOwneridParam).ToListAsync();
         }
 
         public List<InfoSafekeepersAdvancedStatGet_Result> InfoSafekeepersAdvancedStatGet(Guid? pOwnerid)
@@ -185,9 +157,7 @@ public partial class AppDbContext : DbContext
             var pOwneridParam = new Npgsql.NpgsqlParameter("@p_ownerid", SqlNullIfEmpty(pOwnerid, null));
 
             var sqlQuery = $"SELECT * FROM public.info_safekeepers_advanced_stat_get(@p_ownerid)";
-            List<InfoSafekeepersAdvancedStatGet_Result> result = this.Set<InfoSafekeepersAdvancedStatGet_Result>().FromSqlRaw(sqlQuery, pOwneridParam).ToList();
-
-            return result;
+            return this.Set<InfoSafekeepersAdvancedStatGet_Result>().FromSqlRaw(sqlQuery, pOwneridParam).ToList();
         }
 
         public async Task<List<InfoSafekeepersAdvancedStatGet_Result>> InfoSafekeepersAdvancedStatGetAsync(Guid? pOwnerid)
@@ -195,9 +165,7 @@ public partial class AppDbContext : DbContext
             var pOwneridParam = new Npgsql.NpgsqlParameter("@p_ownerid", SqlNullIfEmpty(pOwnerid, null));
 
             var sqlQuery = $"SELECT * FROM public.info_safekeepers_advanced_stat_get(@p_ownerid)";
-            List<InfoSafekeepersAdvancedStatGet_Result> result = await this.Set<InfoSafekeepersAdvancedStatGet_Result>().FromSqlRaw(sqlQuery, pOwneridParam).ToListAsync();
-
-            return result;
+            return await this.Set<InfoSafekeepersAdvancedStatGet_Result>().FromSqlRaw(sqlQuery, pOwneridParam).ToListAsync();
         }
 
         public List<InfoSafekeepersGet_Result> InfoSafekeepersGet(DateTime? pDatefrom, DateTime? pDateto, Guid? pLibraryid, Guid? pOwnerid)
@@ -208,9 +176,7 @@ public partial class AppDbContext : DbContext
             var pOwneridParam = new Npgsql.NpgsqlParameter("@p_ownerid", SqlNullIfEmpty(pOwnerid, null));
 
             var sqlQuery = $"SELECT * FROM public.info_safekeepers_get(@p_datefrom, @p_dateto, @p_libraryid, @p_ownerid)";
-            List<InfoSafekeepersGet_Result> result = this.Set<InfoSafekeepersGet_Result>().FromSqlRaw(sqlQuery, pDatefromParam,pDatetoParam,pLibraryidParam,pOwneridParam).ToList();
-
-            return result;
+            return this.Set<InfoSafekeepersGet_Result>().FromSqlRaw(sqlQuery, pDatefromParam,pDatetoParam,pLibraryidParam,pOwneridParam).ToList();
         }
 
         public async Task<List<InfoSafekeepersGet_Result>> InfoSafekeepersGetAsync(DateTime? pDatefrom, DateTime? pDateto, Guid? pLibraryid, Guid? pOwnerid)
@@ -221,9 +187,7 @@ public partial class AppDbContext : DbContext
             var pOwneridParam = new Npgsql.NpgsqlParameter("@p_ownerid", SqlNullIfEmpty(pOwnerid, null));
 
             var sqlQuery = $"SELECT * FROM public.info_safekeepers_get(@p_datefrom, @p_dateto, @p_libraryid, @p_ownerid)";
-            List<InfoSafekeepersGet_Result> result = await this.Set<InfoSafekeepersGet_Result>().FromSqlRaw(sqlQuery, pDatefromParam,pDatetoParam,pLibraryidParam,pOwneridParam).ToListAsync();
-
-            return result;
+            return await this.Set<InfoSafekeepersGet_Result>().FromSqlRaw(sqlQuery, pDatefromParam,pDatetoParam,pLibraryidParam,pOwneridParam).ToListAsync();
         }
 
         public List<InfoSmartshelvesAdvancedStatGet_Result> InfoSmartshelvesAdvancedStatGet(Guid? pOwnerid)
@@ -231,9 +195,7 @@ public partial class AppDbContext : DbContext
             var pOwneridParam = new Npgsql.NpgsqlParameter("@p_ownerid", SqlNullIfEmpty(pOwnerid, null));
 
             var sqlQuery = $"SELECT * FROM public.info_smartshelves_advanced_stat_get(@p_ownerid)";
-            List<InfoSmartshelvesAdvancedStatGet_Result> result = this.Set<InfoSmartshelvesAdvancedStatGet_Result>().FromSqlRaw(sqlQuery, pOwneridParam).ToList();
-
-            return result;
+            return this.Set<InfoSmartshelvesAdvancedStatGet_Result>().FromSqlRaw(sqlQuery, pOwneridParam).ToList();
         }
 
         public async Task<List<InfoSmartshelvesAdvancedStatGet_Result>> InfoSmartshelvesAdvancedStatGetAsync(Guid? pOwnerid)
@@ -241,9 +203,7 @@ public partial class AppDbContext : DbContext
             var pOwneridParam = new Npgsql.NpgsqlParameter("@p_ownerid", SqlNullIfEmpty(pOwnerid, null));
 
             var sqlQuery = $"SELECT * FROM public.info_smartshelves_advanced_stat_get(@p_ownerid)";
-            List<InfoSmartshelvesAdvancedStatGet_Result> result = await this.Set<InfoSmartshelvesAdvancedStatGet_Result>().FromSqlRaw(sqlQuery, pOwneridParam).ToListAsync();
-
-            return result;
+            return await this.Set<InfoSmartshelvesAdvancedStatGet_Result>().FromSqlRaw(sqlQuery, pOwneridParam).ToListAsync();
         }
 
         public List<InfoSmartshelvesGet_Result> InfoSmartshelvesGet(DateTime? pDatefrom, DateTime? pDateto, Guid? pLibraryid, Guid? pOwnerid)
@@ -254,9 +214,7 @@ public partial class AppDbContext : DbContext
             var pOwneridParam = new Npgsql.NpgsqlParameter("@p_ownerid", SqlNullIfEmpty(pOwnerid, null));
 
             var sqlQuery = $"SELECT * FROM public.info_smartshelves_get(@p_datefrom, @p_dateto, @p_libraryid, @p_ownerid)";
-            List<InfoSmartshelvesGet_Result> result = this.Set<InfoSmartshelvesGet_Result>().FromSqlRaw(sqlQuery, pDatefromParam,pDatetoParam,pLibraryidParam,pOwneridParam).ToList();
-
-            return result;
+            return this.Set<InfoSmartshelvesGet_Result>().FromSqlRaw(sqlQuery, pDatefromParam,pDatetoParam,pLibraryidParam,pOwneridParam).ToList();
         }
 
         public async Task<List<InfoSmartshelvesGet_Result>> InfoSmartshelvesGetAsync(DateTime? pDatefrom, DateTime? pDateto, Guid? pLibraryid, Guid? pOwnerid)
@@ -267,9 +225,7 @@ public partial class AppDbContext : DbContext
             var pOwneridParam = new Npgsql.NpgsqlParameter("@p_ownerid", SqlNullIfEmpty(pOwnerid, null));
 
             var sqlQuery = $"SELECT * FROM public.info_smartshelves_get(@p_datefrom, @p_dateto, @p_libraryid, @p_ownerid)";
-            List<InfoSmartshelvesGet_Result> result = await this.Set<InfoSmartshelvesGet_Result>().FromSqlRaw(sqlQuery, pDatefromParam,pDatetoParam,pLibraryidParam,pOwneridParam).ToListAsync();
-
-            return result;
+            return await this.Set<InfoSmartshelvesGet_Result>().FromSqlRaw(sqlQuery, pDatefromParam,pDatetoParam,pLibraryidParam,pOwneridParam).ToListAsync();
         }
 
         public List<InfoStationsAdvancedStatGet_Result> InfoStationsAdvancedStatGet(Guid? pOwnerid)
@@ -277,9 +233,7 @@ public partial class AppDbContext : DbContext
             var pOwneridParam = new Npgsql.NpgsqlParameter("@p_ownerid", SqlNullIfEmpty(pOwnerid, null));
 
             var sqlQuery = $"SELECT * FROM public.info_stations_advanced_stat_get(@p_ownerid)";
-            List<InfoStationsAdvancedStatGet_Result> result = this.Set<InfoStationsAdvancedStatGet_Result>().FromSqlRaw(sqlQuery, pOwneridParam).ToList();
-
-            return result;
+            return this.Set<InfoStationsAdvancedStatGet_Result>().FromSqlRaw(sqlQuery, pOwneridParam).ToList();
         }
 
         public async Task<List<InfoStationsAdvancedStatGet_Result>> InfoStationsAdvancedStatGetAsync(Guid? pOwnerid)
@@ -287,9 +241,7 @@ public partial class AppDbContext : DbContext
             var pOwneridParam = new Npgsql.NpgsqlParameter("@p_ownerid", SqlNullIfEmpty(pOwnerid, null));
 
             var sqlQuery = $"SELECT * FROM public.info_stations_advanced_stat_get(@p_ownerid)";
-            List<InfoStationsAdvancedStatGet_Result> result = await this.Set<InfoStationsAdvancedStatGet_Result>().FromSqlRaw(sqlQuery, pOwneridParam).ToListAsync();
-
-            return result;
+            return await this.Set<InfoStationsAdvancedStatGet_Result>().FromSqlRaw(sqlQuery, pOwneridParam).ToListAsync();
         }
 
         public List<InfoStationsGet_Result> InfoStationsGet(DateTime? pDatefrom, DateTime? pDateto, Guid? pLibraryid, Guid? pOwnerid)
@@ -300,9 +252,7 @@ public partial class AppDbContext : DbContext
             var pOwneridParam = new Npgsql.NpgsqlParameter("@p_ownerid", SqlNullIfEmpty(pOwnerid, null));
 
             var sqlQuery = $"SELECT * FROM public.info_stations_get(@p_datefrom, @p_dateto, @p_libraryid, @p_ownerid)";
-            List<InfoStationsGet_Result> result = this.Set<InfoStationsGet_Result>().FromSqlRaw(sqlQuery, pDatefromParam,pDatetoParam,pLibraryidParam,pOwneridParam).ToList();
-
-            return result;
+            return this.Set<InfoStationsGet_Result>().FromSqlRaw(sqlQuery, pDatefromParam,pDatetoParam,pLibraryidParam,pOwneridParam).ToList();
         }
 
         public async Task<List<InfoStationsGet_Result>> InfoStationsGetAsync(DateTime? pDatefrom, DateTime? pDateto, Guid? pLibraryid, Guid? pOwnerid)
@@ -313,8 +263,6 @@ public partial class AppDbContext : DbContext
             var pOwneridParam = new Npgsql.NpgsqlParameter("@p_ownerid", SqlNullIfEmpty(pOwnerid, null));
 
             var sqlQuery = $"SELECT * FROM public.info_stations_get(@p_datefrom, @p_dateto, @p_libraryid, @p_ownerid)";
-            List<InfoStationsGet_Result> result = await this.Set<InfoStationsGet_Result>().FromSqlRaw(sqlQuery, pDatefromParam,pDatetoParam,pLibraryidParam,pOwneridParam).ToListAsync();
-
-            return result;
+            return await this.Set<InfoStationsGet_Result>().FromSqlRaw(sqlQuery, pDatefromParam,pDatetoParam,pLibraryidParam,pOwneridParam).ToListAsync();
         }
 }

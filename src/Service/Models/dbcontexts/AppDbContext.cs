@@ -41,8 +41,7 @@ namespace Service.Models.AppDbContext
             var p_Libraryid = new NpgsqlParameter("@p_libraryid", this.SqlNullIfEmpty(pLibraryid, null));
 
             string sqlQuery = @"SELECT * FROM public.book_book_code_get(@p_libraryid)";
-            var result = await Set<BookBookCodeGet_Result>().FromSqlRaw(sqlQuery, p_Libraryid).ToListAsync();
-            return result;
+            return await Set<BookBookCodeGet_Result>().FromSqlRaw(sqlQuery, p_Libraryid).ToListAsync();
         }
 
         public int BookBookFullInfoUpdate(
@@ -65,8 +64,7 @@ namespace Service.Models.AppDbContext
 
 
             string sqlQuery = @"SELECT * FROM public.book_book_full_info_update(@p_bookcode, @p_bookname, @p_authorsname, @p_bookplace, @p_isbook, @p_libraryid, @p_stateid)";
-            int reply = Database.ExecuteSqlRaw(sqlQuery, p_Bookcode, p_Bookname, p_Authorsname, p_Bookplace, p_Isbook, p_Libraryid, p_Stateid);
-            return reply;
+            return Database.ExecuteSqlRaw(sqlQuery, p_Bookcode, p_Bookname, p_Authorsname, p_Bookplace, p_Isbook, p_Libraryid, p_Stateid);
         }
 
         public async Task<int> BookBookFullInfoUpdateAsync(
@@ -89,8 +87,7 @@ namespace Service.Models.AppDbContext
 
 
             string sqlQuery = @"SELECT * FROM public.book_book_full_info_update(@p_bookcode, @p_bookname, @p_authorsname, @p_bookplace, @p_isbook, @p_libraryid, @p_stateid)";
-            var reply = await Database.ExecuteSqlRawAsync(sqlQuery, p_Bookcode, p_Bookname, p_Authorsname, p_Bookplace, p_Isbook, p_Libraryid, p_Stateid);
-            return reply;
+            return await Database.ExecuteSqlRawAsync(sqlQuery, p_Bookcode, p_Bookname, p_Authorsname, p_Bookplace, p_Isbook, p_Libraryid, p_Stateid);
         }
 
         public int BookBookInfoUpdate(
@@ -108,8 +105,7 @@ namespace Service.Models.AppDbContext
             var p_Libraryid = new NpgsqlParameter("@p_libraryid", this.SqlNullIfEmpty(pLibraryid, null));
 
             string sqlQuery = @"SELECT * FROM public.book_book_info_update(@p_bookcode, @p_bookname, @p_bookplace, @p_isbook, @p_libraryid)";
-            int reply = Database.ExecuteSqlRaw(sqlQuery, p_Bookcode, p_Bookname, p_Bookplace, p_Isbook, p_Libraryid);
-            return reply;
+            return Database.ExecuteSqlRaw(sqlQuery, p_Bookcode, p_Bookname, p_Bookplace, p_Isbook, p_Libraryid);
         }
 
         public async Task<int> BookBookInfoUpdateAsync(
@@ -127,8 +123,7 @@ namespace Service.Models.AppDbContext
             var p_Libraryid = new NpgsqlParameter("@p_libraryid", this.SqlNullIfEmpty(pLibraryid, null));
 
             string sqlQuery = @"SELECT * FROM public.book_book_info_update(@p_bookcode, @p_bookname, @p_bookplace, @p_isbook, @p_libraryid)";
-            var reply = await Database.ExecuteSqlRawAsync(sqlQuery, p_Bookcode, p_Bookname, p_Bookplace, p_Isbook, p_Libraryid);
-            return reply;
+            return await Database.ExecuteSqlRawAsync(sqlQuery, p_Bookcode, p_Bookname, p_Bookplace, p_Isbook, p_Libraryid);
         }
 
 
@@ -143,8 +138,7 @@ namespace Service.Models.AppDbContext
             var p_Stateid = new NpgsqlParameter("@p_stateid", this.SqlNullIfEmpty(pStateid, null));
 
             string sqlQuery = @"SELECT * FROM public.book_book_keeping_update(@p_libraryid, @p_bookcode, @p_stateid)";
-            int reply = Database.ExecuteSqlRaw(sqlQuery, p_Libraryid, p_Bookcode, p_Stateid);
-            return reply;
+            return Database.ExecuteSqlRaw(sqlQuery, p_Libraryid, p_Bookcode, p_Stateid);
         }
 
         public async Task<int> BookBookKeepingUpdateAsync(
@@ -158,8 +152,7 @@ namespace Service.Models.AppDbContext
             var p_Stateid = new NpgsqlParameter("@p_stateid", this.SqlNullIfEmpty(pStateid, null));
 
             string sqlQuery = @"SELECT * FROM public.book_book_keeping_update(@p_libraryid, @p_bookcode, @p_stateid)";
-            var reply = await Database.ExecuteSqlRawAsync(sqlQuery, p_Libraryid, p_Bookcode, p_Stateid);
-            return reply;
+            return await Database.ExecuteSqlRawAsync(sqlQuery, p_Libraryid, p_Bookcode, p_Stateid);
         }
 
         public List<BookBooksCacheGet_Result> BookBooksCacheGet(
@@ -179,8 +172,7 @@ namespace Service.Models.AppDbContext
             var p_Libraryid = new NpgsqlParameter("@p_libraryid", this.SqlNullIfEmpty(pLibraryid, null));
 
             string sqlQuery = @"SELECT * FROM public.book_books_cache_get(@p_libraryid)";
-            var result = await Set<BookBooksCacheGet_Result>().FromSqlRaw(sqlQuery, p_Libraryid).ToListAsync();
-            return result;
+            return await Set<BookBooksCacheGet_Result>().FromSqlRaw(sqlQuery, p_Libraryid).ToListAsync();
         }
 
         public int BookServiceOnlineSet(
@@ -193,8 +185,7 @@ namespace Service.Models.AppDbContext
 
 
             string sqlQuery = @"SELECT * FROM public.book_service_online_set(@p_libraryid, @p_version)";
-            int reply = Database.ExecuteSqlRaw(sqlQuery, p_Libraryid, p_Version);
-            return reply;
+            return Database.ExecuteSqlRaw(sqlQuery, p_Libraryid, p_Version);
         }
 
         public async Task<int> BookServiceOnlineSetAsync(
@@ -207,8 +198,7 @@ namespace Service.Models.AppDbContext
 
 
             string sqlQuery = @"SELECT * FROM public.book_service_online_set(@p_libraryid, @p_version)";
-            var reply = await Database.ExecuteSqlRawAsync(sqlQuery, p_Libraryid, p_Version);
-            return reply;
+            return await Database.ExecuteSqlRawAsync(sqlQuery, p_Libraryid, p_Version);
         }
 
         public int CoreAcsEventAdd(
@@ -225,8 +215,7 @@ namespace Service.Models.AppDbContext
 
 
             string sqlQuery = @"SELECT * FROM public.core_acs_event_add(@p_readerid, @p_readerport, @p_rfidcode, @p_clientname)";
-            int reply = Database.ExecuteSqlRaw(sqlQuery, p_Readerid, p_Readerport, p_Rfidcode, p_Clientname);
-            return reply;
+            return Database.ExecuteSqlRaw(sqlQuery, p_Readerid, p_Readerport, p_Rfidcode, p_Clientname);
         }
 
         public async Task<int> CoreAcsEventAddAsync(
@@ -242,8 +231,7 @@ namespace Service.Models.AppDbContext
             var p_Clientname = new NpgsqlParameter("@p_clientname", this.SqlNullIfEmpty(pClientname, null));
 
             string sqlQuery = @"SELECT * FROM public.core_acs_event_add(@p_readerid, @p_readerport, @p_rfidcode, @p_clientname)";
-            var reply = await Database.ExecuteSqlRawAsync(sqlQuery, p_Readerid, p_Readerport, p_Rfidcode, p_Clientname);
-            return reply;
+            return await Database.ExecuteSqlRawAsync(sqlQuery, p_Readerid, p_Readerport, p_Rfidcode, p_Clientname);
         }
 
 
@@ -257,8 +245,7 @@ namespace Service.Models.AppDbContext
 
 
             string sqlQuery = @"SELECT * FROM public.core_gate_is_alive_set(@p_gateid, @p_isalive)";
-            int reply = Database.ExecuteSqlRaw(sqlQuery, p_Gateid, p_Isalive);
-            return reply;
+            return Database.ExecuteSqlRaw(sqlQuery, p_Gateid, p_Isalive);
         }
 
         public async Task<int> CoreGateIsAliveSetAsync(
@@ -271,8 +258,7 @@ namespace Service.Models.AppDbContext
 
 
             string sqlQuery = @"SELECT * FROM public.core_gate_is_alive_set(@p_gateid, @p_isalive)";
-            var reply = await Database.ExecuteSqlRawAsync(sqlQuery, p_Gateid, p_Isalive);
-            return reply;
+            return await Database.ExecuteSqlRawAsync(sqlQuery, p_Gateid, p_Isalive);
         }
 
         public List<CoreIsBookCheckoutGet_Result> CoreIsBookCheckoutGet(
@@ -292,8 +278,7 @@ namespace Service.Models.AppDbContext
             var p_Bookcode = new NpgsqlParameter("@p_bookcode", this.SqlNullIfEmpty(pBookcode, null));
 
             string sqlQuery = @"SELECT * FROM public.core_is_book_checkout_get(@p_bookcode)";
-            var result = await Set<CoreIsBookCheckoutGet_Result>().FromSqlRaw(sqlQuery, p_Bookcode).ToListAsync();
-            return result;
+            return await Set<CoreIsBookCheckoutGet_Result>().FromSqlRaw(sqlQuery, p_Bookcode).ToListAsync();
         }
 
         public int CoreSsSetBooksOfline(
@@ -304,8 +289,7 @@ namespace Service.Models.AppDbContext
 
 
             string sqlQuery = @"SELECT * FROM public.core_ss_set_books_ofline(@p_sn)";
-            int reply = Database.ExecuteSqlRaw(sqlQuery, p_Sn);
-            return reply;
+            return Database.ExecuteSqlRaw(sqlQuery, p_Sn);
         }
 
         public async Task<int> CoreSsSetBooksOflineAsync(
@@ -316,8 +300,7 @@ namespace Service.Models.AppDbContext
 
 
             string sqlQuery = @"SELECT * FROM public.core_ss_set_books_ofline(@p_sn)";
-            var reply = await Database.ExecuteSqlRawAsync(sqlQuery, p_Sn);
-            return reply;
+            return await Database.ExecuteSqlRawAsync(sqlQuery, p_Sn);
         }
 
         public int EasybookdllBooksCacheAddUpdate(
@@ -330,8 +313,7 @@ namespace Service.Models.AppDbContext
 
 
             string sqlQuery = @"SELECT * FROM public.easybookdll_books_cache_add_update(@p_deviceid, @p_books)";
-            int reply = Database.ExecuteSqlRaw(sqlQuery, p_Deviceid, p_Books);
-            return reply;
+            return Database.ExecuteSqlRaw(sqlQuery, p_Deviceid, p_Books);
         }
 
         public async Task<int> EasybookdllBooksCacheAddUpdateAsync(
@@ -344,8 +326,7 @@ namespace Service.Models.AppDbContext
 
 
             string sqlQuery = @"SELECT * FROM public.easybookdll_books_cache_add_update(@p_deviceid, @p_books)";
-            var reply = await Database.ExecuteSqlRawAsync(sqlQuery, p_Deviceid, p_Books);
-            return reply;
+            return await Database.ExecuteSqlRawAsync(sqlQuery, p_Deviceid, p_Books);
         }
 
 
@@ -365,8 +346,7 @@ namespace Service.Models.AppDbContext
 
 
             string sqlQuery = @"SELECT * FROM public.easybookdll_device_data_add(@p_softonlinecount, @p_deviceokcount, @p_deviceerrorcount, @p_deviceid, @p_ip)";
-            int reply = Database.ExecuteSqlRaw(sqlQuery, p_Softonlinecount, p_Deviceokcount, p_Deviceerrorcount, p_Deviceid, p_Ip);
-            return reply;
+            return Database.ExecuteSqlRaw(sqlQuery, p_Softonlinecount, p_Deviceokcount, p_Deviceerrorcount, p_Deviceid, p_Ip);
         }
 
         public async Task<int> EasybookdllDeviceDataAddAsync(
@@ -385,8 +365,7 @@ namespace Service.Models.AppDbContext
 
 
             string sqlQuery = @"SELECT * FROM public.easybookdll_device_data_add(@p_softonlinecount, @p_deviceokcount, @p_deviceerrorcount, @p_deviceid, @p_ip)";
-            var reply = await Database.ExecuteSqlRawAsync(sqlQuery, p_Softonlinecount, p_Deviceokcount, p_Deviceerrorcount, p_Deviceid, p_Ip);
-            return reply;
+            return await Database.ExecuteSqlRawAsync(sqlQuery, p_Softonlinecount, p_Deviceokcount, p_Deviceerrorcount, p_Deviceid, p_Ip);
         }
 
 
@@ -407,8 +386,7 @@ namespace Service.Models.AppDbContext
             var p_Deviceid = new NpgsqlParameter("@p_deviceid", this.SqlNullIfEmpty(pDeviceid, null));
 
             string sqlQuery = @"SELECT * FROM public.easybookdll_device_is_license_valid(@p_deviceid)";
-            var result = await Set<EasybookdllDeviceIsLicenseValid_Result>().FromSqlRaw(sqlQuery, p_Deviceid).ToListAsync();
-            return result;
+            return await Set<EasybookdllDeviceIsLicenseValid_Result>().FromSqlRaw(sqlQuery, p_Deviceid).ToListAsync();
         }
 
         public List<EasybookdllLibraryInfoGet_Result> EasybookdllLibraryInfoGet(
@@ -428,8 +406,7 @@ namespace Service.Models.AppDbContext
             var p_Deviceid = new NpgsqlParameter("@p_deviceid", this.SqlNullIfEmpty(pDeviceid, null));
 
             string sqlQuery = @"SELECT * FROM public.easybookdll_library_info_get(@p_deviceid)";
-            var result = await Set<EasybookdllLibraryInfoGet_Result>().FromSqlRaw(sqlQuery, p_Deviceid).ToListAsync();
-            return result;
+            return await Set<EasybookdllLibraryInfoGet_Result>().FromSqlRaw(sqlQuery, p_Deviceid).ToListAsync();
         }
 
         public List<EasybookdllReaderInfoGet_Result> EasybookdllReaderInfoGet(
@@ -457,8 +434,7 @@ namespace Service.Models.AppDbContext
             var p_Deviceid = new NpgsqlParameter("@p_deviceid", this.SqlNullIfEmpty(pDeviceid, null));
 
             string sqlQuery = @"SELECT * FROM public.easybookdll_reader_info_get(@p_id, @p_rfidcode, @p_deviceid)";
-            var result = await Set<EasybookdllReaderInfoGet_Result>().FromSqlRaw(sqlQuery, p_Id, p_Rfidcode, p_Deviceid).ToListAsync();
-            return result;
+            return await Set<EasybookdllReaderInfoGet_Result>().FromSqlRaw(sqlQuery, p_Id, p_Rfidcode, p_Deviceid).ToListAsync();
         }
 
 
