@@ -44,17 +44,17 @@ public class InteractiveTerminalBooksTests(ServiceFixture fixture) : StationApiT
         await Post("BookShelvesEventAdd", new { SN = shelfSn, BookCode = "B4", BookName = "Анна Каренина", IsOnShelf = 1, TakesCount = 0 });
 
         var cases = await Get("BookCasesGet", sn);
-        Assert.Equal((caseId, "Стеллаж А", 2, "1;2"), Map(cases, c => (I(c, "bookCaseID"), S(c, "bookCaseName"), I(c, "bookShelvesCount"), S(c, "coordinates"))).Single());
+        Assert.Equal((caseId, "Стеллаж А", 2, "1;2"), Map(cases, c => (IntOf(c, "bookCaseID"), StringOf(c, "bookCaseName"), IntOf(c, "bookShelvesCount"), StringOf(c, "coordinates"))).Single());
 
         var found = await Post("BookKeepingSearch", new { SN = sn, SearchString = "мир" });
-        Assert.Equal(new[] { war, adventures }, Map(found, b => I(b, "bookID")));
-        Assert.Equal((cellId, 3, shelfId, "Полка 1", "Стеллаж А", "Зал 1"), (G(found[0], "bookCellID"), I(found[0], "bookCellNumber"), I(found[0], "bookShelfID"), S(found[0], "bookShelfName"), S(found[0], "bookCaseName"), S(found[0], "bookCaseSectionName")));
+        Assert.Equal(new[] { war, adventures }, Map(found, b => IntOf(b, "bookID")));
+        Assert.Equal((cellId, 3, shelfId, "Полка 1", "Стеллаж А", "Зал 1"), (GuidOf(found[0], "bookCellID"), IntOf(found[0], "bookCellNumber"), IntOf(found[0], "bookShelfID"), StringOf(found[0], "bookShelfName"), StringOf(found[0], "bookCaseName"), StringOf(found[0], "bookCaseSectionName")));
         var onShelf = (await Post("BookKeepingSearch", new { SN = sn, SearchString = "Каренина" })).EnumerateArray().Single();
-        Assert.Equal(("Анна Каренина", "Умная полка"), (S(onShelf, "bookName"), S(onShelf, "smartShelfName")));
+        Assert.Equal(("Анна Каренина", "Умная полка"), (StringOf(onShelf, "bookName"), StringOf(onShelf, "smartShelfName")));
 
         var fullText = await Post("BookFullTextSearch", new { SN = sn, SearchString = "миром" });
-        Assert.Equal(new[] { war, adventures }.Order(), Map(fullText, b => I(b, "bookID")).Order());
-        Assert.All(fullText.EnumerateArray(), b => Assert.True(I(b, "rankValue") > 0));
+        Assert.Equal(new[] { war, adventures }.Order(), Map(fullText, b => IntOf(b, "bookID")).Order());
+        Assert.All(fullText.EnumerateArray(), b => Assert.True(IntOf(b, "rankValue") > 0));
         Assert.Equal(0, (await Post("BookFullTextSearch", new { SN = sn, SearchString = "миром", Rank = 1001 })).GetArrayLength());
     }
 
@@ -94,9 +94,9 @@ public class InteractiveTerminalBooksTests(ServiceFixture fixture) : StationApiT
 
         Assert.Equal(4.5, (await Post("BookRateGet", new { SN = sn, BookCode = "R1" }))[0].GetProperty("bookRate").GetDouble());
         var rate2 = (await Post("BookRate2Get", new { SN = sn, BookCode = "R1" }))[0];
-        Assert.Equal((4.5m, 2), (rate2.GetProperty("bookRate").GetDecimal(), I(rate2, "bookRateCount")));
+        Assert.Equal((4.5m, 2), (rate2.GetProperty("bookRate").GetDecimal(), IntOf(rate2, "bookRateCount")));
         var none = (await Post("BookRate2Get", new { SN = sn, BookCode = "nothing" }))[0];
-        Assert.Equal((JsonValueKind.Null, 0), (none.GetProperty("bookRate").ValueKind, I(none, "bookRateCount")));
+        Assert.Equal((JsonValueKind.Null, 0), (none.GetProperty("bookRate").ValueKind, IntOf(none, "bookRateCount")));
         using (var db = service.Db()) // the book and the patrons were made from the codes
             Assert.Equal(new[] { "Петров", "Сидоров" }, db.Set<RdrReader>().Where(r => r.OwnerId == user.OwnerId).OrderBy(r => r.RfidCode).Select(r => r.Name));
 
@@ -115,7 +115,7 @@ public class InteractiveTerminalBooksTests(ServiceFixture fixture) : StationApiT
             Save(db, new LibBook { BookCode = "SP2", BookName = "Чужая новинка", IsSpecial = true, IsBook = 1, LibraryId = stranger.LibraryId });
         }
         var only = await One("SpecialBooksGet", sn);
-        Assert.Equal(("SP1", "Новинка", "Автор", "Советуем"), (S(only, "bookCode"), S(only, "bookName"), S(only, "authorsName"), S(only, "description")));
+        Assert.Equal(("SP1", "Новинка", "Автор", "Советуем"), (StringOf(only, "bookCode"), StringOf(only, "bookName"), StringOf(only, "authorsName"), StringOf(only, "description")));
         Assert.Equal(new byte[] { 1, 2 }, only.GetProperty("cover").GetBytesFromBase64());
     }
 
@@ -140,11 +140,11 @@ public class InteractiveTerminalBooksTests(ServiceFixture fixture) : StationApiT
         Assert.Equal(-1, await Int("VendingPutBook", new { SN = "unknown", CellNo = 3, BookCode = "V3", MasterID = master }));
 
         var books = await Get("VendingBooksGet", sn);
-        Assert.Equal(new[] { (first, 1, 21, "V1", "Первая"), (second, 2, 22, "V2", "Вторая") }, Map(books, b => (I(b, "id"), I(b, "cellNumber"), I(b, "visualCellNo"), S(b, "bookCode"), S(b, "bookName"))));
-        Assert.Equal((id, master), (G(books[0], "vendingStationID"), I(books[0], "masterID")));
+        Assert.Equal(new[] { (first, 1, 21, "V1", "Первая"), (second, 2, 22, "V2", "Вторая") }, Map(books, b => (IntOf(b, "id"), IntOf(b, "cellNumber"), IntOf(b, "visualCellNo"), StringOf(b, "bookCode"), StringOf(b, "bookName"))));
+        Assert.Equal((id, master), (GuidOf(books[0], "vendingStationID"), IntOf(books[0], "masterID")));
 
         await Post("VendingTakeBook", new { SN = sn, RecID = first, UserCode = "CARD1" });
-        Assert.Equal(new[] { second }, Map(await Get("VendingBooksGet", sn), b => I(b, "id")));
+        Assert.Equal(new[] { second }, Map(await Get("VendingBooksGet", sn), b => IntOf(b, "id")));
         await Post("VendingCancel", new { SN = sn, RecID = second, MasterID = master });
         Assert.Equal(0, (await Get("VendingBooksGet", sn)).GetArrayLength());
         using (var db = service.Db())
@@ -169,15 +169,15 @@ public class InteractiveTerminalBooksTests(ServiceFixture fixture) : StationApiT
         Assert.Equal(-1, await Int("StoragePutThings", new { SN = "unknown", CellNo = 1, ReaderRFID = "CARD4" }));
 
         var cells = await Get("StorageOccupiedCellsGet", sn);
-        Assert.Equal(new[] { (a1, 1, "CARD1", "Петров"), (a2, 2, "CARD2", "Сидоров") }, Map(cells, c => (I(c, "id"), I(c, "cellNo"), S(c, "readerRFID"), S(c, "readerFIO"))));
+        Assert.Equal(new[] { (a1, 1, "CARD1", "Петров"), (a2, 2, "CARD2", "Сидоров") }, Map(cells, c => (IntOf(c, "id"), IntOf(c, "cellNo"), StringOf(c, "readerRFID"), StringOf(c, "readerFIO"))));
         Assert.Equal(opened, cells[0].GetProperty("dateOpen").GetDateTime());
 
         var library = await Get("StorageOccupiedCellsByLibraryGet", snB);
-        Assert.Equal(new[] { (a1, id, "Камера А"), (a2, id, "Камера А"), (b1, idB, "Камера Б") }, Map(library, c => (I(c, "id"), G(c, "safeKeeperId"), S(c, "safeKeeperName"))));
+        Assert.Equal(new[] { (a1, id, "Камера А"), (a2, id, "Камера А"), (b1, idB, "Камера Б") }, Map(library, c => (IntOf(c, "id"), GuidOf(c, "safeKeeperId"), StringOf(c, "safeKeeperName"))));
 
         await Post("StoragePickupThings", new { SN = sn, RecID = a1, DateClose = opened.AddHours(2) });
         await Post("StoragePickupThings", new { SN = strangerSn, RecID = a2 });
-        Assert.Equal(new[] { a2 }, Map(await Get("StorageOccupiedCellsGet", sn), c => I(c, "id")));
+        Assert.Equal(new[] { a2 }, Map(await Get("StorageOccupiedCellsGet", sn), c => IntOf(c, "id")));
         using (var db = service.Db())
             Assert.Equal(opened.AddHours(2), db.Set<SkStorageCell>().Single(c => c.Id == a1).DateClose);
     }

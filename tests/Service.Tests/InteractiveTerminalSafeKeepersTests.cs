@@ -42,10 +42,10 @@ public class InteractiveTerminalSafeKeepersTests(ServiceFixture fixture) : Stati
         Assert.Equal(master, (await Post("SafeKeeperModify", new { OpID = 2, SN = masterSn, Name = "Мастер 2", CellsCount = 16 })).GetGuid());
 
         var got = await One("SafeKeeperGet", masterSn);
-        Assert.Equal((master, "Мастер 2", 16, keeperType, 0), (G(got, "id"), S(got, "name"), I(got, "cellsCount"), I(got, "safeKeeperTypeID"), I(got, "cellShift")));
+        Assert.Equal((master, "Мастер 2", 16, keeperType, 0), (GuidOf(got, "id"), StringOf(got, "name"), IntOf(got, "cellsCount"), IntOf(got, "safeKeeperTypeID"), IntOf(got, "cellShift")));
         var childs = await One("SafeKeeperChildsGet", masterSn);
-        Assert.Equal((child, childSn, "controller-Ведомая", 12, 8, 0, "Library"), (G(childs, "id"), S(childs, "serialNumber"), S(childs, "controllerIP"), I(childs, "cellShift"), I(childs, "cellsCount"), I(childs, "isOnline"), S(childs, "libraryName")));
-        await Post("SafeKeeperAdd", Keeper(Sn(), "Мини-библиотека", 4, type: 3)); // a vending is not counted as a safekeeper
+        Assert.Equal((child, childSn, "controller-Ведомая", 12, 8, 0, "Library"), (GuidOf(childs, "id"), StringOf(childs, "serialNumber"), StringOf(childs, "controllerIP"), IntOf(childs, "cellShift"), IntOf(childs, "cellsCount"), IntOf(childs, "isOnline"), StringOf(childs, "libraryName")));
+        await Post("SafeKeeperAdd", Keeper(Sn(), "Мини-библиотека", 4, type: SkRows.VendingType)); // a vending is not counted as a safekeeper
         Assert.Equal(3, (await Get("SafeKeepersCountGet", childSn)).GetInt32());
 
         using (var db = service.Db())
@@ -62,14 +62,14 @@ public class InteractiveTerminalSafeKeepersTests(ServiceFixture fixture) : Stati
             db.SaveChanges();
         }
         var masters = await Get("SafeKeeperMastersGet", masterSn);
-        Assert.Equal(new[] { ("M1", "Антонов", false), ("M2", "Борисов", true) }, Map(masters, m => (S(m, "rfid"), S(m, "lastName"), B(m, "isDeleted"))));
+        Assert.Equal(new[] { ("M1", "Антонов", false), ("M2", "Борисов", true) }, Map(masters, m => (StringOf(m, "rfid"), StringOf(m, "lastName"), BoolOf(m, "isDeleted"))));
         var cam = await One("SafeKeeperCameraGet", masterSn);
-        Assert.Equal(("HW-1", "registrar-host", 8000, "admin", 2, "camera-host", 50), (S(cam, "hardwareID"), S(cam, "ip"), I(cam, "port"), S(cam, "login"), I(cam, "channelNo"), S(cam, "cameraIP"), I(cam, "brightness")));
+        Assert.Equal(("HW-1", "registrar-host", 8000, "admin", 2, "camera-host", 50), (StringOf(cam, "hardwareID"), StringOf(cam, "ip"), IntOf(cam, "port"), StringOf(cam, "login"), IntOf(cam, "channelNo"), StringOf(cam, "cameraIP"), IntOf(cam, "brightness")));
         Assert.Equal(0, (await Get("SafeKeeperCameraGet", childSn)).GetArrayLength());
 
         await Post("SafeKeeperLibraryModify", new { SN = childSn, LibraryID = library2.Id });
         await Post("SafeKeeperLibraryModify", new { SN = childSn, LibraryID = stranger.LibraryId });
-        Assert.Equal("Филиал", S(await One("SafeKeeperChildsGet", masterSn), "libraryName"));
+        Assert.Equal("Филиал", StringOf(await One("SafeKeeperChildsGet", masterSn), "libraryName"));
     }
 
     [Fact]
@@ -89,8 +89,8 @@ public class InteractiveTerminalSafeKeepersTests(ServiceFixture fixture) : Stati
         await Post("SafeKeeperHistoryAdd", new { SN = sn, CellNumber = 2, EventTypeId = put, ReaderRFID = "CARD2", EventDate = t });
         await Post("SafeKeeperHistoryMasterAdd", new { SN = sn, CellNumber = 1, EventTypeId = put, MasterRfidId = master, EventDate = t });
         var history = await Post("SafeKeeperHistoryByCellNumberGet", new { SN = sn, Cell = 1 });
-        Assert.Equal(new[] { (take, t.AddHours(1)), (put, t) }, Map(history, h => (I(h, "eventTypeId"), h.GetProperty("dateCreated").GetDateTime())));
-        Assert.Equal((id, "CARD1", "Петров"), (G(history[0], "safeKeeperId"), S(history[0], "readerRFID"), S(history[0], "readerFIO")));
+        Assert.Equal(new[] { (take, t.AddHours(1)), (put, t) }, Map(history, h => (IntOf(h, "eventTypeId"), h.GetProperty("dateCreated").GetDateTime())));
+        Assert.Equal((id, "CARD1", "Петров"), (GuidOf(history[0], "safeKeeperId"), StringOf(history[0], "readerRFID"), StringOf(history[0], "readerFIO")));
         using (var db = service.Db())
             Assert.Equal(("Мастеров Иван", 1, t), db.Set<SkHistoryMaster>().Where(h => h.SafeKeeperId == id).AsEnumerable().Select(h => (h.MasterRfidFio, h.CellNumber.Value, h.DateCreated)).Single());
 
@@ -102,13 +102,13 @@ public class InteractiveTerminalSafeKeepersTests(ServiceFixture fixture) : Stati
             await Post("SafeKeeperReturnBodyAdd", new { SN = sn, BookCode = code, BookName = name, ReturnID = ret });
 
         var returns = await Get("SafeKeeperReturnsGet", sn);
-        Assert.Equal(new[] { (r1, 3, "Петров", "CARD1"), (r2, 4, "Сидоров", "CARD2") }, Map(returns, r => (I(r, "returnID"), I(r, "cellNumber"), S(r, "patronName"), S(r, "patronCode"))));
-        (int, string, string)[] Bodies(JsonElement list) => Map(list, b => (I(b, "returnID"), S(b, "bookCode"), S(b, "bookName"))).ToArray();
+        Assert.Equal(new[] { (r1, 3, "Петров", "CARD1"), (r2, 4, "Сидоров", "CARD2") }, Map(returns, r => (IntOf(r, "returnID"), IntOf(r, "cellNumber"), StringOf(r, "patronName"), StringOf(r, "patronCode"))));
+        (int, string, string)[] Bodies(JsonElement list) => Map(list, b => (IntOf(b, "returnID"), StringOf(b, "bookCode"), StringOf(b, "bookName"))).ToArray();
         Assert.Equal(new[] { (r1, "B1", "Книга 1"), (r1, "B2", "Книга 2"), (r2, "B3", "Книга 3") }, Bodies(await Get("SafeKeeperReturnBodiesGet", sn)));
 
         Assert.Equal(r1, await Int("SafeKeeperReturnModify", new { SN = sn, ReturnID = r1, MasterCode = "M1" }));
         Assert.Equal(-1, await Int("SafeKeeperReturnModify", new { SN = sn, ReturnID = r1 }));
-        Assert.Equal(new[] { r2 }, Map(await Get("SafeKeeperReturnsGet", sn), r => I(r, "returnID")));
+        Assert.Equal(new[] { r2 }, Map(await Get("SafeKeeperReturnsGet", sn), r => IntOf(r, "returnID")));
         Assert.Equal(new[] { (r2, "B3", "Книга 3") }, Bodies(await Get("SafeKeeperReturnBodiesGet", sn)));
         using (var db = service.Db())
             Assert.Equal(master, db.Set<SkReturn>().Single(r => r.Id == r1).MasterId);
@@ -137,22 +137,22 @@ public class InteractiveTerminalSafeKeepersTests(ServiceFixture fixture) : Stati
         }
 
         var orders = await Get("OrdersBySafeKeeperGet", sn);
-        Assert.Equal(new[] { (o1, "N1", "CARD1", "Читатель CARD1"), (o2, "N2", "CARD2", "Читатель CARD2") }, Map(orders, o => (I(o, "id"), S(o, "number"), S(o, "readerRFID"), S(o, "readerFIO"))));
-        Assert.Equal((5, state1, "Иванова Анна"), (I(orders[0], "cellNumber"), I(orders[0], "stateId"), S(orders[0], "modifierFIO")));
-        Assert.Equal(new[] { o1 }, Map(await Post("OrdersByRfidCodeGet", new { SN = sn, RfidCode = "CARD1" }), o => I(o, "id")));
+        Assert.Equal(new[] { (o1, "N1", "CARD1", "Читатель CARD1"), (o2, "N2", "CARD2", "Читатель CARD2") }, Map(orders, o => (IntOf(o, "id"), StringOf(o, "number"), StringOf(o, "readerRFID"), StringOf(o, "readerFIO"))));
+        Assert.Equal((5, state1, "Иванова Анна"), (IntOf(orders[0], "cellNumber"), IntOf(orders[0], "stateId"), StringOf(orders[0], "modifierFIO")));
+        Assert.Equal(new[] { o1 }, Map(await Post("OrdersByRfidCodeGet", new { SN = sn, RfidCode = "CARD1" }), o => IntOf(o, "id")));
 
         await Post("OrderBookProcessedSet", new { BookRFID = "BK1", OrderID = o1 });
         await Post("OrderBookProcessedSet", new { BookRFID = "BK2", OrderID = o1 });
         await Post("OrderBookVerifiedSet", new { BookRFID = "BK1", OrderID = o1 });
         var bodies = await Get("OrdersBodiesBySafeKeeperGet", sn);
-        Assert.Equal(new[] { ("BK1", o1, "N1", true), ("BK2", o1, "N1", false), ("BK3", o2, "N2", false) }, Map(bodies, b => (S(b, "bookRFID"), I(b, "orderId"), S(b, "orderNumber"), B(b, "isVerified"))));
-        Assert.Equal(("Книга BK1", "CARD1"), (S(bodies[0], "bookInfo"), S(bodies[0], "readerRFID")));
+        Assert.Equal(new[] { ("BK1", o1, "N1", true), ("BK2", o1, "N1", false), ("BK3", o2, "N2", false) }, Map(bodies, b => (StringOf(b, "bookRFID"), IntOf(b, "orderId"), StringOf(b, "orderNumber"), BoolOf(b, "isVerified"))));
+        Assert.Equal(("Книга BK1", "CARD1"), (StringOf(bodies[0], "bookInfo"), StringOf(bodies[0], "readerRFID")));
         Assert.NotEqual(JsonValueKind.Null, bodies[0].GetProperty("dateVerified").ValueKind);
         using (var db = service.Db())
             Assert.Equal(new[] { true, true, false }, db.Set<SkOrderBody>().Where(b => b.OrderId == o1 || b.OrderId == o2).OrderBy(b => b.Id).Select(b => b.IsProcessed));
 
         await Post("OrderStateModify", new { SN = sn, OrderID = o1, StateID = state2 });
         await Post("OrderStateModify", new { SN = otherSn, OrderID = o2, StateID = state2 });
-        Assert.Equal(new[] { state2, state1 }, Map(await Get("OrdersBySafeKeeperGet", sn), o => I(o, "stateId")));
+        Assert.Equal(new[] { state2, state1 }, Map(await Get("OrdersBySafeKeeperGet", sn), o => IntOf(o, "stateId")));
     }
 }

@@ -17,10 +17,10 @@ public abstract class StationApiTests(ServiceFixture fixture)
     protected readonly HttpClient station = fixture.CreateClient();
 
     protected static int? IntOrNull(JsonElement e) => e.ValueKind == JsonValueKind.Null ? null : e.GetInt32();
-    protected static string S(JsonElement e, string name) => e.GetProperty(name).GetString();
-    protected static int I(JsonElement e, string name) => e.GetProperty(name).GetInt32();
-    protected static Guid G(JsonElement e, string name) => e.GetProperty(name).GetGuid();
-    protected static bool B(JsonElement e, string name) => e.GetProperty(name).GetBoolean();
+    protected static string StringOf(JsonElement e, string name) => e.GetProperty(name).GetString();
+    protected static int IntOf(JsonElement e, string name) => e.GetProperty(name).GetInt32();
+    protected static Guid GuidOf(JsonElement e, string name) => e.GetProperty(name).GetGuid();
+    protected static bool BoolOf(JsonElement e, string name) => e.GetProperty(name).GetBoolean();
 
     protected async Task<HttpResponseMessage> Call(string route, object body)
     {
@@ -79,8 +79,8 @@ public class InteractiveTerminalTests(ServiceFixture fixture) : StationApiTests(
         Assert.Equal(Guid.Empty, (await Post("StationAdd", new { SN = "SN-" + Guid.NewGuid(), LibraryID = Guid.NewGuid(), TypeID = type, Name = "x" })).GetGuid());
 
         var info = await One("StationInfoGet", sn);
-        Assert.Equal((id, "Холл", type, user.LibraryId, "Library"), (G(info, "id"), S(info, "name"), I(info, "stationTypeID"), G(info, "libraryID"), S(info, "libraryName")));
-        Assert.Equal(type, I(await One("StationTypeGet", sn), "stationTypeID"));
+        Assert.Equal((id, "Холл", type, user.LibraryId, "Library"), (GuidOf(info, "id"), StringOf(info, "name"), IntOf(info, "stationTypeID"), GuidOf(info, "libraryID"), StringOf(info, "libraryName")));
+        Assert.Equal(type, IntOf(await One("StationTypeGet", sn), "stationTypeID"));
         Assert.Equal(0, (await Post("StationInfoGet", new { SN = "unknown" })).GetArrayLength());
 
         Assert.Equal(HttpStatusCode.NoContent, (await station.PostAsJsonAsync("api.svc/it/StationConfigGet", new { SN = sn })).StatusCode);
@@ -128,7 +128,7 @@ public class InteractiveTerminalTests(ServiceFixture fixture) : StationApiTests(
             Assert.Equal(1, db.Set<MonStationsMonitoring>().Count(m => m.StationId == id));
         }
         var stats = await user.Client.GetFromJsonAsync<JsonElement>($"api/Stations/Stats?stationID={id}");
-        Assert.Equal((JsonValueKind.Number, 1), (stats[0].GetProperty("avgSessionDurationSec").ValueKind, I(stats[0], "sessionCount")));
+        Assert.Equal((JsonValueKind.Number, 1), (stats[0].GetProperty("avgSessionDurationSec").ValueKind, IntOf(stats[0], "sessionCount")));
     }
 
     [Fact]
@@ -165,14 +165,14 @@ public class InteractiveTerminalTests(ServiceFixture fixture) : StationApiTests(
         Assert.Contains("\"Image\":[]", json);
         Assert.Matches("\"PeriodFrom\":\"\\\\/Date\\(\\d+[+-]?\\d*\\)\\\\/\"", json);
         var banners = JsonDocument.Parse(json).RootElement;
-        Assert.Equal(new[] { "Первый", "Второй" }, Map(banners, b => S(b, "Name")));
-        Assert.Equal(10, I(banners[0], "Interval"));
+        Assert.Equal(new[] { "Первый", "Второй" }, Map(banners, b => StringOf(b, "Name")));
+        Assert.Equal(10, IntOf(banners[0], "Interval"));
 
         Assert.Equal("10;20", await Text("CoordinatesGet", new { SN = sn }));
         var stations = await Get("StationsWithCoordinatesGet", sn);
         Assert.Equal(new[] { (id, sn, "10;20"), (id2, sn2, "30;40") },
-            Map(stations, s => (G(s, "stationID"), S(s, "sn"), S(s, "coordinates"))));
-        Assert.DoesNotContain(stations.EnumerateArray(), s => G(s, "stationID") == foreign);
+            Map(stations, s => (GuidOf(s, "stationID"), StringOf(s, "sn"), StringOf(s, "coordinates"))));
+        Assert.DoesNotContain(stations.EnumerateArray(), s => GuidOf(s, "stationID") == foreign);
     }
 
     [Fact]
@@ -199,8 +199,8 @@ public class InteractiveTerminalTests(ServiceFixture fixture) : StationApiTests(
         }
 
         var templates = await Post("gpt/ActiveTemplatesForStationGet", new { SN = sn });
-        Assert.Equal(new[] { "Часы работы?", "Где гардероб?" }, Map(templates, t => S(t, "questionText")));
-        Assert.Equal(("С 9 до 21", 14), (S(templates[0], "answerText"), I(templates[0], "fontSize")));
+        Assert.Equal(new[] { "Часы работы?", "Где гардероб?" }, Map(templates, t => StringOf(t, "questionText")));
+        Assert.Equal(("С 9 до 21", 14), (StringOf(templates[0], "answerText"), IntOf(templates[0], "fontSize")));
 
         await Post("gpt/VoiceInteractionInsert", new { SN = sn, RequestText = "Когда открыто?", ResponseText = "С 9 до 21", SessionDuration = 3.5m, RFIDCode = "CARD1" });
         await Post("gpt/VoiceInteractionInsert", new { SN = sn, RequestText = "Погода?", ResponseText = "Не знаю", SessionDuration = 1.25m });
@@ -256,20 +256,20 @@ public class InteractiveTerminalTests(ServiceFixture fixture) : StationApiTests(
             Save(db, new RdrReaderPhoto { ReaderId = first, Photo = new byte[] { 7, 7 }, IsDeleted = false });
 
         var found = (await Post("ReaderInfoGet", new { SN = sn, RfidCode = "CARD1" })).EnumerateArray().Single();
-        Assert.Equal((first, "Петров", "A1", "S1", "p@x.ru"), (I(found, "id"), S(found, "name"), S(found, "abisCode"), S(found, "serialNumber"), S(found, "email")));
-        Assert.Equal(Convert.ToBase64String(new byte[] { 7, 7 }), S(found, "photo"));
+        Assert.Equal((first, "Петров", "A1", "S1", "p@x.ru"), (IntOf(found, "id"), StringOf(found, "name"), StringOf(found, "abisCode"), StringOf(found, "serialNumber"), StringOf(found, "email")));
+        Assert.Equal(Convert.ToBase64String(new byte[] { 7, 7 }), StringOf(found, "photo"));
         Assert.Equal(0, (await Post("ReaderInfoGet", new { SN = strangerSn, RfidCode = "CARD1" })).GetArrayLength());
 
         Assert.Equal(first, await Int("ReaderModify", new { SN = sn, OpID = 2, ReaderID = first, Name = "Петров П.", RfidCode = "CARD1", Email = "new@x.ru" }));
         var edited = (await Post("ReaderInfoGet", new { SN = sn, ID = first }))[0];
-        Assert.Equal(("Петров П.", "new@x.ru", "CARD1"), (S(edited, "name"), S(edited, "email"), S(edited, "rfidCode")));
+        Assert.Equal(("Петров П.", "new@x.ru", "CARD1"), (StringOf(edited, "name"), StringOf(edited, "email"), StringOf(edited, "rfidCode")));
 
         // ReaderInfoUpdate: an existing card is updated, a new card makes a patron
         await Post("ReaderInfoUpdate", new { SN = sn, Rfid = "CARD2", Email = "s@x.ru", FontSizeID = 2, LangID = 1 });
         await Post("ReaderInfoUpdate", new { SN = sn, Rfid = "CARD3", Name = "Козлов", FontSizeID = 3 });
 
         var readers = (await Get("ReadersGet", sn)).EnumerateArray()
-            .Select(r => (S(r, "name"), S(r, "email"), IntOrNull(r.GetProperty("fontSizeID")))).ToList();
+            .Select(r => (StringOf(r, "name"), StringOf(r, "email"), IntOrNull(r.GetProperty("fontSizeID")))).ToList();
         Assert.Equal(new[] { ("Козлов", (string)null, (int?)3), ("Петров П.", "new@x.ru", null), ("Сидоров", "s@x.ru", 2) }, readers);
         Assert.Equal(0, (await Get("ReadersGet", strangerSn)).GetArrayLength());
     }

@@ -15,7 +15,7 @@ public class ReportsTests(ServiceFixture service)
 {
     const string Period = "dateStart=2020-03-02&dateEnd=2020-03-04";
     static readonly DateTime Now = DateTime.Now;
-    static DateTime D(int day) => new(2020, 3, day, 10, 0, 0);
+    static DateTime PeriodDay(int day) => new(2020, 3, day, 10, 0, 0);
     // События станций из Stations.sql: выдача и возврат на станции самообслуживания; умная полка — взяли, поставили, возврат
     const int Checkout = 4, Return = 5, Put = 10, Taken = 11;
 
@@ -96,7 +96,7 @@ public class ReportsTests(ServiceFixture service)
             var ga = Gate(db, u.LibraryId, "Gate A", alive: true);
             var gb = Gate(db, u.LibraryId, "Gate B");
             Save(db, new LibBook { BookCode = "U1", BookName = "Book One", LibraryId = u.LibraryId, DateCreated = Now });
-            foreach (var (g, d, uid) in new[] { (ga, D(2), "U1"), (ga, D(2), "U2"), (ga, D(4), "U1"), (gb, D(2), "U3"), (ga, Now, "U1") })
+            foreach (var (g, d, uid) in new[] { (ga, PeriodDay(2), "U1"), (ga, PeriodDay(2), "U2"), (ga, PeriodDay(4), "U1"), (gb, PeriodDay(2), "U3"), (ga, Now, "U1") })
                 await Device("gate/GateEASAdd", new { GateID = g.Id, Date = d, BookCode = uid });
             gateA ??= ga;
         }
@@ -104,7 +104,7 @@ public class ReportsTests(ServiceFixture service)
         var r = Assert.Single(await Get<WebReportGatesGet_Result>(a, $"api/Reports/Gates?{Period}"));
         Assert.Equal((4L, 1, 3, 0, 3L), (r.AlarmsByPeriod, r.AlarmsPerDay, r.MaxAVGAlarmsPerDay, r.MinAVGAlarmsPerDay, r.BooksByPeriod));
         Assert.Equal(("Gate A", "Gate B", "Gate A"), (r.MostActiveSystem, r.LeastActiveSystem, r.LastSystem));
-        Assert.Equal((gateA.Id, a.LibraryId, D(4)), (r.LastSystemID, r.LastSystemLibraryID, r.LastAlarmDate));
+        Assert.Equal((gateA.Id, a.LibraryId, PeriodDay(4)), (r.LastSystemID, r.LastSystemLibraryID, r.LastAlarmDate));
         Assert.Equal(0, Assert.Single(await Get<WebReportGatesGet_Result>(a, $"api/Reports/Gates?{Period}&libraryID={b.LibraryId}")).AlarmsByPeriod);
 
         var adv = await Get<WebReportGatesAdvancedGet_Result>(a, "api/Reports/Gates/Advanced");
@@ -126,19 +126,19 @@ public class ReportsTests(ServiceFixture service)
             var sa = Station(db, u.LibraryId, "Station A", type, alive: true);
             var sb = Station(db, u.LibraryId, "Station B", type);
             var shelf = Station(db, u.LibraryId, "Shelf", 2); // умная полка — не в этом отчёте
-            StationEvent(db, sa, D(2), Return, 2, "R1");
-            StationEvent(db, sa, D(2), Checkout, null, "R2");
-            StationEvent(db, sa, D(2), 1, null, "R8"); // авторизация — не выдача и не возврат
-            StationEvent(db, sa, D(4), Return, 1, "R1");
-            StationEvent(db, sb, D(3), Checkout, 1, "R3");
-            StationEvent(db, shelf, D(2), Return, 5, "R9");
+            StationEvent(db, sa, PeriodDay(2), Return, 2, "R1");
+            StationEvent(db, sa, PeriodDay(2), Checkout, null, "R2");
+            StationEvent(db, sa, PeriodDay(2), 1, null, "R8"); // авторизация — не выдача и не возврат
+            StationEvent(db, sa, PeriodDay(4), Return, 1, "R1");
+            StationEvent(db, sb, PeriodDay(3), Checkout, 1, "R3");
+            StationEvent(db, shelf, PeriodDay(2), Return, 5, "R9");
             await Device("it/StationEventAdd", new { SN = sa.Sn, EventID = Return, UserCode = "R1", Message = "B-X", Count = 1, IsHourType = false });
             stationA ??= sa;
         }
 
         var r = Assert.Single(await Get<WebReportStationsGet_Result>(a, $"api/Reports/Stations?{Period}"));
         Assert.Equal((3L, 2L, 1, 2, 0, 3L), (r.CheckinsByPeriod, r.CheckoutsByPeriod, r.CheckinsPerDay, r.MaxAVGCheckinsPerDay, r.MinAVGCheckinsPerDay, r.ReadersByPeriod));
-        Assert.Equal(("Station A", "Station B", "Station A", stationA.Id, D(4)), (r.MostActiveStation, r.LeastActiveStation, r.LastStation, r.LastStationID, r.LastCheckinDate));
+        Assert.Equal(("Station A", "Station B", "Station A", stationA.Id, PeriodDay(4)), (r.MostActiveStation, r.LeastActiveStation, r.LastStation, r.LastStationID, r.LastCheckinDate));
 
         var adv = await Get<WebReportStationsAdvancedGet_Result>(a, "api/Reports/Stations/Advanced");
         Assert.Equal(["Station A", "Station B"], adv.Select(x => x.Name));
@@ -157,10 +157,10 @@ public class ReportsTests(ServiceFixture service)
             using var db = service.Db();
             var sa = Station(db, u.LibraryId, "Shelf A", 2, alive: true);
             var sb = Station(db, u.LibraryId, "Shelf B", 2);
-            StationEvent(db, sa, D(2), Return, 2, "R1");
-            StationEvent(db, sa, D(2), Taken, 1, "R2");
-            StationEvent(db, sa, D(2), Put, 3, "R7"); // книги поставили на полку — не возврат
-            StationEvent(db, sb, D(3), Return, 1, "R3");
+            StationEvent(db, sa, PeriodDay(2), Return, 2, "R1");
+            StationEvent(db, sa, PeriodDay(2), Taken, 1, "R2");
+            StationEvent(db, sa, PeriodDay(2), Put, 3, "R7"); // книги поставили на полку — не возврат
+            StationEvent(db, sb, PeriodDay(3), Return, 1, "R3");
             Save(db, new LibBook { BookCode = "BY", BookName = "Book Y", LibraryId = u.LibraryId, DateCreated = Now });
             await Device("it/StationEventAdd", new { SN = sa.Sn, EventID = Taken, UserCode = "R1", Message = "BY", Count = 1, IsHourType = false });
             shelfB ??= sb;
@@ -168,7 +168,7 @@ public class ReportsTests(ServiceFixture service)
 
         var r = Assert.Single(await Get<WebReportSmartShelvesGet_Result>(a, $"api/Reports/SmartShelves?{Period}"));
         Assert.Equal((3L, 1, 2, 0, 3L), (r.ReturnsByPeriod, r.ReturnsPerDay, r.MaxAVGReturnsPerDay, r.MinAVGReturnsPerDay, r.ReadersByPeriod));
-        Assert.Equal(("Shelf A", "Shelf B", "Shelf B", shelfB.Id, D(3)), (r.MostActiveStation, r.LeastActiveStation, r.LastStation, r.LastStationID, r.LastReturnDate));
+        Assert.Equal(("Shelf A", "Shelf B", "Shelf B", shelfB.Id, PeriodDay(3)), (r.MostActiveStation, r.LeastActiveStation, r.LastStation, r.LastStationID, r.LastReturnDate));
 
         var adv = await Get<WebReportSmartShelvesAdvancedGet_Result>(a, "api/Reports/SmartShelves/Advanced");
         Assert.Equal(["Shelf A", "Shelf B"], adv.Select(x => x.Name));
@@ -191,16 +191,16 @@ public class ReportsTests(ServiceFixture service)
             var (ka, kb) = (Station(db, u.LibraryId, "Keeper A", type, alive: true), Station(db, u.LibraryId, "Keeper B", type));
             foreach (var k in new[] { ka, kb }) Save(db, new SkSafekeeper { Id = k.Id, DateCreated = Now, SafeKeeperTypeId = kType });
             var cell = 0;
-            foreach (var (k, d) in new[] { (ka, D(2)), (ka, D(2)), (ka, D(4)), (kb, D(2)), (ka, Now) })
+            foreach (var (k, d) in new[] { (ka, PeriodDay(2)), (ka, PeriodDay(2)), (ka, PeriodDay(4)), (kb, PeriodDay(2)), (ka, Now) })
                 await Device("it/StoragePutThings", new { SN = k.Sn, CellNo = ++cell, ReaderRFID = "R" + cell, ReaderFIO = "Reader", DateOpen = d });
-            foreach (var d in new[] { Now.AddSeconds(-2), D(2) }) Save(db, new SkOrder { SafeKeeperId = ka.Id, DateCreated = d, Number = "1", StateId = state });
-            Save(db, new SkVendingBook { VendingStationId = ka.Id, BookCode = "B1", MasterId = master, DateIn = D(2), DateOut = Now.AddSeconds(-1) });
-            Save(db, new SkVendingBook { VendingStationId = kb.Id, BookCode = "B2", MasterId = master, DateIn = D(2) });
+            foreach (var d in new[] { Now.AddSeconds(-2), PeriodDay(2) }) Save(db, new SkOrder { SafeKeeperId = ka.Id, DateCreated = d, Number = "1", StateId = state });
+            Save(db, new SkVendingBook { VendingStationId = ka.Id, BookCode = "B1", MasterId = master, DateIn = PeriodDay(2), DateOut = Now.AddSeconds(-1) });
+            Save(db, new SkVendingBook { VendingStationId = kb.Id, BookCode = "B2", MasterId = master, DateIn = PeriodDay(2) });
         }
 
         var r = Assert.Single(await Get<WebReportSafeKeepersGet_Result>(a, $"api/Reports/SafeKeepers?{Period}"));
         Assert.Equal((4L, 1, 3, 0), (r.PutThingsByPeriod, r.PutThingsPerDay, r.MaxAVGPutThingsPerDay, r.MinAVGPutThingsPerDay));
-        Assert.Equal(("Keeper A", "Keeper B", "Keeper A", a.LibraryId, D(4)), (r.MostActiveStation, r.LeastActiveStation, r.LastStation, r.LastStationLibraryID, r.LastPutThingsDate));
+        Assert.Equal(("Keeper A", "Keeper B", "Keeper A", a.LibraryId, PeriodDay(4)), (r.MostActiveStation, r.LeastActiveStation, r.LastStation, r.LastStationLibraryID, r.LastPutThingsDate));
 
         var adv = await Get<WebReportSafeKeepersAdvancedGet_Result>(a, "api/Reports/SafeKeepers/Advanced");
         Assert.Equal(["Keeper A", "Keeper B"], adv.Select(x => x.Name));
@@ -219,15 +219,15 @@ public class ReportsTests(ServiceFixture service)
         {
             using var db = service.Db();
             var type = Save(db, new MonDeviceType { Name = "d" }).Id;
-            var da = Save(db, new MonDevice { Id = Guid.NewGuid(), Name = "Desk A", TypeId = type, LibraryId = u.LibraryId, DateCreated = Now });
-            var dbb = Save(db, new MonDevice { Id = Guid.NewGuid(), Name = "Desk B", TypeId = type, LibraryId = u.LibraryId, DateCreated = Now });
-            foreach (var (d, date, ok, err) in new[] { (da, D(2), 5, 0), (da, D(4), 1, 0), (dbb, D(2), 0, 3), (dbb, D(3), 2, 0), (da, Now, 4, 0) })
+            var deskA = Save(db, new MonDevice { Id = Guid.NewGuid(), Name = "Desk A", TypeId = type, LibraryId = u.LibraryId, DateCreated = Now });
+            var deskB = Save(db, new MonDevice { Id = Guid.NewGuid(), Name = "Desk B", TypeId = type, LibraryId = u.LibraryId, DateCreated = Now });
+            foreach (var (d, date, ok, err) in new[] { (deskA, PeriodDay(2), 5, 0), (deskA, PeriodDay(4), 1, 0), (deskB, PeriodDay(2), 0, 3), (deskB, PeriodDay(3), 2, 0), (deskA, Now, 4, 0) })
                 Save(db, new MonDeviceDatum { DeviceId = d.Id, DateValue = date, HourValue = 10, DeviceOkCount = ok, DeviceErrorCount = err });
         }
 
         var r = Assert.Single(await Get<WebReportDesktopReadersGet_Result>(a, $"api/Reports/DesktopReaders?{Period}"));
         Assert.Equal((8L, 3, 5, 1), (r.OperationsByPeriod, r.OperationsPerDay, r.MaxAVGOperationsPerDay, r.MinAVGOperationsPerDay));
-        Assert.Equal(("Desk A", "Desk B", "Desk A", D(4)), (r.MostActiveDevice, r.LeastActiveDevice, r.LastDevice, r.LastOperationDate));
+        Assert.Equal(("Desk A", "Desk B", "Desk A", PeriodDay(4)), (r.MostActiveDevice, r.LeastActiveDevice, r.LastDevice, r.LastOperationDate));
 
         var adv = await Get<WebReportDesktopReadersAdvancedGet_Result>(a, "api/Reports/DesktopReaders/Advanced");
         Assert.Equal(["Desk A", "Desk B"], adv.Select(x => x.Name));
@@ -246,7 +246,7 @@ public class ReportsTests(ServiceFixture service)
             var dir = Save(db, new AcsDirectionType { Name = "in" }).Id;
             var (_, ea, aa) = Acs(db, u.LibraryId, "Reader A", "Main", dir);
             var (_, _, ab) = Acs(db, u.LibraryId, "Reader B", "Side", dir);
-            foreach (var (ant, d, card) in new[] { (aa, D(2), "C1"), (aa, D(2), "C2"), (aa, D(4), "C1"), (ab, D(3), "C3") })
+            foreach (var (ant, d, card) in new[] { (aa, PeriodDay(2), "C1"), (aa, PeriodDay(2), "C2"), (aa, PeriodDay(4), "C1"), (ab, PeriodDay(3), "C3") })
                 Save(db, new AcsEventsHistory { AntennaId = ant.Id, EventDate = d, RfidCode = card });
             await Device("core/ACSEventAdd", new { ReaderID = aa.ReaderId.ToString(), ReaderPort = aa.ReaderPortNumber, RfidCode = "C1", ClientName = "c" });
             if (entranceA == 0) (entranceA, direction) = (ea.Id, dir);
@@ -254,7 +254,7 @@ public class ReportsTests(ServiceFixture service)
 
         var r = Assert.Single(await Get<WebReportSkudGet_Result>(a, $"api/Reports/SKUD?{Period}"));
         Assert.Equal((4L, 1, 2, 1, 3L), (r.PassesByPeriod, r.PassesPerDay, r.MaxAVGPassesPerDay, r.MinAVGPassesPerDay, r.ReadersByPeriod));
-        Assert.Equal(("Main", "Side", "Main", entranceA, D(4)), (r.MostActiveEntrance, r.LeastActiveEntrance, r.LastEntrance, r.LastEntranceID, r.LastPassDate));
+        Assert.Equal(("Main", "Side", "Main", entranceA, PeriodDay(4)), (r.MostActiveEntrance, r.LeastActiveEntrance, r.LastEntrance, r.LastEntranceID, r.LastPassDate));
 
         var adv = await Get<WebReportSkudAdvancedGet_Result>(a, "api/Reports/SKUD/Advanced");
         Assert.Equal(["Reader A", "Reader B"], adv.Select(x => x.Name));

@@ -30,7 +30,7 @@ public class StationsTests(ServiceFixture service)
     static MonStationsEventHistory Ev(Guid station, DateTime date, int eventId, string userCode = null, string message = null, int? count = null, int? pairId = null) =>
         new() { StationId = station, DateEvent = date, EventId = eventId, UserCode = userCode, Message = message, Count = count, PairId = pairId };
 
-    static string D(DateTime d) => d.ToString("yyyy-MM-ddTHH:mm:ss");
+    static string QueryTime(DateTime d) => d.ToString("yyyy-MM-ddTHH:mm:ss");
 
     [Fact]
     public async Task TypesListAndEditOfOwnStations()
@@ -97,7 +97,7 @@ public class StationsTests(ServiceFixture service)
                   Ev(station, day.AddDays(1).AddMinutes(2), 3, "R2")); // the station API sends no pair: R2's last login starts it
 
         var stats = (await user.Client.GetFromJsonAsync<JsonElement[]>(
-            $"api/Stations/Stats?stationID={station}&dateStart={D(day.Date)}&dateEnd={D(day.Date.AddDays(2).AddSeconds(-1))}")).Single();
+            $"api/Stations/Stats?stationID={station}&dateStart={QueryTime(day.Date)}&dateEnd={QueryTime(day.Date.AddDays(2).AddSeconds(-1))}")).Single();
         Assert.Equal(180, stats.GetProperty("avgSessionDurationSec").GetInt32());
         Assert.Equal(2, stats.GetProperty("sessionCount").GetInt64());
         Assert.Equal(2, stats.GetProperty("readersCount").GetInt64());
@@ -137,7 +137,7 @@ public class StationsTests(ServiceFixture service)
         Assert.Equal("Beta", page.Single().GetProperty("stationName").GetString());
         Assert.Equal(3, page[0].GetProperty("rowsCount").GetInt64());
 
-        var found = await user.Client.GetFromJsonAsync<JsonElement[]>($"api/Stations/History?searchString=ivanov&dateStart={D(day.AddMinutes(1))}");
+        var found = await user.Client.GetFromJsonAsync<JsonElement[]>($"api/Stations/History?searchString=ivanov&dateStart={QueryTime(day.AddMinutes(1))}");
         Assert.Equal("book 3", found.Single().GetProperty("message").GetString());
     }
 
@@ -211,12 +211,12 @@ public class StationsTests(ServiceFixture service)
         Assert.Equal("card unknown", errors.Single().GetProperty("message").GetString());
         Assert.Equal("Ошибка", errors[0].GetProperty("eventTypeName").GetString());
 
-        var alive = await user.Client.GetFromJsonAsync<JsonElement[]>($"api/Stations/Monitoring/Alive?stationID={station}&date={D(day)}");
+        var alive = await user.Client.GetFromJsonAsync<JsonElement[]>($"api/Stations/Monitoring/Alive?stationID={station}&date={QueryTime(day)}");
         Assert.Equal(24, alive.Length);
         Assert.Equal(8, alive.Single(h => h.GetProperty("hourValue").GetInt32() == 3).GetProperty("alivePercents").GetInt32());
         Assert.Equal(1, alive.Single(h => h.GetProperty("hourValue").GetInt32() == 5).GetProperty("alivePercents").GetInt32());
         Assert.Equal(0, alive.Single(h => h.GetProperty("hourValue").GetInt32() == 4).GetProperty("alivePercents").GetInt32());
-        Assert.Empty(await other.Client.GetFromJsonAsync<JsonElement[]>($"api/Stations/Monitoring/Alive?stationID={station}&date={D(day)}"));
+        Assert.Empty(await other.Client.GetFromJsonAsync<JsonElement[]>($"api/Stations/Monitoring/Alive?stationID={station}&date={QueryTime(day)}"));
     }
 }
 

@@ -62,13 +62,13 @@ public class SynchronizationTests(ServiceFixture service)
         var kinds = new (string Add, string Clear, Func<Guid, int, object> Body, Func<AppDbContext, Guid, IQueryable<long>> Ids)[]
         {
             ("StationEventAdd", "StationEventsClear", (g, id) => new { InternalGuid = g, ID = id, StationID = station, DateEvent = DateTime.Now, EventID = 1, Message = "m" + id, Count = id, UserCode = "R", PairID = 0 },
-                (db, g) => db.Set<MonitorStationsEventHistory>().Where(x => x.InternalGuid == g).Select(x => (long)x.Id)),
+                (db, g) => db.Set<MonitorStationsEventHistory>().Where(x => x.InternalGuid == g).Select(x => x.Id)),
             ("GateEventAdd", "GateEventsClear", (g, id) => new { InternalGuid = g, ID = id, GateID = gate, DateValue = DateTime.Now, EventID = 2, Comment = "c", Count = id },
-                (db, g) => db.Set<MonitorGatesEventHistory>().Where(x => x.InternalGuid == g).Select(x => (long)x.Id)),
+                (db, g) => db.Set<MonitorGatesEventHistory>().Where(x => x.InternalGuid == g).Select(x => x.Id)),
             ("GateAlarmsAdd", "GateAlarmsClear", (g, id) => new { InternalGuid = g, ID = id, GateID = gate, DateValue = DateTime.Now, Uid = "U" + id },
-                (db, g) => db.Set<MonitorGatesEa>().Where(x => x.InternalGuid == g).Select(x => (long)x.Id)),
+                (db, g) => db.Set<MonitorGatesEa>().Where(x => x.InternalGuid == g).Select(x => x.Id)),
             ("GateCountersAdd", "GateCountersClear", (g, id) => new { InternalGuid = g, ID = id, GateID = gate, DateValue = DateTime.Now, ValueIn = id, ValueOut = id },
-                (db, g) => db.Set<MonitorGatesCounter>().Where(x => x.InternalGuid == g).Select(x => (long)x.Id)),
+                (db, g) => db.Set<MonitorGatesCounter>().Where(x => x.InternalGuid == g).Select(x => x.Id)),
             ("DeviceDataAdd", "DeviceDataClear", (g, id) => new { InternalGuid = g, ID = id, DeviceID = device, DateValue = DateTime.Now, HourValue = 9, SoftOnlineCount = 1, DeviceOkCount = id, DeviceErrorCount = 0 },
                 (db, g) => db.Set<MonitorDeviceDatum>().Where(x => x.InternalGuid == g).Select(x => (long)x.Id)),
         };
