@@ -3,6 +3,7 @@ using System.Net.Http.Headers;
 using System.Net.Http.Json;
 using System.Text.Json;
 using Service.Controllers.Web.Base.Models;
+using Service.Core.Permission;
 using Service.Core.Storage;
 using Service.Models.AppDbContext;
 using Xunit;
@@ -63,7 +64,7 @@ public class CommonTests(ServiceFixture service)
         var login = new AuthLogin { Login = "lic" + Guid.NewGuid().ToString("N")[..12], PassMd5 = passMd5, PassSalt = salt, OwnerId = owner.Id, DateCreated = DateTime.Now, Expired = DateTime.Now.AddYears(1) };
         db.AddRange(internalRow, owner, login);
         db.SaveChanges();
-        db.AuthLoginRoles.Add(new AuthLoginRole { LoginId = login.Id, RoleTypeId = 1, DateCreated = DateTime.Now });
+        db.AuthLoginRoles.Add(new AuthLoginRole { LoginId = login.Id, RoleTypeId = (int)Role.Администратор, DateCreated = DateTime.Now });
         db.SaveChanges();
 
         var client = service.CreateClient();

@@ -3,6 +3,7 @@ using System.Net.Http.Headers;
 using System.Net.Http.Json;
 using System.Text.Json;
 using Microsoft.Extensions.DependencyInjection;
+using Service.Core.Permission;
 using Service.Core.Storage;
 using Service.Models.AppDbContext;
 using Xunit;
@@ -131,7 +132,7 @@ public class LoginTests(ServiceFixture service)
     [Fact]
     public async Task OnlySaSignsInAsAnotherUser()
     {
-        var sa = await service.NewUser(role: -1);
+        var sa = await service.NewUser(role: (int)Role.SA);
         var target = await service.NewUser();
 
         var byId = await (await sa.Client.PostAsync($"api/Login/LoginAsById?loginID={target.LoginId}", null)).Content.ReadFromJsonAsync<JsonElement>();

@@ -8,6 +8,7 @@ using Microsoft.AspNetCore.Mvc.Testing;
 using Microsoft.Extensions.Configuration;
 using Microsoft.Extensions.DependencyInjection;
 using Npgsql;
+using Service.Core.Permission;
 using Service.Core.Storage;
 using Service.Models.AppDbContext;
 using Xunit;
@@ -54,7 +55,7 @@ public class ServiceFixture : WebApplicationFactory<Program>
     /// <summary>
     /// A new owner with one library and one login of the given role, signed in through api/Login.
     /// </summary>
-    public async Task<TestUser> NewUser(int role = 1, string password = "secret")
+    public async Task<TestUser> NewUser(int role = (int)Role.Администратор, string password = "secret")
     {
         using var db = Db();
         var internalRow = new Service.Models.AppDbContext.Internal { Id = Guid.NewGuid(), DateCreated = DateTime.Now };
