@@ -50,7 +50,7 @@ LANGUAGE sql AS $$
     daily AS (SELECT days.day, COALESCE(sum(ev.n), 0) AS n FROM days LEFT JOIN ev ON ev.d::date = days.day GROUP BY days.day),
     act AS (SELECT eq.name, COALESCE(sum(ev.n), 0) AS n FROM eq LEFT JOIN ev ON ev.eq_id = eq.id GROUP BY eq.id, eq.name),
     lst AS (SELECT eq.name, eq.id, eq.library_id, ev.d FROM ev JOIN eq ON eq.id = ev.eq_id ORDER BY ev.d DESC LIMIT 1)
-    SELECT (SELECT round(avg(n))::int FROM daily), (SELECT COALESCE(sum(n), 0) FROM ev)::bigint,
+    SELECT (SELECT round(avg(n))::int FROM daily), (SELECT COALESCE(sum(n), 0) FROM ev),
            (SELECT max(n)::int FROM daily), (SELECT min(n)::int FROM daily), (SELECT count(DISTINCT item) FROM ev),
            (SELECT name FROM act WHERE n > 0 ORDER BY n DESC, name LIMIT 1), (SELECT name FROM act ORDER BY n, name LIMIT 1),
            lst.name, lst.id, lst.library_id, lst.d
@@ -98,7 +98,7 @@ LANGUAGE sql AS $$
     act AS (SELECT eq.name, COALESCE(sum(ev.n), 0) AS n FROM eq LEFT JOIN ev ON ev.eq_id = eq.id GROUP BY eq.id, eq.name),
     lst AS (SELECT eq.name, eq.id, eq.library_id, ev.d FROM ev JOIN eq ON eq.id = ev.eq_id WHERE ev.event_id = 5 ORDER BY ev.d DESC LIMIT 1)
     SELECT (SELECT round(avg(n))::int FROM daily),
-           (SELECT COALESCE(sum(n), 0) FROM ev WHERE event_id = 4)::bigint, (SELECT COALESCE(sum(n), 0) FROM ev WHERE event_id = 5)::bigint,
+           (SELECT COALESCE(sum(n), 0) FROM ev WHERE event_id = 4), (SELECT COALESCE(sum(n), 0) FROM ev WHERE event_id = 5),
            (SELECT max(n)::int FROM daily), (SELECT min(n)::int FROM daily), (SELECT count(DISTINCT user_code) FROM ev),
            (SELECT name FROM act WHERE n > 0 ORDER BY n DESC, name LIMIT 1), (SELECT name FROM act ORDER BY n, name LIMIT 1),
            lst.name, lst.id, lst.library_id, lst.d
@@ -113,16 +113,16 @@ RETURNS TABLE(id uuid, name text, outs_today bigint, checkins_today bigint, outs
     outs_overall bigint, checkins_overall bigint, last_operation_date timestamp, last_operation_event_id integer, last_book text, is_alive boolean)
 LANGUAGE sql AS $$
     SELECT s.id, s.name,
-           COALESCE(sum(COALESCE(h.count, 1)) FILTER (WHERE h.event_id = p_outevent AND h.date_event >= date_trunc('day', localtimestamp)), 0)::bigint,
-           COALESCE(sum(COALESCE(h.count, 1)) FILTER (WHERE h.event_id = 5 AND h.date_event >= date_trunc('day', localtimestamp)), 0)::bigint,
-           COALESCE(sum(COALESCE(h.count, 1)) FILTER (WHERE h.event_id = p_outevent AND h.date_event >= date_trunc('week', localtimestamp)), 0)::bigint,
-           COALESCE(sum(COALESCE(h.count, 1)) FILTER (WHERE h.event_id = 5 AND h.date_event >= date_trunc('week', localtimestamp)), 0)::bigint,
-           COALESCE(sum(COALESCE(h.count, 1)) FILTER (WHERE h.event_id = p_outevent AND h.date_event >= date_trunc('month', localtimestamp)), 0)::bigint,
-           COALESCE(sum(COALESCE(h.count, 1)) FILTER (WHERE h.event_id = 5 AND h.date_event >= date_trunc('month', localtimestamp)), 0)::bigint,
-           COALESCE(sum(COALESCE(h.count, 1)) FILTER (WHERE h.event_id = p_outevent AND h.date_event >= date_trunc('year', localtimestamp)), 0)::bigint,
-           COALESCE(sum(COALESCE(h.count, 1)) FILTER (WHERE h.event_id = 5 AND h.date_event >= date_trunc('year', localtimestamp)), 0)::bigint,
-           COALESCE(sum(COALESCE(h.count, 1)) FILTER (WHERE h.event_id = p_outevent), 0)::bigint,
-           COALESCE(sum(COALESCE(h.count, 1)) FILTER (WHERE h.event_id = 5), 0)::bigint,
+           COALESCE(sum(COALESCE(h.count, 1)) FILTER (WHERE h.event_id = p_outevent AND h.date_event >= date_trunc('day', localtimestamp)), 0),
+           COALESCE(sum(COALESCE(h.count, 1)) FILTER (WHERE h.event_id = 5 AND h.date_event >= date_trunc('day', localtimestamp)), 0),
+           COALESCE(sum(COALESCE(h.count, 1)) FILTER (WHERE h.event_id = p_outevent AND h.date_event >= date_trunc('week', localtimestamp)), 0),
+           COALESCE(sum(COALESCE(h.count, 1)) FILTER (WHERE h.event_id = 5 AND h.date_event >= date_trunc('week', localtimestamp)), 0),
+           COALESCE(sum(COALESCE(h.count, 1)) FILTER (WHERE h.event_id = p_outevent AND h.date_event >= date_trunc('month', localtimestamp)), 0),
+           COALESCE(sum(COALESCE(h.count, 1)) FILTER (WHERE h.event_id = 5 AND h.date_event >= date_trunc('month', localtimestamp)), 0),
+           COALESCE(sum(COALESCE(h.count, 1)) FILTER (WHERE h.event_id = p_outevent AND h.date_event >= date_trunc('year', localtimestamp)), 0),
+           COALESCE(sum(COALESCE(h.count, 1)) FILTER (WHERE h.event_id = 5 AND h.date_event >= date_trunc('year', localtimestamp)), 0),
+           COALESCE(sum(COALESCE(h.count, 1)) FILTER (WHERE h.event_id = p_outevent), 0),
+           COALESCE(sum(COALESCE(h.count, 1)) FILTER (WHERE h.event_id = 5), 0),
            o.date_event, o.event_id, o.message,
            COALESCE(s.last_update > localtimestamp - interval '5 minutes', false)
     FROM mon_stations s
@@ -165,7 +165,7 @@ LANGUAGE sql AS $$
     daily AS (SELECT days.day, COALESCE(sum(ev.n) FILTER (WHERE ev.event_id = 5), 0) AS n FROM days LEFT JOIN ev ON ev.d::date = days.day GROUP BY days.day),
     act AS (SELECT eq.name, COALESCE(sum(ev.n), 0) AS n FROM eq LEFT JOIN ev ON ev.eq_id = eq.id GROUP BY eq.id, eq.name),
     lst AS (SELECT eq.name, eq.id, eq.library_id, ev.d FROM ev JOIN eq ON eq.id = ev.eq_id WHERE ev.event_id = 5 ORDER BY ev.d DESC LIMIT 1)
-    SELECT (SELECT round(avg(n))::int FROM daily), (SELECT COALESCE(sum(n), 0) FROM ev WHERE event_id = 5)::bigint,
+    SELECT (SELECT round(avg(n))::int FROM daily), (SELECT COALESCE(sum(n), 0) FROM ev WHERE event_id = 5),
            (SELECT max(n)::int FROM daily), (SELECT min(n)::int FROM daily), (SELECT count(DISTINCT user_code) FROM ev),
            (SELECT name FROM act WHERE n > 0 ORDER BY n DESC, name LIMIT 1), (SELECT name FROM act ORDER BY n, name LIMIT 1),
            lst.name, lst.id, lst.library_id, lst.d
@@ -197,7 +197,7 @@ LANGUAGE sql AS $$
     daily AS (SELECT days.day, COALESCE(sum(ev.n), 0) AS n FROM days LEFT JOIN ev ON ev.d::date = days.day GROUP BY days.day),
     act AS (SELECT eq.name, COALESCE(sum(ev.n), 0) AS n FROM eq LEFT JOIN ev ON ev.eq_id = eq.id GROUP BY eq.id, eq.name),
     lst AS (SELECT eq.name, eq.id, eq.library_id, ev.d FROM ev JOIN eq ON eq.id = ev.eq_id ORDER BY ev.d DESC LIMIT 1)
-    SELECT (SELECT round(avg(n))::int FROM daily), (SELECT COALESCE(sum(n), 0) FROM ev)::bigint,
+    SELECT (SELECT round(avg(n))::int FROM daily), (SELECT COALESCE(sum(n), 0) FROM ev),
            (SELECT max(n)::int FROM daily), (SELECT min(n)::int FROM daily),
            (SELECT name FROM act WHERE n > 0 ORDER BY n DESC, name LIMIT 1), (SELECT name FROM act ORDER BY n, name LIMIT 1),
            lst.name, lst.id, lst.library_id, lst.d
@@ -259,7 +259,7 @@ LANGUAGE sql AS $$
     daily AS (SELECT days.day, COALESCE(sum(ev.n), 0) AS n FROM days LEFT JOIN ev ON ev.d::date = days.day GROUP BY days.day),
     act AS (SELECT eq.name, COALESCE(sum(ev.n), 0) AS n FROM eq LEFT JOIN ev ON ev.eq_id = eq.id GROUP BY eq.id, eq.name),
     lst AS (SELECT eq.name, eq.id, eq.library_id, ev.d FROM ev JOIN eq ON eq.id = ev.eq_id ORDER BY ev.d DESC LIMIT 1)
-    SELECT (SELECT round(avg(n))::int FROM daily), (SELECT COALESCE(sum(n), 0) FROM ev)::bigint,
+    SELECT (SELECT round(avg(n))::int FROM daily), (SELECT COALESCE(sum(n), 0) FROM ev),
            (SELECT max(n)::int FROM daily), (SELECT min(n)::int FROM daily),
            (SELECT name FROM act WHERE n > 0 ORDER BY n DESC, name LIMIT 1), (SELECT name FROM act ORDER BY n, name LIMIT 1),
            lst.name, lst.id, lst.library_id, lst.d
@@ -272,11 +272,11 @@ RETURNS TABLE(id uuid, name text, operations_today bigint, operations_by_last_we
     operations_by_current_year bigint, operations_overall bigint, last_operation timestamp)
 LANGUAGE sql AS $$
     SELECT d.id, d.name,
-           COALESCE(sum(x.device_ok_count) FILTER (WHERE x.date_value >= date_trunc('day', localtimestamp)), 0)::bigint,
-           COALESCE(sum(x.device_ok_count) FILTER (WHERE x.date_value >= date_trunc('week', localtimestamp)), 0)::bigint,
-           COALESCE(sum(x.device_ok_count) FILTER (WHERE x.date_value >= date_trunc('month', localtimestamp)), 0)::bigint,
-           COALESCE(sum(x.device_ok_count) FILTER (WHERE x.date_value >= date_trunc('year', localtimestamp)), 0)::bigint,
-           COALESCE(sum(x.device_ok_count), 0)::bigint, max(date_trunc('day', x.date_value) + x.hour_value * interval '1 hour')
+           COALESCE(sum(x.device_ok_count) FILTER (WHERE x.date_value >= date_trunc('day', localtimestamp)), 0),
+           COALESCE(sum(x.device_ok_count) FILTER (WHERE x.date_value >= date_trunc('week', localtimestamp)), 0),
+           COALESCE(sum(x.device_ok_count) FILTER (WHERE x.date_value >= date_trunc('month', localtimestamp)), 0),
+           COALESCE(sum(x.device_ok_count) FILTER (WHERE x.date_value >= date_trunc('year', localtimestamp)), 0),
+           COALESCE(sum(x.device_ok_count), 0), max(date_trunc('day', x.date_value) + x.hour_value * interval '1 hour')
     FROM mon_devices d
     JOIN lib_libraries l ON l.id = d.library_id
     LEFT JOIN mon_device_data x ON x.device_id = d.id AND x.device_ok_count > 0
@@ -302,7 +302,7 @@ LANGUAGE sql AS $$
     daily AS (SELECT days.day, COALESCE(sum(ev.n), 0) AS n FROM days LEFT JOIN ev ON ev.d::date = days.day GROUP BY days.day),
     act AS (SELECT eq.name, COALESCE(sum(ev.n), 0) AS n FROM eq LEFT JOIN ev ON ev.eq_id = eq.id GROUP BY eq.id, eq.name),
     lst AS (SELECT eq.name, eq.id, eq.library_id, ev.d FROM ev JOIN eq ON eq.id = ev.eq_id ORDER BY ev.d DESC LIMIT 1)
-    SELECT (SELECT round(avg(n))::int FROM daily), (SELECT COALESCE(sum(n), 0) FROM ev)::bigint,
+    SELECT (SELECT round(avg(n))::int FROM daily), (SELECT COALESCE(sum(n), 0) FROM ev),
            (SELECT max(n)::int FROM daily), (SELECT min(n)::int FROM daily), (SELECT count(DISTINCT rfid_code) FROM ev),
            (SELECT name FROM act WHERE n > 0 ORDER BY n DESC, name LIMIT 1), (SELECT name FROM act ORDER BY n, name LIMIT 1),
            lst.name, lst.id, lst.library_id, lst.d

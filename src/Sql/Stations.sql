@@ -120,16 +120,16 @@ LANGUAGE sql AS $$
                                        AND (e.user_code IS NULL OR b.user_code = e.user_code)))
                                  ORDER BY b.date_event DESC, b.id DESC LIMIT 1) b
              WHERE e.event_id = 3) AS avg_session,
-            COALESCE(sum(COALESCE(h.count, 1)) FILTER (WHERE h.event_id = 1), 0)::bigint AS sessions,
+            COALESCE(sum(COALESCE(h.count, 1)) FILTER (WHERE h.event_id = 1), 0) AS sessions,
             count(DISTINCT h.user_code) FILTER (WHERE h.event_id = 1) AS readers,
-            COALESCE(sum(COALESCE(h.count, 1)) FILTER (WHERE h.event_id = 2), 0)::bigint AS declines,
-            COALESCE(sum(COALESCE(h.count, 1)) FILTER (WHERE h.event_id = 9), 0)::bigint AS accounts,
-            COALESCE(sum(COALESCE(h.count, 1)) FILTER (WHERE h.event_id = 4), 0)::bigint AS borrows,
-            COALESCE(sum(COALESCE(h.count, 1)) FILTER (WHERE h.event_id = 5), 0)::bigint AS returns,
-            COALESCE(sum(COALESCE(h.count, 1)) FILTER (WHERE h.event_id = 6), 0)::bigint AS renews,
-            COALESCE(sum(COALESCE(h.count, 1)) FILTER (WHERE h.event_id = 7), 0)::bigint AS prints,
-            COALESCE(sum(COALESCE(h.count, 1)) FILTER (WHERE h.event_id = 8), 0)::bigint AS rates,
-            COALESCE(sum(COALESCE(h.count, 1)) FILTER (WHERE h.event_id = 10), 0)::bigint AS puts,
+            COALESCE(sum(COALESCE(h.count, 1)) FILTER (WHERE h.event_id = 2), 0) AS declines,
+            COALESCE(sum(COALESCE(h.count, 1)) FILTER (WHERE h.event_id = 9), 0) AS accounts,
+            COALESCE(sum(COALESCE(h.count, 1)) FILTER (WHERE h.event_id = 4), 0) AS borrows,
+            COALESCE(sum(COALESCE(h.count, 1)) FILTER (WHERE h.event_id = 5), 0) AS returns,
+            COALESCE(sum(COALESCE(h.count, 1)) FILTER (WHERE h.event_id = 6), 0) AS renews,
+            COALESCE(sum(COALESCE(h.count, 1)) FILTER (WHERE h.event_id = 7), 0) AS prints,
+            COALESCE(sum(COALESCE(h.count, 1)) FILTER (WHERE h.event_id = 8), 0) AS rates,
+            COALESCE(sum(COALESCE(h.count, 1)) FILTER (WHERE h.event_id = 10), 0) AS puts,
             GREATEST(COALESCE(p_dateend, max(h.date_event))::date - COALESCE(p_datestart, min(h.date_event))::date + 1, 1) AS days
         FROM h
     )
@@ -321,12 +321,12 @@ CREATE OR REPLACE FUNCTION public.web_smart_shelf_dashboard_get(p_stationid uuid
 RETURNS TABLE(takes_count_today bigint, takes_count_overall bigint, put_count_today bigint, put_count_overall bigint,
     returns_count_today bigint, returns_count_overall bigint)
 LANGUAGE sql AS $$
-    SELECT COALESCE(sum(COALESCE(h.count, 1)) FILTER (WHERE h.event_id = 11 AND h.date_event >= current_date), 0)::bigint,
-           COALESCE(sum(COALESCE(h.count, 1)) FILTER (WHERE h.event_id = 11), 0)::bigint,
-           COALESCE(sum(COALESCE(h.count, 1)) FILTER (WHERE h.event_id = 10 AND h.date_event >= current_date), 0)::bigint,
-           COALESCE(sum(COALESCE(h.count, 1)) FILTER (WHERE h.event_id = 10), 0)::bigint,
-           COALESCE(sum(COALESCE(h.count, 1)) FILTER (WHERE h.event_id = 5 AND h.date_event >= current_date), 0)::bigint,
-           COALESCE(sum(COALESCE(h.count, 1)) FILTER (WHERE h.event_id = 5), 0)::bigint
+    SELECT COALESCE(sum(COALESCE(h.count, 1)) FILTER (WHERE h.event_id = 11 AND h.date_event >= current_date), 0),
+           COALESCE(sum(COALESCE(h.count, 1)) FILTER (WHERE h.event_id = 11), 0),
+           COALESCE(sum(COALESCE(h.count, 1)) FILTER (WHERE h.event_id = 10 AND h.date_event >= current_date), 0),
+           COALESCE(sum(COALESCE(h.count, 1)) FILTER (WHERE h.event_id = 10), 0),
+           COALESCE(sum(COALESCE(h.count, 1)) FILTER (WHERE h.event_id = 5 AND h.date_event >= current_date), 0),
+           COALESCE(sum(COALESCE(h.count, 1)) FILTER (WHERE h.event_id = 5), 0)
     FROM mon_stations_event_histories h
     WHERE h.station_id = p_stationid;
 $$;
