@@ -140,7 +140,7 @@ public class LoginTests(ServiceFixture service)
         var byLogin = await (await sa.Client.PostAsync($"api/Login/LoginAsByLogin?login={target.Login.ToUpper()}", null)).Content.ReadFromJsonAsync<JsonElement>();
         Assert.Equal(target.LoginId, (await WithToken(service, byLogin).GetFromJsonAsync<List<WebLoginInfoGet_Result>>("api/Login/Info")).Single().ID);
 
-        Assert.Equal(HttpStatusCode.NoContent, (await sa.Client.PostAsync("api/Login/LoginAsById?loginID=-5", null)).StatusCode);
+        Assert.Equal(HttpStatusCode.BadRequest, (await sa.Client.PostAsync("api/Login/LoginAsById?loginID=-5", null)).StatusCode);
         Assert.Equal(HttpStatusCode.Forbidden, (await target.Client.PostAsync($"api/Login/LoginAsById?loginID={sa.LoginId}", null)).StatusCode);
         Assert.Equal(HttpStatusCode.Forbidden, (await target.Client.PostAsync($"api/Login/LoginAsByLogin?login={sa.Login}", null)).StatusCode);
     }

@@ -232,7 +232,7 @@ namespace Service.Controllers
             var login = AppDbContext.AuthLogins.Where(x => x.Id == loginID).FirstOrDefault();
             if (login == null)
             {
-                BadRequest("invalid user");
+                Response.StatusCode = StatusCodes.Status400BadRequest;
                 return null;
             }
 
@@ -247,12 +247,12 @@ namespace Service.Controllers
             login = login.ToLower();
 
             if (login.Length < 1)
-                BadRequest("invalid user");
+                Response.StatusCode = StatusCodes.Status400BadRequest;
 
             var user = AppDbContext.AuthLogins.Where(x => x.Login.ToLower() == login).FirstOrDefault();
             if (user == null)
             {
-                BadRequest("invalid user");
+                Response.StatusCode = StatusCodes.Status400BadRequest;
                 return null;
             }
 
@@ -266,7 +266,7 @@ namespace Service.Controllers
             var pack = UserService.Auth(loginID, contextAs);
             if (pack == null)
             {
-                BadRequest("invalid user or password");
+                Response.StatusCode = StatusCodes.Status400BadRequest;
             }
             return pack;
         }
