@@ -90,6 +90,8 @@ public class SafeKeepersTests(ServiceFixture service)
         (await user.Client.PutAsJsonAsync("api/SafeKeepers", new { ID = b, Name = "B renamed", LibraryID = user.LibraryId })).EnsureSuccessStatusCode();
         list = await user.Client.GetFromJsonAsync<List<WebSafeKeepersGet_Result>>("api/SafeKeepers");
         Assert.Contains(list, s => s.ID == b && s.Name == "B renamed");
+        Assert.False(await (await other.Client.PutAsJsonAsync("api/SafeKeepers", new { ID = b, Name = "Hijack" })).Content.ReadFromJsonAsync<bool>());
+        Assert.Contains(await user.Client.GetFromJsonAsync<List<WebSafeKeepersGet_Result>>("api/SafeKeepers"), s => s.ID == b && s.Name == "B renamed");
 
         // Cells of one safekeeper
         var cells = await user.Client.GetFromJsonAsync<List<WebSafeKeeperInfoGet_Result>>($"api/SafeKeepers/Info?safekeeperID={a}");
@@ -104,6 +106,7 @@ public class SafeKeepersTests(ServiceFixture service)
         var events = await user.Client.GetFromJsonAsync<List<WebStationMonitoringGet_Result>>($"api/SafeKeepers/Monitoring?safekeeperID={a}&sortDirection=1");
         Assert.Equal(new[] { "m2", "m1" }, events.Select(e => e.Message).ToArray());
         Assert.Equal(2, events[0].RowsCount);
+        Assert.Empty(await other.Client.GetFromJsonAsync<List<WebStationMonitoringGet_Result>>($"api/SafeKeepers/Monitoring?safekeeperID={a}"));
 
         Assert.Equal(HttpStatusCode.Unauthorized, (await service.CreateClient().GetAsync("api/SafeKeepers")).StatusCode);
     }
@@ -269,6 +272,8 @@ public class VendingsTests(ServiceFixture service)
         // Edit the card
         (await user.Client.PutAsJsonAsync("api/Vendings", new { ID = v2, Name = "V2 renamed", LibraryID = user.LibraryId })).EnsureSuccessStatusCode();
         Assert.Contains(await user.Client.GetFromJsonAsync<List<WebVendingsGet_Result>>("api/Vendings"), v => v.ID == v2 && v.Name == "V2 renamed");
+        Assert.False(await (await other.Client.PutAsJsonAsync("api/Vendings", new { ID = v2, Name = "Hijack" })).Content.ReadFromJsonAsync<bool>());
+        Assert.Contains(await user.Client.GetFromJsonAsync<List<WebVendingsGet_Result>>("api/Vendings"), v => v.ID == v2 && v.Name == "V2 renamed");
 
         // Books lying in the vending (the one given out is not), with search and paging
         var books = await user.Client.GetFromJsonAsync<List<WebVendingStateGet_Result>>($"api/Vendings/State?stationID={v1}");
@@ -280,6 +285,7 @@ public class VendingsTests(ServiceFixture service)
         // Monitoring and history of events
         var events = await user.Client.GetFromJsonAsync<List<WebStationMonitoringGet_Result>>($"api/Vendings/Monitoring?stationID={v1}");
         Assert.Equal(new[] { "m1", "m2" }, events.Select(e => e.Message).ToArray());
+        Assert.Empty(await other.Client.GetFromJsonAsync<List<WebStationMonitoringGet_Result>>($"api/Vendings/Monitoring?stationID={v1}"));
         var history = await user.Client.GetFromJsonAsync<List<WebVendingsHistoryGet_Result>>("api/Vendings/History?sortDirection=1");
         Assert.Equal(new[] { "m2", "m1" }, history.Select(h => h.Message).ToArray());
         Assert.Equal(("V1", "Event", "R-m2", "Reader m2", 2L), (history[0].StationName, history[0].EventName, history[0].UserCode, history[0].UserName, history[0].RowsCount.Value));

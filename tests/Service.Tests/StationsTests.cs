@@ -58,6 +58,8 @@ public class StationsTests(ServiceFixture service)
         Assert.True(await put.Content.ReadFromJsonAsync<bool>());
         list = await user.Client.GetFromJsonAsync<JsonElement[]>("api/Stations");
         Assert.Equal(["Renamed", "Station A"], list.Select(s => s.GetProperty("name").GetString()));
+        Assert.False(await (await other.Client.PutAsJsonAsync("api/Stations", new { ID = online, Name = "Hijack" })).Content.ReadFromJsonAsync<bool>());
+        Assert.Equal("Renamed", (await user.Client.GetFromJsonAsync<JsonElement[]>("api/Stations"))[0].GetProperty("name").GetString());
 
         Assert.Equal(HttpStatusCode.Unauthorized, (await service.CreateClient().GetAsync("api/Stations")).StatusCode);
     }
@@ -87,6 +89,7 @@ public class StationsTests(ServiceFixture service)
     public async Task StatsCountOperationsOfThePeriod()
     {
         var user = await service.NewUser();
+        var other = await service.NewUser();
         var station = NewStation(service, user.LibraryId, "Stats");
         var day = new DateTime(2024, 3, 1, 10, 0, 0);
         var login = Ev(station, day, 1, "R1");
@@ -108,6 +111,7 @@ public class StationsTests(ServiceFixture service)
         Assert.Equal(2, stats.GetProperty("avgBookBorrowCountDay").GetInt32());
         Assert.Equal(50, stats.GetProperty("printCountBySessionPercent").GetInt32());
         Assert.Equal(67, stats.GetProperty("loginSuccessPercent").GetInt32());
+        Assert.Empty(await other.Client.GetFromJsonAsync<JsonElement[]>($"api/Stations/Stats?stationID={station}"));
     }
 
     [Fact]
@@ -210,6 +214,7 @@ public class StationsTests(ServiceFixture service)
         var errors = await user.Client.GetFromJsonAsync<JsonElement[]>($"api/Stations/Monitoring?stationID={station}&filterID=2");
         Assert.Equal("card unknown", errors.Single().GetProperty("message").GetString());
         Assert.Equal("Ошибка", errors[0].GetProperty("eventTypeName").GetString());
+        Assert.Empty(await other.Client.GetFromJsonAsync<JsonElement[]>($"api/Stations/Monitoring?stationID={station}"));
 
         var alive = await user.Client.GetFromJsonAsync<JsonElement[]>($"api/Stations/Monitoring/Alive?stationID={station}&date={QueryTime(day)}");
         Assert.Equal(24, alive.Length);
@@ -245,6 +250,8 @@ public class SmartShelvesTests(ServiceFixture service)
         list = await user.Client.GetFromJsonAsync<JsonElement[]>("api/SmartShelves");
         Assert.Equal("Shelf 2", list.Single().GetProperty("name").GetString());
         Assert.Equal(user.LibraryId, list[0].GetProperty("libraryID").GetGuid());
+        Assert.False(await (await other.Client.PutAsJsonAsync("api/SmartShelves", new { ID = shelf, Name = "Hijack" })).Content.ReadFromJsonAsync<bool>());
+        Assert.Equal("Shelf 2", (await user.Client.GetFromJsonAsync<JsonElement[]>("api/SmartShelves")).Single().GetProperty("name").GetString());
     }
 
     [Fact]
@@ -282,6 +289,7 @@ public class SmartShelvesTests(ServiceFixture service)
     public async Task DashboardReturnsStatsAndMonitoring()
     {
         var user = await service.NewUser();
+        var other = await service.NewUser();
         var shelf = StationsTests.NewStation(service, user.LibraryId, "Shelf", SmartShelfType);
         using (var db = service.Db())
         {
@@ -313,5 +321,7 @@ public class SmartShelvesTests(ServiceFixture service)
         Assert.Equal(3, stats.GetProperty("booksPutCount").GetInt64());
         var monitoring = await user.Client.GetFromJsonAsync<JsonElement[]>($"api/SmartShelves/Monitoring?stationID={shelf}&searchString=RB1");
         Assert.Equal("Возврат книги", monitoring.Single().GetProperty("eventName").GetString());
+        Assert.Empty(await other.Client.GetFromJsonAsync<JsonElement[]>($"api/SmartShelves/Stats?stationID={shelf}"));
+        Assert.Empty(await other.Client.GetFromJsonAsync<JsonElement[]>($"api/SmartShelves/Monitoring?stationID={shelf}"));
     }
 }

@@ -36,6 +36,8 @@ namespace Service.Controllers.Web.SmartShelves
         [SwaggerOperation(Summary = "Редактировать карточку умной полки")]
         public bool Put([FromBody] StationDTO s)
         {
+            if (!AppDbContext.WebStationsGet(null, UserContext.OwnerID).Any(x => x.ID == s.ID))
+                return false;
             AppDbContext.WebStationModify(s.ID, s.Name, s.LibraryID);
             return true;
         }
@@ -80,6 +82,8 @@ namespace Service.Controllers.Web.SmartShelves
         [SwaggerOperation(Summary = "Получить статистику по умной полке")]
         public List<AppDbContext.WebStationStatsGet_Result> Stats_Get(Guid? stationID, DateTime? dateStart, DateTime? dateEnd)
         {
+            if (!AppDbContext.WebStationsGet(null, UserContext.OwnerID).Any(x => x.ID == stationID))
+                return new List<AppDbContext.WebStationStatsGet_Result>();
             return AppDbContext.WebStationStatsGet(stationID, dateStart, dateEnd).ToList();
         }
 
@@ -94,6 +98,8 @@ namespace Service.Controllers.Web.SmartShelves
                                                                                 int? sortID, int? filterID, int? sortDirection,
                                                                                 int? rowsOnPage, int? rowsOffset)
         {
+            if (!AppDbContext.WebStationsGet(null, UserContext.OwnerID).Any(x => x.ID == stationID))
+                return new List<AppDbContext.WebStationMonitoringGet_Result>();
             return AppDbContext.WebStationMonitoringGet(stationID,
                                                         dateStart, dateEnd,
                                                         searchString,

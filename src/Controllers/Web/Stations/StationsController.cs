@@ -43,6 +43,8 @@ namespace Service.Controllers.Web.Stations
         [SwaggerOperation(Summary = "Редактировать карточку станции самообслуживания")]
         public bool Put([FromBody] StationDTO s)
         {
+            if (!AppDbContext.WebStationsGet(null, UserContext.OwnerID).Any(x => x.ID == s.ID))
+                return false;
             AppDbContext.WebStationModify(s.ID, s.Name, s.LibraryID);
             return true;
         }
@@ -54,6 +56,8 @@ namespace Service.Controllers.Web.Stations
         [SwaggerOperation(Summary = "Получить статистику по станции самообслуживания")]
         public List<AppDbContext.WebStationStatsGet_Result> Stats_Get(Guid? stationID, DateTime? dateStart, DateTime? dateEnd)
         {
+            if (!AppDbContext.WebStationsGet(null, UserContext.OwnerID).Any(x => x.ID == stationID))
+                return new List<AppDbContext.WebStationStatsGet_Result>();
             return AppDbContext.WebStationStatsGet(stationID, dateStart, dateEnd).ToList();
         }
 
@@ -181,6 +185,8 @@ namespace Service.Controllers.Web.Stations
                                                                                 int? sortID, int? filterID, int? sortDirection,
                                                                                 int? rowsOnPage, int? rowsOffset)
         {
+            if (!AppDbContext.WebStationsGet(null, UserContext.OwnerID).Any(x => x.ID == stationID))
+                return new List<AppDbContext.WebStationMonitoringGet_Result>();
             return AppDbContext.WebStationMonitoringGet(stationID,
                                                         dateStart, dateEnd,
                                                         searchString,

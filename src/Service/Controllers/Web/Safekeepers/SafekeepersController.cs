@@ -55,6 +55,8 @@ namespace Service.Controllers.Web.Safekeepers
         [SwaggerOperation(Summary = "Редактировать карточку камеры хранения и бронирования")]
         public bool Info_Put([FromBody] SafeKeeperDTO s)
         {
+            if (!AppDbContext.WebStationsGet(null, UserContext.OwnerID).Any(x => x.ID == s.ID))
+                return false;
             AppDbContext.WebStationModify(s.ID, s.Name, s.LibraryID);
             return true;
         }
@@ -361,6 +363,8 @@ namespace Service.Controllers.Web.Safekeepers
         {
 
 
+            if (!AppDbContext.WebStationsGet(null, UserContext.OwnerID).Any(x => x.ID == safekeeperID))
+                return new List<AppDbContext.WebStationMonitoringGet_Result>();
             return AppDbContext.WebStationMonitoringGet(safekeeperID, dateStart,
                 dateEnd, searchString, sortID, filterID, sortDirection, rowsOnPage, rowsOffset).ToList();
         }

@@ -27,6 +27,8 @@ namespace Service.Controllers.Web.Vendings
         [SwaggerOperation(Summary = "Редактировать карточку мини-библиотеки")]
         public bool Put([FromBody] StationDTO station)
         {
+            if (!AppDbContext.WebStationsGet(null, UserContext.OwnerID).Any(x => x.ID == station.ID))
+                return false;
             AppDbContext.WebStationModify(station.ID, station.Name, station.LibraryID);
             return true;
         }
@@ -169,6 +171,8 @@ namespace Service.Controllers.Web.Vendings
         [SwaggerOperation(Summary = "Получить список мониторинга по мини-библиотекам")]
         public List<WebStationMonitoringGet_Result> Monitoring_Get(Guid? stationID, DateTime? dateStart, DateTime? dateEnd, string searchString, int? sortID, int? filterID, int? sortDirection, int? rowsOnPage, int? rowsOffset)
         {
+            if (!AppDbContext.WebStationsGet(null, UserContext.OwnerID).Any(x => x.ID == stationID))
+                return new List<WebStationMonitoringGet_Result>();
             return AppDbContext.WebStationMonitoringGet(stationID, dateStart, dateEnd, searchString, sortID, filterID, sortDirection, rowsOnPage, rowsOffset).ToList();
         }
 
