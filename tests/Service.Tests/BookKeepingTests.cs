@@ -80,6 +80,8 @@ public class BookKeepingTests(ServiceFixture service)
         Assert.Equal(new[] { (cell1, 1), (cell2, 2) }, cells.Select(x => (x.Id, x.Number)));
         Assert.Empty(await other.Client.GetFromJsonAsync<List<Cell>>($"api/BookKeeping/Cells?shelfID={s1}"));
         (await Send(c, HttpMethod.Delete, $"api/BookKeeping/Cells?shelfID={s1}&cellID={cell2}")).EnsureSuccessStatusCode();
+        Assert.False(await (await Send(other.Client, HttpMethod.Post, $"api/BookKeeping/Cells?shelfID={s1}&cellID={Guid.NewGuid()}")).Content.ReadFromJsonAsync<bool>());
+        Assert.False(await (await Send(other.Client, HttpMethod.Delete, $"api/BookKeeping/Cells?shelfID={s1}&cellID={cell1}")).Content.ReadFromJsonAsync<bool>());
 
         // Books in cell 1: one checked out, one returned; counts show up on cell, shelf, case and section
         var out1 = PlaceBook(service, lib, "BK-" + Guid.NewGuid().ToString("N")[..8], cell1, 1);
@@ -122,6 +124,9 @@ public class BookKeepingTests(ServiceFixture service)
         Assert.Equal(new byte[] { 1, 2, 3 }, bg.GetProperty("background").GetBytesFromBase64());
         (await Send(c, HttpMethod.Put, "api/BookKeeping/BackgroundOpacity", new { BackgroundID = bgId, Opacity = 0.4, LibraryID = lib })).EnsureSuccessStatusCode();
         (await Send(c, HttpMethod.Put, "api/BookKeeping/Background", new { BackgroundID = bgId, BackgroundImage = new[] { 9, 8 }, LibraryID = lib })).EnsureSuccessStatusCode();
+        foreach (var foreign in new object[] { new { BackgroundID = bgId, BackgroundImage = new[] { 7 }, Opacity = 0.9 }, new { BackgroundImage = new[] { 7 }, Opacity = 0.9, LibraryID = lib } })
+            foreach (var url in new[] { "api/BookKeeping/Background", "api/BookKeeping/BackgroundOpacity" })
+                Assert.False(await (await Send(other.Client, HttpMethod.Put, url, foreign)).Content.ReadFromJsonAsync<bool>());
         bg = (await c.GetFromJsonAsync<List<System.Text.Json.JsonElement>>($"api/BookKeeping/Background?libraryID={lib}")).Single();
         Assert.Equal((bgId, 0.4, lib), (bg.GetProperty("id").GetInt32(), bg.GetProperty("opacity").GetDouble(), bg.GetProperty("libraryID").GetGuid()));
         Assert.Equal(new byte[] { 9, 8 }, bg.GetProperty("background").GetBytesFromBase64());
@@ -142,6 +147,8 @@ public class BookKeepingTests(ServiceFixture service)
         Assert.Equal(new[] { ("#ff0000", "1,1,5,5"), ("#00ff00", "6,6,9,9") }, envs.Select(e => (e.ColorHTML, e.Coordinates)));
         (await Send(c, HttpMethod.Put, "api/BookKeeping/Environment", new { EnvironmentID = envs[0].Id, ColorID = green, Coordinates = "2,2,4,4", LibraryID = lib })).EnsureSuccessStatusCode();
         (await Send(c, HttpMethod.Delete, "api/BookKeeping/Environment", new { EnvironmentID = envs[1].Id, LibraryID = lib })).EnsureSuccessStatusCode();
+        foreach (var method in new[] { HttpMethod.Post, HttpMethod.Put, HttpMethod.Delete })
+            Assert.False(await (await Send(other.Client, method, "api/BookKeeping/Environment", new { EnvironmentID = envs[0].Id, ColorID = red, Coordinates = "0,0", LibraryID = lib })).Content.ReadFromJsonAsync<bool>());
         envs = await c.GetFromJsonAsync<List<Env>>($"api/BookKeeping/Environment?libraryID={lib}");
         Assert.Equal((green, "#00ff00", "2,2,4,4"), envs.Select(e => (e.ColorID, e.ColorHTML, e.Coordinates)).Single());
         Assert.Empty(await other.Client.GetFromJsonAsync<List<Env>>("api/BookKeeping/Environment"));
@@ -157,6 +164,7 @@ public class BookKeepingTests(ServiceFixture service)
             db.SaveChanges();
         }
         (await Send(c, HttpMethod.Put, $"api/BookKeeping/StationCoordinates?stationID={stationId}&coordinates=120,45")).EnsureSuccessStatusCode();
+        Assert.False(await (await Send(other.Client, HttpMethod.Put, $"api/BookKeeping/StationCoordinates?stationID={stationId}&coordinates=0,0")).Content.ReadFromJsonAsync<bool>());
         using (var db = service.Db())
             Assert.Equal("120,45", db.Set<MonStation>().Single(s => s.Id == stationId).Coordinates);
     }

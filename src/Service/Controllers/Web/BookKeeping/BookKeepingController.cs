@@ -164,6 +164,8 @@ namespace Service.Controllers.Web.BookKeeping
         [SwaggerOperation(Summary = "Добавить ячейку")]
         public bool Cell_Post(int? shelfID, Guid? cellID)
         {
+            if (!AppDbContext.WebBkBookCasesAndShelvesGet(null, null, UserContext.OwnerID).Any(x => x.BookShelfID == shelfID))
+                return false;
             AppDbContext.WebBkBookCellModify(1, shelfID, cellID);
             return true;
         }
@@ -178,6 +180,8 @@ namespace Service.Controllers.Web.BookKeeping
         [SwaggerOperation(Summary = "Удалить ячейку")]
         public bool Cell_Delete(int? shelfID, Guid? cellID)
         {
+            if (!AppDbContext.WebBkBookCellsOnShelfGet(shelfID, UserContext.OwnerID).Any(x => x.ID == cellID))
+                return false;
             AppDbContext.WebBkBookCellModify(0, shelfID, cellID);
             return true;
         }
@@ -217,6 +221,8 @@ namespace Service.Controllers.Web.BookKeeping
         [SwaggerOperation(Summary = "Установить координаты станции СО")]
         public bool StationCoordinates_Set(Guid? stationID, string coordinates)
         {
+            if (!AppDbContext.WebStationsGet(null, UserContext.OwnerID).Any(x => x.ID == stationID))
+                return false;
             AppDbContext.WebBkStationCoordinatesSet(stationID, coordinates);
             return true;
         }
@@ -243,6 +249,9 @@ namespace Service.Controllers.Web.BookKeeping
         public bool Background_Modify([FromBody] BackgroundImageDTO b)
         {
             byte[] im = b?.BackgroundImage.Select(i => (byte)i).ToArray();
+            if (b.BackgroundID != null ? !AppDbContext.WebBkBackgroundGet(null, UserContext.OwnerID).Any(x => x.ID == b.BackgroundID)
+                                       : !AppDbContext.WebLibrariesGet(UserContext.OwnerID).Any(x => x.ID == b.LibraryID))
+                return false;
             AppDbContext.WebBkBackgroundModify(b.BackgroundID, im, b.LibraryID);
             return true;
         }
@@ -256,6 +265,9 @@ namespace Service.Controllers.Web.BookKeeping
         [SwaggerOperation(Summary = "Изменить прозрачность заднего фона")]
         public bool BackgroundOpacity_Modify([FromBody] BackgroundOpacityDTO b)
         {
+            if (b.BackgroundID != null ? !AppDbContext.WebBkBackgroundGet(null, UserContext.OwnerID).Any(x => x.ID == b.BackgroundID)
+                                       : !AppDbContext.WebLibrariesGet(UserContext.OwnerID).Any(x => x.ID == b.LibraryID))
+                return false;
             AppDbContext.WebBkBackgroundOpacityModify(b.BackgroundID, b.Opacity, b.LibraryID);
             return true;
         }
@@ -281,6 +293,8 @@ namespace Service.Controllers.Web.BookKeeping
         [SwaggerOperation(Summary = "Добавить окружение")]
         public bool Environment_Post([FromBody] EnvironmentDTO e)
         {
+            if (!AppDbContext.WebLibrariesGet(UserContext.OwnerID).Any(x => x.ID == e.LibraryID))
+                return false;
             AppDbContext.WebBkEnvironmentModify(1, e.EnvironmentID, e.ColorID, e.Coordinates, e.LibraryID);
             return true;
         }
@@ -294,6 +308,8 @@ namespace Service.Controllers.Web.BookKeeping
         [SwaggerOperation(Summary = "Изменить окружение")]
         public bool Environment_Put([FromBody] EnvironmentDTO e)
         {
+            if (!AppDbContext.WebBkEnvironmentGet(null, UserContext.OwnerID).Any(x => x.ID == e.EnvironmentID))
+                return false;
             AppDbContext.WebBkEnvironmentModify(2, e.EnvironmentID, e.ColorID, e.Coordinates, e.LibraryID);
             return true;
         }
@@ -307,6 +323,8 @@ namespace Service.Controllers.Web.BookKeeping
         [SwaggerOperation(Summary = "Удалить окружение")]
         public bool Environment_Delete([FromBody] EnvironmentDTO e)
         {
+            if (!AppDbContext.WebBkEnvironmentGet(null, UserContext.OwnerID).Any(x => x.ID == e.EnvironmentID))
+                return false;
             AppDbContext.WebBkEnvironmentModify(0, e.EnvironmentID, e.ColorID, e.Coordinates, e.LibraryID);
             return true;
         }
