@@ -202,6 +202,9 @@ public class LibrarianTests(ServiceFixture service)
         await user.Client.PutAsJsonAsync("api/Patrons/Rfid", new { PatronID = ids[1], RfidCode = "EXTRA-2" });
         Assert.True(await (await user.Client.PutAsJsonAsync("api/Patrons/Photo", new { PatronID = ids[0], Photo = new byte[] { 1, 2, 3 } })).Content.ReadFromJsonAsync<bool>());
         await user.Client.PutAsJsonAsync("api/Patrons/Photo", new { PatronID = ids[2], Photo = new byte[] { 4, 5 } });
+        var foreign = await service.NewUser();
+        Assert.False(await (await foreign.Client.PutAsJsonAsync("api/Patrons/Rfid", new { PatronID = ids[0], RfidCode = "HIJACK" })).Content.ReadFromJsonAsync<bool>());
+        Assert.False(await (await foreign.Client.PutAsJsonAsync("api/Patrons/Photo", new { PatronID = ids[0], Photo = (byte[])null })).Content.ReadFromJsonAsync<bool>());
 
         var list = await user.Client.GetFromJsonAsync<JsonElement[]>("api/Patrons/List?sortID=1");
         Assert.Equal("EXTRA-1", list[0].GetProperty("rfidCode").GetString());

@@ -79,6 +79,8 @@ namespace Service.Controllers.Web.Librarian
                           Description = "Для удаления карты нужно передать rfidCode: null")]
         public bool Rfid_Put([FromBody] Models.PatronRfidDTO p)
         {
+            if (!AppDbContext.WebLibReadersGet(UserContext.OwnerID, null, null, null, null, null).Any(x => x.ID == p.PatronID))
+                return false;
             AppDbContext.WebReaderRfidCodeSet(p.PatronID, p.RfidCode);
             return true;
         }
@@ -93,6 +95,8 @@ namespace Service.Controllers.Web.Librarian
                               Description = "Для удаления фото нужно передать photo: null")]
         public bool Photo_Put([FromBody] Models.PatronPhotoDTO p)
         {
+            if (!AppDbContext.WebLibReadersGet(UserContext.OwnerID, null, null, null, null, null).Any(x => x.ID == p.PatronID))
+                return false;
             AppDbContext.WebReaderPhotoModify(p.PatronID, p.Photo);
             return true;
         }
