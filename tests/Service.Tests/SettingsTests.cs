@@ -1,3 +1,4 @@
+using System.Net;
 using System.Net.Http.Json;
 using Service.Controllers.Web.Base.Models;
 using Service.Models.AppDbContext;
@@ -149,5 +150,13 @@ public class UsersTests(ServiceFixture service)
         var own = await client.GetFromJsonAsync<List<WebLoginAccessGet_Result>>("api/Login/ModulesAccess");
         Assert.Equal(new[] { "Monitoring", "FaceDetect", "Settings" }, own.Where(x => x.IsAllowed == true).Select(x => x.ModuleName));
         Assert.Equal(14, own.Count);
+
+        // Only an administrator of the same owner changes module rights
+        Assert.Equal(HttpStatusCode.Forbidden, (await client.PutAsJsonAsync("api/Users/Access", new { LoginID = id, IsViewUsers = true })).StatusCode);
+        var other = await service.NewUser();
+        Assert.False(await (await other.Client.PostAsJsonAsync("api/Users/Access", new { LoginID = id, IsViewUsers = true })).Content.ReadFromJsonAsync<bool>());
+        Assert.False(await (await other.Client.PutAsJsonAsync("api/Users/Access", new { LoginID = id, IsViewUsers = true })).Content.ReadFromJsonAsync<bool>());
+        own = await client.GetFromJsonAsync<List<WebLoginAccessGet_Result>>("api/Login/ModulesAccess");
+        Assert.Equal(new[] { "Monitoring", "FaceDetect", "Settings" }, own.Where(x => x.IsAllowed == true).Select(x => x.ModuleName));
     }
 }

@@ -58,9 +58,12 @@ namespace Service.Controllers.Web.Users
 
         [HttpPost]
         [Route("Access")]
+        [Permission(Role.Администратор)]
         [SwaggerOperation(Summary = "Добавить права пользователя на доступ к модулям")]
         public bool Access_Post([FromBody] LoginAccessDTO access)
         {
+            if (!AppDbContext.WebLoginsGet(UserContext.OwnerID, null, null, null, null, null, null).Any(x => x.ID == access.LoginID))
+                return false;
             AppDbContext.WebLoginAccessModify(access.LoginID,
                                               access.IsViewMonitoring,
                                               access.IsViewEAS,
@@ -82,9 +85,12 @@ namespace Service.Controllers.Web.Users
 
         [HttpPut]
         [Route("Access")]
+        [Permission(Role.Администратор)]
         [SwaggerOperation(Summary = "Редактировать права пользователя на доступ к модулям")]
         public bool Access_Put([FromBody] LoginAccessDTO access)
         {
+            if (!AppDbContext.WebLoginsGet(UserContext.OwnerID, null, null, null, null, null, null).Any(x => x.ID == access.LoginID))
+                return false;
             AppDbContext.WebLoginAccessModify(access.LoginID,
                                   access.IsViewMonitoring,
                                   access.IsViewEAS,
