@@ -15,7 +15,7 @@ public class MonitorLibrariesSnapshot
     // DateCreated [datetime] NOT NULL  
     // TagServiceCount [int] NOT NULL  
     // TagServiceCountHash [nvarchar] (255) NULL 
-    public int Id { get; set; } // Id [uniqueidentifier] NOT NULL
+    public System.Guid Id { get; set; } // Id [uniqueidentifier] NOT NULL
     public System.Guid InternalGuid { get; set; } // InternalGuid [uniqueidentifier] NOT NULL
     public System.Guid Guid { get; set; } // Guid [uniqueidentifier] NOT NULL
     public string Name { get; set; } // Name [nvarchar] (255) NOT NULL
@@ -40,7 +40,7 @@ public class MonitorLibrariesSnapshotAutoDTO
 // DateCreated [datetime] NOT NULL  
 // TagServiceCount [int] NOT NULL  
 // TagServiceCountHash [nvarchar] (255) NULL 
-    public int Id { get; set; }
+    public System.Guid Id { get; set; }
     public System.Guid InternalGuid { get; set; }
     public System.Guid Guid { get; set; }
     public string Name { get; set; }
